@@ -1,0 +1,310 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace MTInterfaceDotNet
+{
+    /// <summary>
+    /// Value pair read from a native collection entry; equality compares both fields exactly.
+    /// </summary>
+    public struct Item : IEquatable<Item>
+    {
+        internal long intVal;
+        internal double doubVal;
+
+        public Item(long itemInt, double itemDouble)
+        {
+            this.intVal = 0;
+            this.doubVal = 0;
+            this.Int = itemInt;
+            this.Double = itemDouble;
+        }
+
+        public long Int
+        {
+            get
+            {
+                long result = this.intVal;
+                return result;
+            }
+            set
+            {
+                this.intVal = value;
+            }
+        }
+        public double Double
+        {
+            get
+            {
+                double result = this.doubVal;
+                return result;
+            }
+            set
+            {
+                this.doubVal = value;
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool Equals(Item other)
+        {
+            int result;
+            if(this.intVal == other.intVal && this.doubVal == other.doubVal) {
+                result = 1;
+            } else {
+                result = 0;
+            }
+            return result != 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override bool Equals(object obj)
+        {
+            bool result;
+            if(obj == null || this.GetType() != obj.GetType()) {
+                result = false;
+            } else {
+                result = this.Equals((Item)obj);
+            }
+            return result;
+        }
+
+        public override int GetHashCode()
+        {
+            int result;
+            double num;
+            long num2 = this.intVal;
+            num = this.doubVal;
+            // Equal items give equal hashes because both hashes come from the same fields that
+            // Equals compares.
+            result = (num2.GetHashCode() ^ num.GetHashCode());
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public static bool operator ==(Item value1, Item value2)
+        {
+            bool result = value1.Equals(value2);
+            return result;
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        public static bool operator !=(Item value1, Item value2)
+        {
+            int result;
+            if(!(value1 == value2)) {
+                result = 1;
+            } else {
+                result = 0;
+            }
+            return result != 0;
+        }
+    }
+    public partial class Collection : HandleWrapper, IList<Item>
+    {
+        private partial class Enumerator : MTEnumerator<Item>
+        {
+            private Collection coll;
+            /// <summary>
+            /// Holds a reference to the collection so items can be read lazily by index.
+            /// </summary>
+            public Enumerator(Collection collection, int count)
+                :base(count)
+            {
+                bool flag = false;
+                try {
+                    this.coll = collection;
+                    flag = true;
+                } finally {
+                    if(!flag) {
+                        this.Dispose(true);
+                    }
+                }
+            }
+        }
+        internal Collection(int handle, [MarshalAs(UnmanagedType.U1)] bool ownsHandle)
+            : base(ownsHandle)
+        {
+            bool flag = false;
+            try {
+                this.Handle = handle;
+                flag = true;
+            } finally {
+                if(!flag) {
+                    this.Dispose(true);
+                }
+            }
+        }
+        public Collection()
+            : base(true)
+        {
+            bool flag = false;
+            try {
+                this.Handle = Module1.Collection_New();
+                if(this.Handle == 0L) {
+                    throw MTException.CreateException();
+                }
+                flag = true;
+            } finally {
+                if(!flag) {
+                    this.Dispose(true);
+                }
+            }
+        }
+
+        #region Implementation of IList<Item>
+        /// <summary>
+        /// Linear scan; each comparison makes two native calls through the indexer.
+        /// </summary>
+        public virtual int IndexOf(Item item)
+        {
+            int result;
+            int num = this.Count;
+            int i = 0;
+            while(i < num) {
+                if(this[i] == item) {
+                    result = i;
+                    return result;
+                }
+                i++;
+            }
+            result = -1;
+            return result;
+        }
+
+        public virtual void Insert(int index, Item item)
+        {
+            throw new NotSupportedException("Insertion is not supported on this collection.");
+        }
+
+        public virtual void RemoveAt(int index)
+        {
+            // Native indexes are 1-based, so index 0 maps to native item 1.
+            if(Module1.Collection_Remove(this.Handle, index + 1) != 0) {
+                throw MTException.CreateException();
+            }
+        }
+
+        public virtual Item this[int index]
+        {
+            get
+            {
+                // Two native reads with the same 1-based index, 0 becoming 1.
+                return new Item(Module1.Collection_Int(this.Handle, index + 1), Module1.Collection_Double(this.Handle, index + 1));
+            }
+            set
+            {
+                // Always throws, even though IsReadOnly reports false.
+                throw new NotSupportedException("Setting the values in this collection is not supported.");
+            }
+        }
+        #endregion
+
+        #region Implements methods that are specific to this iterface
+
+        public int ItemInt(int index)
+        {
+            // Truncates the native 64-bit value to int.
+            int result = (int)Module1.Collection_Int(this.Handle, index + 1);
+            return result;
+        }
+        public double ItemDouble(int index)
+        {
+            double result = Module1.Collection_Double(this.Handle, index + 1);
+            return result;
+        }
+
+        #endregion
+
+        #region Implementation of ICollection<Item>
+        public virtual void Add(Item item)
+        {
+            if(Module1.Collection_Add(this.Handle, item.Int, item.Double) != 0) {
+                throw MTException.CreateException();
+            }
+        }
+
+        public virtual void Clear()
+        {
+            if(Module1.Collection_Clear(this.Handle) != 0) {
+                throw MTException.CreateException();
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool Contains(Item item)
+        {
+            int result;
+            if(this.IndexOf(item) >= 0) {
+                result = 1;
+            } else {
+                result = 0;
+            }
+            return result != 0;
+        }
+
+        public virtual void CopyTo(Item[] array, int index)
+        {
+            int num2 = this.Count;
+            int i = 0;
+            while(i < num2) {
+                Item a = this[i];
+                // Throws if the array has fewer than index + Count slots.
+                ref Item ptr = ref array[i + index];
+                ptr = a;
+                i++;
+            }
+        }
+
+        public virtual int Count
+        {
+            get
+            {
+                int result = Module1.Collection_Count(this.Handle);
+                return result;
+            }
+        }
+
+        public virtual bool IsReadOnly
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool result = false;
+                return result;
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool Remove(Item item)
+        {
+            // When the item is missing, IndexOf returns -1 and native index 0 is requested; this
+            // method still returns true.
+            this.RemoveAt(this.IndexOf(item));
+            bool result = true;
+            return result;
+        }
+        #endregion
+
+        #region IEnumerable<Item> Members
+        public virtual IEnumerator<Item> GetEnumerator()
+        {
+            // The count is captured now, so later Add or Remove calls do not change how many items
+            // are enumerated.
+            IEnumerator<Item> iter = new Collection.Enumerator(this, this.Count);
+            return iter;
+        }
+
+        #endregion
+
+        #region IEnumerable Members
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            IEnumerator iter =  this.GetEnumerator();
+            return iter;
+        }
+
+        #endregion
+    }
+}

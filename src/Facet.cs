@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+namespace MTInterfaceDotNet
+{
+    /// <summary>
+    /// Wraps a native marker facet; template vectors describe its layout and identified vectors the
+    /// ones actually measured.
+    /// </summary>
+    public class Facet : HandleWrapper, ICloneable
+    {
+        #region Lifecycle public class/private instance
+
+        #region Private copy constructor
+        private Facet(Facet source)
+            : base(true)
+        {
+            bool flag = false;
+            try {
+                // A zero handle means the native copy failed; the finally block disposes the
+                // partly built wrapper.
+                this.Handle = Module1.Facet_NewAs(source.Handle);
+                if(this.Handle == 0L) {
+                    throw MTException.CreateException();
+                }
+                flag = true;
+            } finally {
+                if(!flag) {
+                    this.Dispose(true);
+                }
+            }
+        }
+        #endregion
+        /// <summary>
+        /// Adopts an existing native handle; ownsHandle decides whether disposal releases it.
+        /// </summary>
+        internal Facet(int handle, [MarshalAs(UnmanagedType.U1)] bool ownsHandle)
+            : base(ownsHandle)
+        {
+            bool flag = false;
+            try {
+                this.Handle = handle;
+                flag = true;
+            } finally {
+                if(!flag) {
+                    this.Dispose(true);
+                }
+            }
+        }
+        public Facet()
+            : base(true)
+        {
+            bool flag = false;
+            try {
+                this.Handle = Module1.Facet_New();
+                if(this.Handle == 0L) {
+                    throw MTException.CreateException();
+                }
+                flag = true;
+            } finally {
+                if(!flag) {
+                    this.Dispose(true);
+                }
+            }
+        }
+
+        public Facet Clone()
+        {
+            Facet copy = new Facet(this);
+            return copy;
+        }
+        #endregion
+
+        public void GetTemplateVectors(Vector longVec, Vector shortVec)
+        {
+            // The caller's vectors are filled in by the native call.
+            if(Module1.Facet_TemplateVectorsGet(this.Handle, longVec.Handle, shortVec.Handle) != 0) {
+                throw MTException.CreateException();
+            }
+        }
+
+        public void SetTemplateVectors(Vector longVec, Vector shortVec)
+        {
+            if(Module1.Facet_TemplateVectorsSet(this.Handle, longVec.Handle, shortVec.Handle) != 0) {
+                throw MTException.CreateException();
+            }
+        }
+        public void GetIdentifiedVectors(out Vector longVec, out Vector shortVec)
+        {
+            // New vectors are created before the call, so on failure the out parameters still hold
+            // fresh vectors.
+            longVec = new Vector();
+            shortVec = new Vector();
+            if(Module1.Facet_IdentifiedVectorsGet(this.Handle, longVec.Handle, shortVec.Handle) != 0) {
+                throw MTException.CreateException();
+            }
+        }
+
+        public Xform3D GetFacet2CameraXf(Camera camera)
+        {
+            // The result is allocated first and filled in by the native call for the given camera.
+            Xform3D result = new Xform3D();
+            if(Module1.Facet_Facet2CameraXfGet(this.Handle, camera.Handle, result.Handle) != 0) {
+                throw MTException.CreateException();
+            }
+            return result;
+        }
+
+        public CompletionCodes ValidateTemplateVectors()
+        {
+            // Returns the native code as it is rather than throwing.
+            CompletionCodes result = (CompletionCodes)Module1.Facet_ValidateTemplateVectors(this.Handle);
+            return result;
+        }
+
+        public void SetTemplateVectorsFromSamples(IList<Vector> vecsInPairs, double maxSampleErrorAllowedMM)
+        {
+            Collection coll;
+            using(VectorList vectors = new VectorList(vecsInPairs)) {
+                // The Collection is taken out before the VectorList is disposed, and its handle is
+                // used after the using block.
+                coll = (Collection)vectors;
+            }
+            if(Module1.Facet_SetTemplateVectorsFromSamples(this.Handle, coll.Handle, maxSampleErrorAllowedMM) != 0) {
+                throw MTException.CreateException();
+            }
+        }
+        public void SetTemplateVectorsFromSamplesUT(IList<Vector> SampledVectorSets1, IList<Vector> SampledVectorSets2, IList<Xform3D> SampledCalibratorXf1, IList<Xform3D> SampledCalibratorXf2, double maxSampleErrorAllowedMM)
+        {
+            Collection coll;
+            // Each list is converted to a Collection whose handle is passed on after its using
+            // block ends.
+            using(VectorList vectors1 = new VectorList(SampledVectorSets1)) {
+                coll = (Collection)vectors1;
+            }
+            Collection coll2;
+            using(VectorList vectors2 = new VectorList(SampledVectorSets2)) {
+                coll2 = (Collection)vectors2;
+            }
+            Collection coll3;
+            using(Xform3DList xforms1 = new Xform3DList(SampledCalibratorXf1)) {
+                coll3 = (Collection)xforms1;
+            }
+            Collection coll4;
+            using(Xform3DList xforms2 = new Xform3DList(SampledCalibratorXf2)) {
+                coll4 = (Collection)xforms2;
+            }
+            // The four collections go to the native call in the same order as the parameters.
+            if(Module1.Facet_SetTemplateVectorsFromSamplesUT(this.Handle, coll.Handle, coll2.Handle, coll3.Handle, coll4.Handle, maxSampleErrorAllowedMM) != 0) {
+                throw MTException.CreateException();
+            }
+        }
+
+        public unsafe void StoreTemplate(Persistence pers, string sectionName)
+        {
+            bool failed;
+            // The section name buffer is freed before any exception is thrown.
+            using(AnsiString ansiSection = new AnsiString(sectionName)) {
+                failed = Module1.Facet_StoreTemplate(this.Handle, pers.Handle, (sbyte*)ansiSection) != 0;
+            }
+            if(failed) {
+                throw MTException.CreateException();
+            }
+        }
+
+        public unsafe void RestoreTemplate(Persistence pers, string sectionName)
+        {
+            bool failed;
+            using(AnsiString ansiSection = new AnsiString(sectionName)) {
+                failed = Module1.Facet_RestoreTemplate(this.Handle, pers.Handle, (sbyte*)ansiSection) != 0;
+            }
+            if(failed) {
+                throw MTException.CreateException();
+            }
+        }
+
+        #region ICloneable Members
+
+        object ICloneable.Clone()
+        {
+            object copy = this.Clone();
+            return copy;
+        }
+
+        #endregion
+    }
+}

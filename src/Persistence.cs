@@ -1,0 +1,124 @@
+using System.Runtime.InteropServices;
+
+namespace MTInterfaceDotNet
+{
+    /// <summary>
+    /// Wraps a native persistence object; set Path and Section before saving or restoring.
+    /// </summary>
+    public class Persistence : HandleWrapper
+    {
+
+        /// <summary>
+        /// Adopts an existing native handle; ownsHandle decides whether disposal releases it.
+        /// </summary>
+        internal Persistence(int handle, [MarshalAs(UnmanagedType.U1)] bool ownsHandle)
+            : base(ownsHandle)
+        {
+            bool flag = false;
+            try {
+                this.Handle = handle;
+                flag = true;
+            } finally {
+                if(!flag) {
+                    this.Dispose(true);
+                }
+            }
+        }
+        public Persistence()
+            : base(true)
+        {
+            bool flag = false;
+            try {
+                // A zero handle means native creation failed, and the finally block disposes the
+                // partly built wrapper.
+                this.Handle = Module1.Persistence_New();
+                if(this.Handle == 0L) {
+                    throw MTException.CreateException();
+                }
+                flag = true;
+            } finally {
+                if(!flag) {
+                    this.Dispose(true);
+                }
+            }
+        }
+
+        public unsafe string Path
+        {
+            set
+            {
+                bool failed;
+                using(AnsiString ansiPath = new AnsiString(value)) {
+                    // The ANSI copy is freed at the end of the using block, so the native side
+                    // must not keep the pointer.
+                    failed = Module1.Persistence_PathSet(this.Handle, (sbyte*)ansiPath) != 0;
+                }
+                // The exception is thrown after the ANSI buffer is released so no unmanaged memory
+                // leaks.
+                if(failed) {
+                    throw MTException.CreateException();
+                }
+            }
+        }
+        public unsafe string Section
+        {
+            set
+            {
+                bool failed;
+                using(AnsiString ansiSection = new AnsiString(value)) {
+                    failed = Module1.Persistence_SectionSet(this.Handle, (sbyte*)ansiSection) != 0;
+                }
+                if(failed) {
+                    throw MTException.CreateException();
+                }
+            }
+        }
+
+        public unsafe void SaveString(string name, string value)
+        {
+            bool failed;
+            using(AnsiString ansiValue = new AnsiString(value)) {
+                using(AnsiString ansiName = new AnsiString(name)) {
+                    failed = Module1.Persistence_SaveString(this.Handle, (sbyte*)ansiName, (sbyte*)ansiValue) != 0;
+                }
+            }
+            if(failed) {
+                throw MTException.CreateException();
+            }
+        }
+        public unsafe void SaveBool(string name, [MarshalAs(UnmanagedType.U1)] bool value)
+        {
+            bool failed;
+            // The bool is stored as its .NET text form, "True" or "False", through the string
+            // saver.
+            using(AnsiString ansiValue = new AnsiString(value.ToString())) {
+                using(AnsiString ansiName = new AnsiString(name)) {
+                    failed = Module1.Persistence_SaveString(this.Handle, (sbyte*)ansiName, (sbyte*)ansiValue) != 0;
+                }
+            }
+            if(failed) {
+                throw MTException.CreateException();
+            }
+        }
+        public unsafe void SaveDouble(string name, double value)
+        {
+            bool failed;
+            using(AnsiString ansiName = new AnsiString(name)) {
+                failed = Module1.Persistence_SaveDouble(this.Handle, (sbyte*)ansiName, value) != 0;
+            }
+            if(failed) {
+                throw MTException.CreateException();
+            }
+        }
+        public unsafe void SaveInt(string name, int value)
+        {
+            bool failed;
+            using(AnsiString ansiName = new AnsiString(name)) {
+                failed = Module1.Persistence_SaveInt(this.Handle, (sbyte*)ansiName, value) != 0;
+            }
+            if(failed) {
+                throw MTException.CreateException();
+            }
+        }
+    }
+}
