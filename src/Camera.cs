@@ -68,7 +68,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_GainFSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_GainFSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -78,7 +78,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_ShutterMsecsSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_ShutterMsecsSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -88,7 +88,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_ExposureSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_ExposureSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -98,7 +98,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_ShutterMsecsLimiterSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_ShutterMsecsLimiterSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -108,7 +108,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_ThermalWarningSensitivitySet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_ThermalWarningSensitivitySet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -118,7 +118,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_GainFLimiterSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_GainFLimiterSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -137,7 +137,7 @@ namespace MTInterfaceDotNet
                 {
                     flag = 1;
                 }
-                if (Module1.Camera_AutoExposureSet(Handle, flag) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_AutoExposureSet(Handle, flag) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -148,7 +148,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_LightCoolnessSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_LightCoolnessSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -162,7 +162,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_HDRLightCoolnessSet(Handle, value, 0) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_HDRLightCoolnessSet(Handle, value, 0) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -177,7 +177,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_HDRLightCoolnessSet(Handle, value, 1) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_HDRLightCoolnessSet(Handle, value, 1) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -185,7 +185,7 @@ namespace MTInterfaceDotNet
         }
         public void AdjustLightCoolnessFromColorVector(Vector v1, int ColorProfile)
         {
-            if (Module1.Camera_LightCoolnessAdjustFromColorVector(Handle, v1.Handle, ColorProfile) != mtCompletionCode.MTE_SUCCESS)
+            if (Module1.Camera_LightCoolnessAdjustFromColorVector(Handle, v1.Handle, ColorProfile) != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -202,7 +202,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_HdrEnabledSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_HdrEnabledSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -213,7 +213,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_HdrShortCycleSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_HdrShortCycleSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -223,7 +223,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_HdrCycleLengthSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_HdrCycleLengthSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -233,7 +233,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_HdrMinLuxSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_HdrMinLuxSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -245,7 +245,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void HdrCycledShutterSet(double values, int HdrIndex)
         {
-            if (Module1.Camera_HdrCycledShutterSet(Handle, values, HdrIndex) != mtCompletionCode.MTE_SUCCESS)
+            if (Module1.Camera_HdrCycledShutterSet(Handle, values, HdrIndex) != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -253,7 +253,7 @@ namespace MTInterfaceDotNet
         
         public void HdrCycledGainSet(double values, int HdrIndex)
         {
-            if (Module1.Camera_HdrCycledGainSet(Handle, values, HdrIndex) != mtCompletionCode.MTE_SUCCESS)
+            if (Module1.Camera_HdrCycledGainSet(Handle, values, HdrIndex) != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -262,7 +262,7 @@ namespace MTInterfaceDotNet
 
         public void HdrCycledExposureSet(double values, int HdrIndex)
         {
-            if (Module1.Camera_HdrCycledExposureSet(Handle, values, HdrIndex) != mtCompletionCode.MTE_SUCCESS)
+            if (Module1.Camera_HdrCycledExposureSet(Handle, values, HdrIndex) != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -274,7 +274,7 @@ namespace MTInterfaceDotNet
             // ANSI path buffer is released before throwing.
             using (AnsiString path = new AnsiString(DirPath))
             {
-                failed = Module1.Camera_LoadCalibration(Handle, (sbyte*)path) != mtCompletionCode.MTE_SUCCESS;
+                failed = Module1.Camera_LoadCalibration(Handle, (sbyte*)path) != mtCompletionCode.OK;
             }
             if (failed)
             {
@@ -288,7 +288,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public unsafe void InterpolatedRayGet(double X, double Y, short SideI, calRay* pOutRay)
         {
-            if (Module1.Camera_InterpolatedRayGet(Handle, X, Y, SideI, pOutRay) != mtCompletionCode.MTE_SUCCESS)
+            if (Module1.Camera_InterpolatedRayGet(Handle, X, Y, SideI, pOutRay) != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -302,7 +302,7 @@ namespace MTInterfaceDotNet
             bool failed;
             using (AnsiString path = new AnsiString(filePath))
             {
-                failed = Module1.Camera_LoadCalibrationFile(Handle, (sbyte*)path, IgnoreSerialNumMismatch) != mtCompletionCode.MTE_SUCCESS;
+                failed = Module1.Camera_LoadCalibrationFile(Handle, (sbyte*)path, IgnoreSerialNumMismatch) != mtCompletionCode.OK;
             }
             if (failed)
             {
@@ -322,7 +322,7 @@ namespace MTInterfaceDotNet
             {
                 code = Module1.Camera_UpdateCalibrationFile(Handle, LX, LY, RX, RY, STD, Gap, (sbyte*)date, Reset);
             }
-            return code == mtCompletionCode.MTE_SUCCESS;
+            return code == mtCompletionCode.OK;
         }
         [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public unsafe bool UpdateCalibrationFile3(double LX, double LY, double RX, double RY, double MX, double MY, double MY_2, double STD, double Gap, string NewDate, [MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool Reset)
@@ -332,11 +332,11 @@ namespace MTInterfaceDotNet
             {
                 code = Module1.Camera_UpdateCalibrationFile3(Handle, LX, LY, RX, RY, MX, MY_2, STD, Gap, (sbyte*)date, Reset);
             }
-            return code == mtCompletionCode.MTE_SUCCESS;
+            return code == mtCompletionCode.OK;
         }
         public void GrabFrame()
         {
-            if (Module1.Camera_GrabFrame(Handle) != mtCompletionCode.MTE_SUCCESS)
+            if (Module1.Camera_GrabFrame(Handle) != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -347,14 +347,14 @@ namespace MTInterfaceDotNet
         /// </summary>
         public unsafe void GetRegister(uint RegNum, uint* RegVal)
         {
-            if (Module1.Camera_CameraRegisterGet(Handle, RegNum, RegVal) != mtCompletionCode.MTE_SUCCESS)
+            if (Module1.Camera_CameraRegisterGet(Handle, RegNum, RegVal) != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
         }
         public void SetRegister(uint RegNum, uint RegVal)
         {
-            if (Module1.Camera_CameraRegisterSet(Handle, RegNum, RegVal) != mtCompletionCode.MTE_SUCCESS)
+            if (Module1.Camera_CameraRegisterSet(Handle, RegNum, RegVal) != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -363,7 +363,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_HdrFrameIndexInCycleSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_HdrFrameIndexInCycleSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -376,7 +376,7 @@ namespace MTInterfaceDotNet
         [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public bool TransmitSignal([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool OnOff, double Delay, double Duration)
         {
-            if (Module1.Camera_TransmitSignal(Handle, OnOff, Delay, Duration) != mtCompletionCode.MTE_SUCCESS)
+            if (Module1.Camera_TransmitSignal(Handle, OnOff, Delay, Duration) != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -388,7 +388,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_TriggerModeSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_TriggerModeSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -425,7 +425,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_HistogramEqualizeImagesSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_HistogramEqualizeImagesSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -436,7 +436,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_IsImageGammaCorrectionEnabledSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_IsImageGammaCorrectionEnabledSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -446,7 +446,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_ImageGammaValueSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_ImageGammaValueSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -487,7 +487,7 @@ namespace MTInterfaceDotNet
             // when the call fails.
             leftImg.UnlockBits(data2);
             rightImg.UnlockBits(data);
-            if (code != mtCompletionCode.MTE_SUCCESS)
+            if (code != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -530,7 +530,7 @@ namespace MTInterfaceDotNet
             leftImg.UnlockBits(data3);
             rightImg.UnlockBits(data2);
             middleImg.UnlockBits(data);
-            if (code != mtCompletionCode.MTE_SUCCESS)
+            if (code != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -566,7 +566,7 @@ namespace MTInterfaceDotNet
             code = Module1.Camera_24BitImagesGet(Handle, hc, numPtr2);
             leftImg.UnlockBits(data2);
             rightImg.UnlockBits(data);
-            if (code != mtCompletionCode.MTE_SUCCESS)
+            if (code != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -606,7 +606,7 @@ namespace MTInterfaceDotNet
             leftImg.UnlockBits(data3);
             rightImg.UnlockBits(data2);
             middleImg.UnlockBits(data);
-            if (code != mtCompletionCode.MTE_SUCCESS)
+            if (code != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -643,7 +643,7 @@ namespace MTInterfaceDotNet
             code = Module1.Camera_HalfSizeImagesGet(Handle, hc, numPtr2);
             leftImg.UnlockBits(data2);
             rightImg.UnlockBits(data);
-            if (code != mtCompletionCode.MTE_SUCCESS)
+            if (code != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -687,7 +687,7 @@ namespace MTInterfaceDotNet
             leftImg.UnlockBits(data3);
             rightImg.UnlockBits(data2);
             middleImg.UnlockBits(data);
-            if (code != mtCompletionCode.MTE_SUCCESS)
+            if (code != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -724,7 +724,7 @@ namespace MTInterfaceDotNet
             code = Module1.Camera_24BitHalfSizeImagesGet(Handle, hc, numPtr2);
             leftImg.UnlockBits(data2);
             rightImg.UnlockBits(data);
-            if (code != mtCompletionCode.MTE_SUCCESS)
+            if (code != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -762,7 +762,7 @@ namespace MTInterfaceDotNet
                 numPtr2 = (byte*)scan2.ToPointer();
                 IntPtr scan3 = middleImgData.Scan0;
                 numPtr3 = (byte*)scan3.ToPointer();
-                if (Module1.Camera_HalfSizeImagesGet3(Handle, numPtr, numPtr2, numPtr3) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_HalfSizeImagesGet3(Handle, numPtr, numPtr2, numPtr3) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -808,7 +808,7 @@ namespace MTInterfaceDotNet
             leftImg.UnlockBits(data3);
             rightImg.UnlockBits(data2);
             middleImg.UnlockBits(data);
-            if (code != mtCompletionCode.MTE_SUCCESS)
+            if (code != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -834,7 +834,7 @@ namespace MTInterfaceDotNet
             // Unlocked before the result check so the bitmap is left in a normal state; on failure
             // it is not returned to the caller.
             returnValue.UnlockBits(bitmapdata);
-            if (code != mtCompletionCode.MTE_SUCCESS)
+            if (code != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -860,7 +860,7 @@ namespace MTInterfaceDotNet
             hc = (byte*)bitmapdata.Scan0.ToPointer();
             code = Module1.Camera_PixelsGet(Handle, SideI, leftX, topY, width, height, hc);
             returnValue.UnlockBits(bitmapdata);
-            if (code != mtCompletionCode.MTE_SUCCESS)
+            if (code != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -875,7 +875,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void SetPixel(int SideI, int x, int y, short NewValue)
         {
-            if (Module1.Camera_PixelSet(Handle, SideI, x, y, NewValue) != mtCompletionCode.MTE_SUCCESS)
+            if (Module1.Camera_PixelSet(Handle, SideI, x, y, NewValue) != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
@@ -887,7 +887,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_LastFrameTemperatureSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_LastFrameTemperatureSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -897,7 +897,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_LastFrameTemperatureRateSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_LastFrameTemperatureRateSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -908,7 +908,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_FeatureDataCaptureEnabledSet(Handle, value) != mtCompletionCode.MTE_SUCCESS)
+                if (Module1.Camera_FeatureDataCaptureEnabledSet(Handle, value) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Collections;
-using Microsoft.VisualC;
 
 namespace MTInterfaceDotNet
 {
@@ -54,7 +53,7 @@ namespace MTInterfaceDotNet
 				// Any completion code other than MTE_Success becomes an MTException.
 				// CreateException is given no arguments, so it builds the exception without this
 				// method's code.
-				if (Module1.Cameras_RestoreLightCoolnessCoefficients((sbyte*)filePath) != mtCompletionCode.MTE_Success)
+				if (Module1.Cameras_RestoreLightCoolnessCoefficients((sbyte*)filePath) != mtCompletionCode.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -84,7 +83,7 @@ namespace MTInterfaceDotNet
 		{
 			// The camera is not null-checked here, so passing null fails on the Handle access
 			// before any native call is made.
-			if (Module1.Cameras_GrabFrame(camera.Handle) != mtCompletionCode.MTE_Success) throw MTException.CreateException();
+			if (Module1.Cameras_GrabFrame(camera.Handle) != mtCompletionCode.OK) throw MTException.CreateException();
 		}
 		//int Cameras_GrabFrame
 
@@ -111,7 +110,7 @@ namespace MTInterfaceDotNet
 		{
 			// A handle of 0 asks the native side to grab from every camera. This is the
 			// all-cameras overload of GrabFrame.
-			if (Module1.Cameras_GrabFrame(0) != mtCompletionCode.MTE_Success) throw MTException.CreateException();
+			if (Module1.Cameras_GrabFrame(0) != mtCompletionCode.OK) throw MTException.CreateException();
 		}
 		//int Cameras_GrabFrame
 
@@ -227,7 +226,7 @@ namespace MTInterfaceDotNet
 			{
 				// If the call fails, the exception is thrown before any serial number is read, so
 				// a partly filled collection is never returned.
-				if (Module1.Cameras_SerialNumbersGet((sbyte*)driverName, SerialNumbers.Handle) != mtCompletionCode.MTE_Success)
+				if (Module1.Cameras_SerialNumbersGet((sbyte*)driverName, SerialNumbers.Handle) != mtCompletionCode.OK)
 					throw MTException.CreateException();
 			}
 
@@ -293,7 +292,7 @@ namespace MTInterfaceDotNet
 
 			// When the call does not succeed, the new transform is thrown away along with the
 			// exception and never reaches the caller.
-			if (Module1.Cameras_Camera2Camera0XfGet(camera.Handle, Camera2Camera0Xf.Handle) != mtCompletionCode.MTE_Success)
+			if (Module1.Cameras_Camera2Camera0XfGet(camera.Handle, Camera2Camera0Xf.Handle) != mtCompletionCode.OK)
 				throw MTException.CreateException();
 
 			// The object returned is the one the native call filled through its handle.
@@ -327,7 +326,7 @@ namespace MTInterfaceDotNet
 		{
 			// Neither argument is null-checked. A null camera or transform fails on its Handle
 			// before the native side is reached.
-			if (Module1.Cameras_Camera2Camera0XfSet(camera.Handle, xform3D.Handle) != mtCompletionCode.MTE_Success)
+			if (Module1.Cameras_Camera2Camera0XfSet(camera.Handle, xform3D.Handle) != mtCompletionCode.OK)
 				throw MTException.CreateException();
 		}
 
@@ -369,7 +368,7 @@ namespace MTInterfaceDotNet
 
 			// The order is to-camera first, then from-camera, following the native parameters.
 			// Swapping the two arguments requests the opposite transform.
-			if (Module1.Cameras_Camera2CameraXfGet(ToCamera.Handle, FromCamera.Handle, Camera2CameraXf.Handle) != mtCompletionCode.MTE_Success)
+			if (Module1.Cameras_Camera2CameraXfGet(ToCamera.Handle, FromCamera.Handle, Camera2CameraXf.Handle) != mtCompletionCode.OK)
 				throw MTException.CreateException();
 
 			// The result is only returned when the native call reported MTE_Success.
@@ -447,7 +446,7 @@ namespace MTInterfaceDotNet
 			{
 				// Only a setter exists for this limit; it cannot be read back through this class.
 				// ShutterMsecsLimiterDefault reports only the default value.
-				if (Module1.Cameras_ShutterMsecsLimiterSet(value) != mtCompletionCode.MTE_Success)
+				if (Module1.Cameras_ShutterMsecsLimiterSet(value) != mtCompletionCode.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -477,7 +476,7 @@ namespace MTInterfaceDotNet
 			set
 			{
 				// The gain limiter can only be written, as no getter is provided.
-				if (Module1.Cameras_GainFLimiterSet(value) != mtCompletionCode.MTE_Success)
+				if (Module1.Cameras_GainFLimiterSet(value) != mtCompletionCode.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -490,7 +489,7 @@ namespace MTInterfaceDotNet
 			{
 				// Values above 255 turn HDR off entirely, not just clamp it, according to the
 				// documentation comment.
-				if (Module1.Cameras_HdrMinLuxSet(value) != mtCompletionCode.MTE_Success)
+				if (Module1.Cameras_HdrMinLuxSet(value) != mtCompletionCode.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -560,7 +559,7 @@ namespace MTInterfaceDotNet
 			set
 			{
 				// The value is applied to all cameras together and there is no per-camera setting.
-				if (Module1.Cameras_LightCoolnessSet(value) != mtCompletionCode.MTE_Success)
+				if (Module1.Cameras_LightCoolnessSet(value) != mtCompletionCode.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -601,7 +600,7 @@ namespace MTInterfaceDotNet
 			{
 				// Keep this segment number the same as the getter's, or values written here will
 				// not come back on read.
-				if (Module1.Cameras_HDRLightCoolnessSet(value, 1) != mtCompletionCode.MTE_Success)
+				if (Module1.Cameras_HDRLightCoolnessSet(value, 1) != mtCompletionCode.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -637,7 +636,7 @@ namespace MTInterfaceDotNet
 			set
 			{
 				// There is no getter, so this flag can only be set.
-				if (Module1.Cameras_HistogramEqualizeImagesSet(value) != mtCompletionCode.MTE_Success)
+				if (Module1.Cameras_HistogramEqualizeImagesSet(value) != mtCompletionCode.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -651,7 +650,7 @@ namespace MTInterfaceDotNet
 			{
 				// A value of zero lets the native library use every available processor. A nonzero
 				// value sets an upper limit.
-				if (Module1.Cameras_NumberOfProcessorsSet(value) != mtCompletionCode.MTE_Success)
+				if (Module1.Cameras_NumberOfProcessorsSet(value) != mtCompletionCode.OK)
 					throw MTException.CreateException();
 			}
 		}

@@ -82,7 +82,7 @@ namespace MTInterfaceDotNet
         {
             // The item is not null-checked; a null cloud fails on Handle before the native side is
             // called.
-            if (Module1.Clouds_AddTemplate(item.Handle) != mtCompletionCode.MTE_Success)
+            if (Module1.Clouds_AddTemplate(item.Handle) != mtCompletionCode.OK)
                 throw MTException.CreateException();
         }
 
@@ -146,7 +146,7 @@ namespace MTInterfaceDotNet
             {
                 // Setting zero removes the spatial tolerance constraint altogether, according to
                 // the documentation comment.
-                if (Module1.Clouds_TemplateMatchToleranceMMSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Clouds_TemplateMatchToleranceMMSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -177,7 +177,7 @@ namespace MTInterfaceDotNet
             set
             {
                 // The coefficient can only be written; no getter is provided.
-                if (Module1.Clouds_JitterFilterCoefficientSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Clouds_JitterFilterCoefficientSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -190,7 +190,7 @@ namespace MTInterfaceDotNet
             set
             {
                 // This history length is N for the jitter filter, and it can only be written.
-                if (Module1.Clouds_JitterFilterHistoryLengthSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Clouds_JitterFilterHistoryLengthSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -228,7 +228,7 @@ namespace MTInterfaceDotNet
             {
                 // When true, mtLib itself registers the cameras that are not the reference camera.
                 // When false, that registration is left to the caller.
-                if (Module1.Clouds_AutoAdjustCam2CamRegistrationSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Clouds_AutoAdjustCam2CamRegistrationSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -243,13 +243,13 @@ namespace MTInterfaceDotNet
             // case.
             if (camera == null)
             {
-                if (Module1.Clouds_ProcessFrame(0) != mtCompletionCode.MTE_Success)
+                if (Module1.Clouds_ProcessFrame(0) != mtCompletionCode.OK)
                     throw MTException.CreateException();
                 
             }
             else
             {
-                if (Module1.Clouds_ProcessFrame(camera.Handle) != mtCompletionCode.MTE_Success)
+                if (Module1.Clouds_ProcessFrame(camera.Handle) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             } 
         }
@@ -283,13 +283,13 @@ namespace MTInterfaceDotNet
             Collection collection = new Collection();
             if (camera != null)
             {
-                if (Module1.Clouds_IdentifiedCloudsGet(camera.Handle, collection.Handle) != mtCompletionCode.MTE_Success)
+                if (Module1.Clouds_IdentifiedCloudsGet(camera.Handle, collection.Handle) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
             else
             {
                 // Handle 0 selects identified clouds across all cameras.
-                if (Module1.Clouds_IdentifiedCloudsGet(0, collection.Handle) != mtCompletionCode.MTE_Success)
+                if (Module1.Clouds_IdentifiedCloudsGet(0, collection.Handle) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
 
@@ -327,7 +327,7 @@ namespace MTInterfaceDotNet
             Collection collection = new Collection();
 
             // A failed call throws before any wrapping is done.
-            if (Module1.Clouds_TemplatesCloudsGet(collection.Handle) != mtCompletionCode.MTE_Success) throw MTException.CreateException();
+            if (Module1.Clouds_TemplatesCloudsGet(collection.Handle) != mtCompletionCode.OK) throw MTException.CreateException();
             using (ItemList<Cloud> tmp = new ItemList<Cloud>(collection))
                 return (IList<Cloud>)tmp;
         }
@@ -357,7 +357,7 @@ namespace MTInterfaceDotNet
             // The directory path is held as a narrow string only for the duration of the native
             // load.
             using (AnsiString tmpDirPath = new AnsiString(DirPath))
-                if (Module1.Clouds_LoadTemplates((sbyte*)tmpDirPath) != mtCompletionCode.MTE_Success)
+                if (Module1.Clouds_LoadTemplates((sbyte*)tmpDirPath) != mtCompletionCode.OK)
                     throw MTException.CreateException();
         }
         //int Clouds_LoadTemplates

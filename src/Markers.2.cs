@@ -80,7 +80,7 @@ namespace MTInterfaceDotNet
         public virtual void Add(Marker item)
         {
             // No null check is made; a null marker fails on Handle before the native call.
-            if (Module1.Markers_AddTemplate(item.Handle) != mtCompletionCode.MTE_Success)
+            if (Module1.Markers_AddTemplate(item.Handle) != mtCompletionCode.OK)
                 throw MTException.CreateException();
         }
 
@@ -145,7 +145,7 @@ namespace MTInterfaceDotNet
             {
                 // Setting 0.0 removes the spatial constraint; the default is 15.0 mm, as
                 // documented above.
-                if (Module1.Markers_TemplateMatchToleranceMMSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_TemplateMatchToleranceMMSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -162,7 +162,7 @@ namespace MTInterfaceDotNet
             {
                 // This is separate from TemplateMatchToleranceMM and applies only with the
                 // preferences file named above.
-                if (Module1.Markers_SliderControlledTemplateMatchToleranceMMSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_SliderControlledTemplateMatchToleranceMMSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -179,7 +179,7 @@ namespace MTInterfaceDotNet
             {
                 // The value is given in degrees. Setting 0.0 removes the angular constraint, and
                 // the default is 15.0.
-                if (Module1.Markers_AngularDotProductToleranceDegSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_AngularDotProductToleranceDegSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -192,7 +192,7 @@ namespace MTInterfaceDotNet
             set
             {
                 // This setting applies only in the acquisition rate mode.
-                if (Module1.Markers_ExtrapolatedFramesSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_ExtrapolatedFramesSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -275,7 +275,7 @@ namespace MTInterfaceDotNet
             set
             {
                 // The default is false, and the value can only be written.
-                if (Module1.Markers_TemplateBasedWarmupCorrectionSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_TemplateBasedWarmupCorrectionSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -289,7 +289,7 @@ namespace MTInterfaceDotNet
             {
                 // This sets how many predictive frames come between frames taken non-predictively
                 // while seeds are being identified.
-                if (Module1.Markers_PredictiveFramesInterleaveSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_PredictiveFramesInterleaveSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -303,7 +303,7 @@ namespace MTInterfaceDotNet
             {
                 // A value of 0 disables over-exposure checks. A value N above zero checks once
                 // every N frames; smaller values check more often, which slows identification.
-                if (Module1.Markers_OverExposureControlInterleaveSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_OverExposureControlInterleaveSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -342,7 +342,7 @@ namespace MTInterfaceDotNet
             {
                 // When true, mtLib adjusts shutter and gain itself. When false, exposure is left
                 // to the caller.
-                if (Module1.Markers_AutoAdjustCameraExposureSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_AutoAdjustCameraExposureSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -381,7 +381,7 @@ namespace MTInterfaceDotNet
             {
                 // When true, mtLib adjusts the HDR light threshold itself. This relates to the
                 // HdrMinLux setter on Cameras.
-                if (Module1.Markers_AutoAdjustHDRminLuxSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_AutoAdjustHDRminLuxSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -420,7 +420,7 @@ namespace MTInterfaceDotNet
             {
                 // This chooses whether identification runs on a separate thread. It gives no
                 // benefit on a single processor.
-                if (Module1.Markers_BackGroundProcessSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_BackGroundProcessSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -456,7 +456,7 @@ namespace MTInterfaceDotNet
             {
                 // This setting decides whether background processing is mutexed or interleaved
                 // with the main thread.
-                if (Module1.Markers_BackgroundProcessingMutexSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_BackgroundProcessingMutexSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -508,7 +508,7 @@ namespace MTInterfaceDotNet
             {
                 // This coefficient applies to the positional filter, while the angular filter has
                 // its own coefficient in the next property.
-                if (Module1.Markers_JitterFilterCoefficientSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_JitterFilterCoefficientSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -521,7 +521,7 @@ namespace MTInterfaceDotNet
             {
                 // This is the angular counterpart of JitterFilterCoefficient, and it is set
                 // independently of it.
-                if (Module1.Markers_AngularJitterFilterCoefficientSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_AngularJitterFilterCoefficientSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -534,7 +534,7 @@ namespace MTInterfaceDotNet
             set
             {
                 // This history length is N for the jitter filter, and it can only be written.
-                if (Module1.Markers_JitterFilterHistoryLengthSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_JitterFilterHistoryLengthSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -575,7 +575,7 @@ namespace MTInterfaceDotNet
             {
                 // When true, mtLib registers the cameras that are not the reference camera. When
                 // false, that registration is left to the caller.
-                if (Module1.Markers_AutoAdjustCam2CamRegistrationSet(value) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_AutoAdjustCam2CamRegistrationSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -589,13 +589,13 @@ namespace MTInterfaceDotNet
             // case.
             if (camera == null)
             {
-                if (Module1.Markers_ProcessFrame(0) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_ProcessFrame(0) != mtCompletionCode.OK)
                     throw MTException.CreateException();
                 
             }
             else
             {
-                if (Module1.Markers_ProcessFrame(camera.Handle) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_ProcessFrame(camera.Handle) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             } 
         }
@@ -629,13 +629,13 @@ namespace MTInterfaceDotNet
             {
                 // The method returns nothing. The markers collection kept on the native side is
                 // what it works on.
-                if (Module1.Markers_GetIdentifiedMarkersFromBackgroundThread(0) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_GetIdentifiedMarkersFromBackgroundThread(0) != mtCompletionCode.OK)
                     throw MTException.CreateException();
                 
             }
             else
             {
-                if (Module1.Markers_GetIdentifiedMarkersFromBackgroundThread(camera.Handle) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_GetIdentifiedMarkersFromBackgroundThread(camera.Handle) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             } 
         }
@@ -672,13 +672,13 @@ namespace MTInterfaceDotNet
             Collection collection = new Collection();
             if (camera != null)
             {
-                if (Module1.Markers_IdentifiedMarkersGet(camera.Handle, collection.Handle) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_IdentifiedMarkersGet(camera.Handle, collection.Handle) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
             else
             {
                 // Handle 0 selects identified markers across all cameras.
-                if (Module1.Markers_IdentifiedMarkersGet(0, collection.Handle) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_IdentifiedMarkersGet(0, collection.Handle) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
 
@@ -718,7 +718,7 @@ namespace MTInterfaceDotNet
             Collection collection = new Collection();
 
             // A failed call throws before any wrapping is done.
-            if (Module1.Markers_TemplatesMarkersGet(collection.Handle) != mtCompletionCode.MTE_Success) throw MTException.CreateException();
+            if (Module1.Markers_TemplatesMarkersGet(collection.Handle) != mtCompletionCode.OK) throw MTException.CreateException();
             using (ItemList<Marker> tmp = new ItemList<Marker>(collection))
                 return (IList<Marker>)tmp;
         }
@@ -752,13 +752,13 @@ namespace MTInterfaceDotNet
             Collection collection = new Collection();
             if (camera != null)
             {
-                if (Module1.Markers_UnidentifiedVectorsGet(camera.Handle, collection.Handle) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_UnidentifiedVectorsGet(camera.Handle, collection.Handle) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
             else
             {
                 // Handle 0 requests unidentified vectors from all cameras.
-                if (Module1.Markers_UnidentifiedVectorsGet(0, collection.Handle) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_UnidentifiedVectorsGet(0, collection.Handle) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
 
@@ -792,7 +792,7 @@ namespace MTInterfaceDotNet
         {
             // The directory path is held as a narrow string only while the native load is running.
             using (AnsiString tmpDirPath = new AnsiString(DirPath))
-                if (Module1.Markers_LoadTemplates((sbyte*)tmpDirPath) != mtCompletionCode.MTE_Success)
+                if (Module1.Markers_LoadTemplates((sbyte*)tmpDirPath) != mtCompletionCode.OK)
                     throw MTException.CreateException();
         }
         //int Markers_LoadTemplates

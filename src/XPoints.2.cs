@@ -141,8 +141,8 @@ namespace MTInterfaceDotNet
 			// A null camera is sent as handle 0 instead of being rejected; any status other than
 			// OK_STATUS becomes an MTException.
 			if(camera != null) 
-			{if(Module1.XPoints_DetectedXPointsGet(camera.Handle, collection.Handle) != _STATUS.OK_STATUS) throw MTException.CreateException();}
-			else if(Module1.XPoints_DetectedXPointsGet(0L, collection.Handle) != _STATUS.OK_STATUS) throw MTException.CreateException();
+			{if(Module1.XPoints_DetectedXPointsGet(camera.Handle, collection.Handle) != _STATUS.OK) throw MTException.CreateException();}
+			else if(Module1.XPoints_DetectedXPointsGet(0L, collection.Handle) != _STATUS.OK) throw MTException.CreateException();
 			using(XPointArrayWrapper wrapper = new XPointArrayWrapper(collection))
 			{
 			    return(wrapper);
@@ -165,7 +165,7 @@ namespace MTInterfaceDotNet
 		{
 			// A non-OK status from the native setter is raised as an MTException. The same rule
 			// holds for the other write-only setters below.
-			if(Module1.XPoints_OverExposureControlInterleaveSet(value) != _STATUS.OK_STATUS)
+			if(Module1.XPoints_OverExposureControlInterleaveSet(value) != _STATUS.OK)
 				throw MTException.CreateException();
 		}
 		}
@@ -174,7 +174,7 @@ namespace MTInterfaceDotNet
 		/// </summary>
 		public int Sensitivity {set
 		{
-			if(Module1.XPoints_SensitivitySet(value) != _STATUS.OK_STATUS)
+			if(Module1.XPoints_SensitivitySet(value) != _STATUS.OK)
 				throw MTException.CreateException();
 		}
 		}
@@ -183,7 +183,7 @@ namespace MTInterfaceDotNet
 		/// </summary>
 		public int MisalignmentSensitivity {set
 		{
-			if(Module1.XPoints_MisalignmentSensitivitySet(value) != _STATUS.OK_STATUS)
+			if(Module1.XPoints_MisalignmentSensitivitySet(value) != _STATUS.OK)
 				throw MTException.CreateException();
 		}
 		}
@@ -192,7 +192,7 @@ namespace MTInterfaceDotNet
 		/// </summary>
 		public bool AutoAdjustCameraExposure {[param: MarshalAs(UnmanagedType.U1)]set
 		{
-			if(Module1.XPoints_AutoAdjustCameraExposureSet(value) != _STATUS.OK_STATUS)
+			if(Module1.XPoints_AutoAdjustCameraExposureSet(value) != _STATUS.OK)
 				throw MTException.CreateException();
 		}
 		}
@@ -201,7 +201,7 @@ namespace MTInterfaceDotNet
 		/// Sets whether xpoints that belong to unidentified facets are invalidated
 		/// </summary>
 		public bool InvalidateUnidentifiedFacetsXPoints{[param: MarshalAs(UnmanagedType.U1)]set{
-			if(Module1.XPoints_InvalidateUnidentifiedFacetsXPointsSet(value) != _STATUS.OK_STATUS)
+			if(Module1.XPoints_InvalidateUnidentifiedFacetsXPointsSet(value) != _STATUS.OK)
 				throw MTException.CreateException();
 		}}
 
@@ -209,7 +209,7 @@ namespace MTInterfaceDotNet
 		/// Enable or disable the background process
 		/// </summary>
 		public bool BackGroundProcess{[param: MarshalAs(UnmanagedType.U1)]set{
-			if(Module1.XPoints_BackGroundProcessSet(value) != _STATUS.OK_STATUS)
+			if(Module1.XPoints_BackGroundProcessSet(value) != _STATUS.OK)
 				throw MTException.CreateException();
 		}}
 		
@@ -217,7 +217,7 @@ namespace MTInterfaceDotNet
 		/// Enable or disable the mutex used for background processing
 		/// </summary>
 		public bool BackgroundProcessingMutex{[param: MarshalAs(UnmanagedType.U1)]set{
-			if(Module1.XPoints_BackgroundProcessingMutexSet(value) != _STATUS.OK_STATUS)
+			if(Module1.XPoints_BackgroundProcessingMutexSet(value) != _STATUS.OK)
 				throw MTException.CreateException();
 		}}
 		
@@ -230,7 +230,7 @@ namespace MTInterfaceDotNet
 		{
 			// Camera must not be null. The native call writes through boundary, so the caller must
 			// supply valid Boundary storage that stays pinned for the call.
-			if(Module1.XPoints_XPointsBoundariesGet(camera.Handle, boundary) != _STATUS.OK_STATUS) 
+			if(Module1.XPoints_XPointsBoundariesGet(camera.Handle, boundary) != _STATUS.OK) 
 				throw MTException.CreateException();
 		}
 		
@@ -242,9 +242,9 @@ namespace MTInterfaceDotNet
 		{
 			// A null camera is forwarded as handle 0, as in GetdetectedXPoints.
 			if(camera != null) 
-			{if(Module1.XPoints_ProcessFrame(camera.Handle) != _STATUS.OK_STATUS) 
+			{if(Module1.XPoints_ProcessFrame(camera.Handle) != _STATUS.OK) 
 			{throw MTException.CreateException();}}
-			else if(Module1.XPoints_ProcessFrame(0L) != _STATUS.OK_STATUS) 
+			else if(Module1.XPoints_ProcessFrame(0L) != _STATUS.OK) 
 			{throw MTException.CreateException();}
 		}
 		
@@ -256,9 +256,9 @@ namespace MTInterfaceDotNet
 		{
 			// A null camera is forwarded as handle 0; a failed status raises MTException.
 			if(camera != null) 
-			{if(Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread(camera.Handle) != _STATUS.OK_STATUS) 
+			{if(Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread(camera.Handle) != _STATUS.OK) 
 			    throw MTException.CreateException();}
-			else if(Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread(0L) != _STATUS.OK_STATUS) 
+			else if(Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread(0L) != _STATUS.OK) 
 			    throw MTException.CreateException();
 		}
 

@@ -254,13 +254,13 @@ namespace MTInterfaceDotNet
             // status becomes an MTException.
             if (camera == null)
             {
-                if (Module1.XPoints_DetectedXPointsGet((long)0, collection.Handle) != MTStatus.MT_OK)
+                if (Module1.XPoints_DetectedXPointsGet((long)0, collection.Handle) != MTStatus.OK)
                     throw MTException.CreateException();
             }
 
             else
             {
-                if (Module1.XPoints_DetectedXPointsGet(camera.Handle, collection.Handle) != MTStatus.MT_OK)
+                if (Module1.XPoints_DetectedXPointsGet(camera.Handle, collection.Handle) != MTStatus.OK)
                     throw MTException.CreateException();
             }
 
@@ -300,7 +300,7 @@ namespace MTInterfaceDotNet
             // and any non-OK status becomes an MTException.
             set
             {
-                if (Module1.XPoints_OverExposureControlInterleaveSet(value) != MTStatus.MT_OK)
+                if (Module1.XPoints_OverExposureControlInterleaveSet(value) != MTStatus.OK)
                     throw MTException.CreateException();
             }
         }
@@ -312,7 +312,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_SensitivitySet(value) != MTStatus.MT_OK)
+                if (Module1.XPoints_SensitivitySet(value) != MTStatus.OK)
                     throw MTException.CreateException();
             }
         }
@@ -324,7 +324,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_MisalignmentSensitivitySet(value) != MTStatus.MT_OK)
+                if (Module1.XPoints_MisalignmentSensitivitySet(value) != MTStatus.OK)
                     throw MTException.CreateException();
             }
         }
@@ -336,7 +336,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_AutoAdjustCameraExposureSet(value) != MTStatus.MT_OK)
+                if (Module1.XPoints_AutoAdjustCameraExposureSet(value) != MTStatus.OK)
                     throw MTException.CreateException();
             }
         }
@@ -348,7 +348,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_InvalidateUnidentifiedFacetsXPointsSet(value) != MTStatus.MT_OK)
+                if (Module1.XPoints_InvalidateUnidentifiedFacetsXPointsSet(value) != MTStatus.OK)
                     throw MTException.CreateException();
             }
         }
@@ -360,7 +360,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_BackGroundProcessSet(value) != MTStatus.MT_OK)
+                if (Module1.XPoints_BackGroundProcessSet(value) != MTStatus.OK)
                     throw MTException.CreateException();
             }
         }
@@ -372,7 +372,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_BackgroundProcessingMutexSet(value) != MTStatus.MT_OK)
+                if (Module1.XPoints_BackgroundProcessingMutexSet(value) != MTStatus.OK)
                     throw MTException.CreateException();
             }
         }
@@ -386,7 +386,7 @@ namespace MTInterfaceDotNet
         {
             // The camera is required: a null camera throws NullReferenceException before the
             // native call, and the boundary pointer is passed as given.
-            if (Module1.XPoints_XPointsBoundariesGet(camera.Handle, boundary) != MTStatus.MT_OK)
+            if (Module1.XPoints_XPointsBoundariesGet(camera.Handle, boundary) != MTStatus.OK)
                 throw MTException.CreateException();
         }
 
@@ -399,13 +399,13 @@ namespace MTInterfaceDotNet
             // raised as an MTException.
             if (camera == null)
             {
-                if (Module1.XPoints_ProcessFrame((long)0) != MTStatus.MT_OK)
+                if (Module1.XPoints_ProcessFrame((long)0) != MTStatus.OK)
                     throw MTException.CreateException();
             }
 
             else
             {
-                if (Module1.XPoints_ProcessFrame(camera.Handle) != MTStatus.MT_OK)
+                if (Module1.XPoints_ProcessFrame(camera.Handle) != MTStatus.OK)
                     throw MTException.CreateException();
             }
         }
@@ -418,13 +418,13 @@ namespace MTInterfaceDotNet
             // Null maps to handle 0; the call blocks until the native side reports a status.
             if (camera == null)
             {
-                if (Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread((long)0) != MTStatus.MT_OK)
+                if (Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread((long)0) != MTStatus.OK)
                     throw MTException.CreateException();
             }
 
             else
             {
-                if (Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread(camera.Handle) != MTStatus.MT_OK)
+                if (Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread(camera.Handle) != MTStatus.OK)
                     throw MTException.CreateException();
             }
         }
