@@ -454,6 +454,73 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
+        /// Width of the camera's sensor images in pixels.
+        /// </summary>
+        public unsafe int Xres
+        {
+            get
+            {
+                int x, y;
+                if (Module1.Camera_ResolutionGet(Handle, &x, &y) != mtCompletionCode.OK)
+                {
+                    throw MTException.CreateException();
+                }
+                return x;
+            }
+        }
+
+        /// <summary>
+        /// Height of the camera's sensor images in pixels.
+        /// </summary>
+        public unsafe int Yres
+        {
+            get
+            {
+                int x, y;
+                if (Module1.Camera_ResolutionGet(Handle, &x, &y) != mtCompletionCode.OK)
+                {
+                    throw MTException.CreateException();
+                }
+                return y;
+            }
+        }
+
+        /// <summary>
+        /// Gives an 8-bit indexed bitmap a grey palette, so each byte shows as its grey level.
+        /// </summary>
+        private static void CorrectBitmap(Bitmap bitmap)
+        {
+            ColorPalette palette = bitmap.Palette;
+            for (int i = 0; i < palette.Entries.Length; i++)
+            {
+                palette.Entries[i] = Color.FromArgb(i, i, i);
+            }
+            bitmap.Palette = palette;
+        }
+
+        /// <summary>
+        /// Spreads the packed 8-bit values that the native call wrote at the start of a 24-bit
+        /// bitmap into grey B, G, R pixels; it works from the last pixel back so that no value is
+        /// overwritten before it is read.
+        /// </summary>
+        private static unsafe void CorrectBitmap24Bit(Bitmap bitmap)
+        {
+            int width = bitmap.Width;
+            Rectangle rect = new Rectangle(0, 0, width, bitmap.Height);
+            BitmapData data = bitmap.LockBits(rect, ImageLockMode.ReadWrite, bitmap.PixelFormat);
+            byte* bytes = (byte*)data.Scan0.ToPointer();
+            for (int k = width * bitmap.Height - 1; k >= 0; k--)
+            {
+                byte value = bytes[k];
+                byte* pixel = bytes + (k / width) * data.Stride + (k % width) * 3;
+                pixel[0] = value;
+                pixel[1] = value;
+                pixel[2] = value;
+            }
+            bitmap.UnlockBits(data);
+        }
+
+        /// <summary>
         /// Fills two 8-bit images of Xres by Yres from the last grabbed frame. Bitmaps passed in
         /// are reused when both already have that size; otherwise both are replaced with new 8-bit
         /// indexed bitmaps.
@@ -762,7 +829,7 @@ namespace MTInterfaceDotNet
                 numPtr2 = (byte*)scan2.ToPointer();
                 IntPtr scan3 = middleImgData.Scan0;
                 numPtr3 = (byte*)scan3.ToPointer();
-                if (Module1.Camera_HalfSizeImagesGet3(Handle, numPtr, numPtr2, numPtr3) != mtCompletionCode.OK)
+                if (Module1.Camera_24BitHalfSizeImagesGet3(Handle, numPtr, numPtr2, numPtr3) != mtCompletionCode.OK)
                 {
                     throw MTException.CreateException();
                 }

@@ -9,35 +9,8 @@ namespace MTInterfaceDotNet
 	/// Cameras grab frames individually and therefore asynchronously.
 	public sealed partial class Cameras : IList<Camera>, IDisposable
 	{
-		/// <summary>
-		/// On finalization and on disposal the camera selection is detached, through the same
-		/// native call that Detach makes public.
-		/// </summary>
-		private void DetachOnFinalize()
-		{
-			Module1.Cameras_Detach();
-		}
 
-		/// <summary>
-		/// This is reached from Dispose(true). It makes the same native call as the finalizer path,
-		/// so a caller that never disposes still detaches once the garbage collector runs the
-		/// finalizer.
-		/// </summary>
-		private void DetachOnDispose()
-		{
-			Module1.Cameras_Detach();
-		}
 
-		/// <summary>
-		/// Permanently removes all cameras from the total collection of all cameras previously selected with MTCameraSelect(). Cameras removed from the list can only be selected again by making a new selection. Refer to the documentation of the MTCameraSelect() function.
-		/// </summary>
-		public void Detach()
-		{
-			// The native result is discarded, so a failed detach raises no exception here, unlike
-			// most other members of this class.
-			Module1.Cameras_Detach();
-		}
-		//Cameras_Detach
 
 		/// <summary>
 		/// Asks all cameras to restore their default light coolness coefficients, reading them from the specified measurement file. <b>mtCalibrationManager</b> produces such measurement files.
@@ -655,13 +628,6 @@ namespace MTInterfaceDotNet
 			}
 		}
 
-		/// <summary>
-		/// The constructor is internal so callers cannot create a Cameras object themselves and
-		/// must obtain one from within the assembly.
-		/// </summary>
-		internal Cameras()
-		{
-		}
 
 		void ICollection<Camera>.Add(Camera item)
 		{
@@ -703,31 +669,7 @@ namespace MTInterfaceDotNet
 			return GetEnumerator();
 		}
 
-		~Cameras()
-		{
-			// This path runs on the finalizer thread, which means the native detach also runs
-			// there.
-			Dispose(false);
-		}
 
-		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{
-			// Both branches lead to the same native detach; they differ only in which helper is
-			// called.
-			if (disposing)
-				DetachOnDispose();
-			else
-				DetachOnFinalize();
-		}
 
-		public void Dispose()
-		{
-			// Once the native detach has run, finalization is suppressed, so the detach is not
-			// repeated when the object is collected.
-			Dispose(true);
-			// The call comes after Dispose(true), so an exception thrown while detaching leaves
-			// the finalizer registered.
-			GC.SuppressFinalize(this);
-		}
 	}
 }

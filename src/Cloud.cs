@@ -174,7 +174,7 @@ namespace MTInterfaceDotNet
             // cleared.
             using (var temp = new XPointList(xpointCollection, copy))
             {
-                IList<XPoint> identifiedXPointCoords = temp;
+                IList<XPoint> identifiedXPointCoords = (List<XPoint>)temp;
                 return identifiedXPointCoords;
             }
         }
@@ -317,6 +317,17 @@ namespace MTInterfaceDotNet
         /// Releases the native block and then clears every reference, so a second Dispose finds
         /// allocPtr null and frees nothing.
         /// </summary>
+                /// <summary>
+        /// Wrappers for the items of the native collection; they own their handles when this
+        /// list was built with ownsHandle.
+        /// </summary>
+        public static implicit operator List<XPoint>(XPointList items) {
+            List<XPoint> result = new List<XPoint>(items.count);
+            for (int i = 0; i < items.count; i++)
+                result.Add(new XPoint((int)items.collection[i].Int, items.ownsHandle));
+            return result;
+        }
+
         unsafe void ReleaseAll() {
             FreeAllocation();
             this.list = null;
@@ -369,6 +380,17 @@ namespace MTInterfaceDotNet
             this.ownsHandle = false;
         }
 
+                /// <summary>
+        /// Wrappers for the items of the native collection; they own their handles when this
+        /// list was built with ownsHandle.
+        /// </summary>
+        public static implicit operator List<Cloud>(CloudList items) {
+            List<Cloud> result = new List<Cloud>(items.count);
+            for (int i = 0; i < items.count; i++)
+                result.Add(new Cloud((int)items.collection[i].Int, items.ownsHandle));
+            return result;
+        }
+
         unsafe void ReleaseAll() {
             FreeAllocation();
             this.list = null;
@@ -413,6 +435,39 @@ namespace MTInterfaceDotNet
             this.list = list;
             this.count = list.Count;
             this.ownsHandle = false;
+        }
+
+                /// <summary>
+        /// The vectors of the list, or wrappers that do not own the handles of the collection's.
+        /// </summary>
+        public static implicit operator List<Vector>(VectorList items) {
+            if (items.list != null)
+                return new List<Vector>(items.list);
+            List<Vector> result = new List<Vector>(items.count);
+            for (int i = 0; i < items.count; i++)
+                result.Add(new Vector((int)items.collection[i].Int, items.ownsHandle));
+            return result;
+        }
+
+        /// <summary>
+        /// A new native collection that holds the handles of the list's items.
+        /// </summary>
+        public static implicit operator Collection(VectorList items) {
+            Collection result = new Collection();
+            for (int i = 0; i < items.count; i++)
+                result.Add(new Item(items.list[i].Handle, 0.0));
+            return result;
+        }
+
+        /// <summary>
+        /// A native block of the vectors' handles, freed when this list is disposed.
+        /// </summary>
+        public static unsafe implicit operator long*(VectorList items) {
+            if (items.allocPtr == null)
+                items.allocPtr = (long*)Module1.AllocateBlock((ulong)(items.count * sizeof(long)));
+            for (int i = 0; i < items.count; i++)
+                items.allocPtr[i] = items.list[i].Handle;
+            return items.allocPtr;
         }
 
         unsafe void ReleaseAll() {
@@ -464,6 +519,16 @@ namespace MTInterfaceDotNet
             this.list = list;
             this.count = list.Count;
             this.ownsHandle = false;
+        }
+
+                /// <summary>
+        /// A new native collection that holds the handles of the list's items.
+        /// </summary>
+        public static implicit operator Collection(Xform3DList items) {
+            Collection result = new Collection();
+            for (int i = 0; i < items.count; i++)
+                result.Add(new Item(items.list[i].Handle, 0.0));
+            return result;
         }
 
         unsafe void ReleaseAll() {

@@ -42,6 +42,20 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
+        /// Returns the template Cloud at the given index; the wrapper does not own the handle.
+        /// </summary>
+        public virtual unsafe Cloud this[int index]
+        {
+            get
+            {
+                long handle;
+                if (Module1.Clouds_TemplateItemGet(index, &handle) != 0)
+                    throw MTException.CreateException();
+                return new Cloud((int)handle, false);
+            }
+        }
+
+        /// <summary>
         /// Gets a value indicating whether the collection is read-only.
         /// </summary>
         ///<value>
@@ -55,22 +69,6 @@ namespace MTInterfaceDotNet
                 // This stays false even though insert, remove and set all throw. Only Add and
                 // Clear change the collection.
                 return false;
-            }
-        }
-
-        /// <summary>
-        /// Setting is not supported. Throws an exception.
-        /// </summary>
-        Cloud IList<Cloud>.this[int index]
-        {
-            get
-            {
-                return this[index];
-            }
-            set
-            {
-                // Templates cannot be replaced at a position. Call Clear and then Add instead.
-                throw new NotSupportedException("Setting a template Cloud is not supported.");
             }
         }
 
@@ -115,19 +113,6 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
-        /// Copies the content of this template clouds collection into an array.
-        /// </summary>
-        public virtual void CopyTo(Cloud[] array, int index)
-        {
-            // The count is read only once, at the start. If index + Count is larger than the array
-            // length, an IndexOutOfRangeException is raised partway through, after earlier
-            // elements have already been written.
-            int Count = this.Count;
-            for (int i = 0; i < Count; i++)
-                array[i + index] = this[i];
-        }
-
-        /// <summary>
         /// Returns an enumerator of the template clouds collection.
         /// </summary>
         public virtual IEnumerator<Cloud> GetEnumerator()
@@ -147,37 +132,6 @@ namespace MTInterfaceDotNet
                 // Setting zero removes the spatial tolerance constraint altogether, according to
                 // the documentation comment.
                 if (Module1.Clouds_TemplateMatchToleranceMMSet(value) != mtCompletionCode.OK)
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
-        /// Enables the Jitter Filter processor.
-        /// </summary>
-        public bool JitterFilterEnabled
-        {
-            [return: MarshalAs(UnmanagedType.U1)]
-            get
-            {
-                return Module1.Clouds_JitterFilterEnabled();
-            }
-            [param: MarshalAs(UnmanagedType.U1)]
-            set
-            {
-                // Any native result is discarded, so this setter never throws an MTException.
-                Module1.Clouds_JitterFilterEnabledSet(value);
-            }
-        }
-
-        /// <summary>
-        /// Specifies <var>Jitter<sub>AHP</sub></var> coefficient <var>&#x1D712;</var> used in the filter operation.
-        /// </summary>
-        public double JitterFilterCoefficient
-        {
-            set
-            {
-                // The coefficient can only be written; no getter is provided.
-                if (Module1.Clouds_JitterFilterCoefficientSet(value) != mtCompletionCode.OK)
                     throw MTException.CreateException();
             }
         }
@@ -233,173 +187,13 @@ namespace MTInterfaceDotNet
             }
         }
 
-        /// <summary>
-        /// Initiates the identification process in the Clouds collection for the specified camera or all cameras.
-        /// </summary>
-        /// <exception cref="MTException">As a general rule, MTException is thrown when the native unmanaged mtLib code returns an error code.</exception>
-        public void ProcessFrame(Camera camera)
-        {
-            // A null camera means all cameras, and the native side receives handle 0 for that
-            // case.
-            if (camera == null)
-            {
-                if (Module1.Clouds_ProcessFrame(0) != mtCompletionCode.OK)
-                    throw MTException.CreateException();
-                
-            }
-            else
-            {
-                if (Module1.Clouds_ProcessFrame(camera.Handle) != mtCompletionCode.OK)
-                    throw MTException.CreateException();
-            } 
-        }
-
-        /// <summary>
-        /// Reports the list of Clouds successfully identified for the specified camera or all cameras.
-        /// </summary>
-        /// <exception cref="MTException">As a general rule, MTException is thrown when the native unmanaged mtLib code returns an error code.</exception>
-        /// <termdeffopagebegin />
-        /// <pre class="syntax">
-        ///   Clouds_IdentifiedCloudsGet( Camera<code>.ToCamera()</code>* Camera = ABVariants.Characterize(Optional(<a href="mtlib___Cluster_">NULL</a>)),  Clouds<code>.ToClouds()</code>* CloudsCollection = ABVariants.Characterize(Optional(<a href="mtlib___Cluster_">NULL</a>))) : Clouds<code>.ToClouds()</code>*  [ABO 4A4] &nbsp; </pre>
-        ///
-        ///   <p />
-        ///
-        ///   <p />
-        ///   <b>Call from: C++</b>
-        ///   <pre class="module">int Clouds_IdentifiedCloudsGet( HCamera Camera, HClouds CloudsCollection);</pre>
-        ///
-        ///   <p />
-        ///   <p />
-        /// The example illustrates the ways that this function can be called from VC.Net.
-        ///  <snippet dst="csharp/MFC/Managed">
-        ///   Clouds->IdentifiedCloudsGet
-        ///   </snippet>
-        ///   <snippet dst="vb/Windows Forms/Form">
-        ///   Camera.Clouds.IdentifiedCloudsGet
-        ///   </snippet>
-        public IList<Cloud> GetIdentifiedClouds(Camera camera)
-        {
-            // The collection passed to the native call is where the identified clouds are placed.
-            Collection collection = new Collection();
-            if (camera != null)
-            {
-                if (Module1.Clouds_IdentifiedCloudsGet(camera.Handle, collection.Handle) != mtCompletionCode.OK)
-                    throw MTException.CreateException();
-            }
-            else
-            {
-                // Handle 0 selects identified clouds across all cameras.
-                if (Module1.Clouds_IdentifiedCloudsGet(0, collection.Handle) != mtCompletionCode.OK)
-                    throw MTException.CreateException();
-            }
-
-            // The ItemList is disposed when the using block ends, yet that same object is returned
-            // to the caller as the list. The caller therefore holds an object that has already
-            // been disposed.
-            using (ItemList<Cloud> tmp = new ItemList<Cloud>(collection))
-                return (IList<Cloud>)tmp;
-        }
-
-        /// <summary>
-        /// Reports the Clouds collection containing all matching enabled templates found in the current frame(s) of the specified camera or all cameras of the camera bank.
-        /// </summary>
-        /// <exception cref="MTException">As a general rule, MTException is thrown when the native unmanaged mtLib code returns an error code.</exception>
-        /// <termdeffopagebegin />
-        /// <pre class="syntax">
-        ///   Clouds_TemplatesCloudsGet( Clouds<code>.ToClouds()</code>* CloudsCollection) : Clouds<code>.ToClouds()</code>*&nbsp;[ABO 5B2] &nbsp; </pre>
-        ///
-        ///   <p />
-        ///
-        ///   <p />
-        ///   <b>Call from: C++</b>
-        ///   <pre class="module">int Clouds_TemplatesCloudsGet( HClouds CloudsCollection);</pre>
-        ///
-        ///   <p />
-        ///   <p />
-        /// The example illustrates the ways that this function can be called from VC.Net.
-        ///  <snippet dst="vb/Windows Forms/Form">
-        ///   Camera.Clouds.TemplatesCloudsGet
-        ///   </snippet>
-        /// <termdefopage begin="">
-        /// </termdefopage>
-        public IList<Cloud> GetTemplateClouds()
-        {
-            Collection collection = new Collection();
-
-            // A failed call throws before any wrapping is done.
-            if (Module1.Clouds_TemplatesCloudsGet(collection.Handle) != mtCompletionCode.OK) throw MTException.CreateException();
-            using (ItemList<Cloud> tmp = new ItemList<Cloud>(collection))
-                return (IList<Cloud>)tmp;
-        }
-
-        /// <summary>
-        /// Load all the template images from the specified directory into Clouds collection.
-        /// </summary>
-        /// <exception cref="MTException">As a general rule, MTException is thrown when the native unmanaged mtLib code returns an error code.</exception>
-        /// <termdeffopagebegin />
-        /// <pre class="syntax">
-        ///   Clouds_LoadTemplates( CharArray * DirPath) :  Clouds<code>.ToClouds()</code>* [<see cref="!:abn0b7">ABN 0B7</see>] &nbsp; </pre>
-        ///
-        ///   <p />
-        ///
-        ///   <p />
-        ///   <b>Call from: C++</b>
-        ///   <pre class="module">int Clouds_LoadTemplates( char const * DirPath);</pre>
-        ///
-        ///   <p />
-        ///   <p />
-        ///  The example illustrates the way that this function can be called from VC.Net.
-        ///  <snippet dst="vb/Windows Forms/Form">
-        ///   Camera.Clouds.LoadTemplates( LoadClouds )
-        ///   </snippet>
-        public unsafe void LoadTemplates(string DirPath)
-        {
-            // The directory path is held as a narrow string only for the duration of the native
-            // load.
-            using (AnsiString tmpDirPath = new AnsiString(DirPath))
-                if (Module1.Clouds_LoadTemplates((sbyte*)tmpDirPath) != mtCompletionCode.OK)
-                    throw MTException.CreateException();
-        }
         //int Clouds_LoadTemplates
-
-        internal Clouds()
-        {
-        }
 
         void IList<Cloud>.Insert(int index, Cloud item)
         {
             // Position is decided by the native side, so inserting at a chosen index is not
             // possible.
             throw new NotSupportedException("Insertion is not supported.");
-        }
-
-        void IList<Cloud>.RemoveAt(int index)
-        {
-            throw new NotSupportedException("Removal is not supported.");
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        bool ICollection<Cloud>.Contains(Cloud item)
-        {
-            // This is a linear scan using handle equality and takes time proportional to Count.
-            return IndexOf(item) >= 0;
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        bool ICollection<Cloud>.Remove(Cloud item)
-        {
-            throw new NotSupportedException("Removal is not supported.");
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
-
-        ~Clouds()
-        {
-            // Clearing templates here also happens on the finalizer thread.
-            Dispose(false);
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -40,40 +40,6 @@ namespace MTInterfaceDotNet
         #endregion Construction and operations
 
         #region ICollection<Cloud> Members
-        /// <summary>
-        /// Gets the number of Clouds in the collection.
-        /// </summary>
-        /// <value></value>
-        /// <usage>_Clouds3D.TemplatesCount</usage>
-        public virtual int Count
-        {
-            get
-            {
-                int RetVal = Module1.Clouds_TemplatesCount();
-                return RetVal;
-            }
-
-        }
-
-        /// <summary>
-        /// Gets a value indicating whether this instance is read only.
-        /// </summary>
-        /// <value>
-        /// 	<c>true</c> if this instance is read only; otherwise, <c>false</c>.
-        /// </value>
-        public virtual bool IsReadOnly
-        {
-
-            [return: MarshalAs(UnmanagedType.U1)]
-            get
-            {
-
-                // Reported as writable because Add and Clear are supported, even though Insert,
-                // Remove and setting by index always throw.
-                bool RetVal = false;
-                return RetVal;
-            }
-        }
         #endregion
 
         #region IList<Cloud> Members
@@ -96,16 +62,6 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
-        /// Inserts the specified item; not supported.
-        /// </summary>
-        /// <param name="index">The index.</param>
-        /// <param name="item">The item.</param>
-        void IList<Cloud>.Insert(int index, Cloud item)
-        {
-            throw new NotSupportedException("Insertion is not supported.");
-        }
-
-        /// <summary>
         /// Removes the item at the index; not supported.
         /// </summary>
         /// <param name="index">The index.</param>
@@ -117,29 +73,6 @@ namespace MTInterfaceDotNet
         #endregion
 
         #region ICollection<Cloud> Members
-        /// <summary>
-        /// Adds the specified item.
-        /// </summary>
-        /// <param name="item">The item.</param>
-        /// <usage>_Clouds3D.AddTemplate</usage>
-        public virtual void Add(Cloud item)
-        {
-            // Throws NullReferenceException for a null item; any nonzero native status becomes an
-            // exception.
-            if (Module1.Clouds_AddTemplate(item.Handle) != 0)
-                // OLE error //
-                throw MTException.CreateException();
-        }
-
-        /// <summary>
-        /// Clears the template Clouds
-        /// </summary>
-        /// <usage>_Clouds3D.ClearTemplates</usage>
-        public virtual void Clear()
-        {
-            Module1.Clouds_ClearTemplates();
-        }
-
         /// <summary>
         /// Determines whether this instance contains the specified item.
         /// </summary>
@@ -167,34 +100,6 @@ namespace MTInterfaceDotNet
         #endregion
 
         #region IList<Cloud> Members
-        /// <summary>
-        /// Determines the index of a specific item in the collection.
-        /// </summary>
-        /// <param name="item">The item to locate.</param>
-        /// <returns>
-        /// The index of <paramref name="item"/> if found, or -1 if not.
-        /// </returns>
-        public virtual int IndexOf(Cloud item)
-        {
-
-            int I;
-            int J;
-            int retVal = -1;
-            // The count is taken once before the loop, so templates added or cleared during the
-            // search are not seen.
-            for (I = 0, J = Count; I < J; I++)
-            {
-                // Compares with the == operator, which is reference equality unless Cloud
-                // overloads it, so an equal copy of a template may not be found.
-                if (this[I] == item)
-                {
-                    retVal = I;
-                    break;
-                }
-            }
-
-            return retVal;
-        }
         #endregion
 
         #region ICollection<Cloud> Members
@@ -221,72 +126,20 @@ namespace MTInterfaceDotNet
 
         #region IEnumerable<Cloud> Members
 
-        /// <summary>
-        /// Returns an enumerator that iterates through a collection.
-        /// </summary>
-        /// <returns>
-        /// An an <see cref="T:System.Collections.Generic.IEnumerator`1"/> that can be used to iterate through the collection.
-        /// </returns>
-        public virtual IEnumerator<Cloud> GetEnumerator()
-        {
-            // The enumerator is given the count at creation, so it does not follow later changes
-            // to the template set.
-            IEnumerator<Cloud> retVal = new Enumerator(this, Count);
-            return retVal;
-        }
-
         IEnumerator IEnumerable.GetEnumerator()
         {
             IEnumerator retVal = this.GetEnumerator();
             return retVal;
         }
 
-        private class Enumerator : MTEnumerator<Cloud>
+        private partial class Enumerator : MTEnumerator<Cloud>
         {
-            public Enumerator(Clouds Clouds, int count)
-                : base(count)
-            {
-                // The flag stays false only if the assignment throws, and then the finally block
-                // disposes the partly built enumerator.
-                bool browReleaseTemp0 = false;
-                try
-                {
-                    coll = Clouds;
-                    browReleaseTemp0 = true;
-                }
-                finally
-                {
-                    if (!browReleaseTemp0)
-                        this.Dispose(true);
-                }
-            }
+            private Clouds coll;
 
-            protected override Cloud GetAtIndex(int index)
-            {
-                Cloud RetVal = coll[index];
-                return RetVal;
-            }
         }
         #endregion
 
         #region IDisposable Members
-
-        /// <summary>
-        /// Releases the template clouds.
-        /// </summary>
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-        {
-            if (disposing)
-                DisposeCore();
-            else
-                ReleaseTemplates();
-        }
 
         #endregion
 
@@ -321,7 +174,7 @@ namespace MTInterfaceDotNet
             // Transfer ownership of some results to callee
             using (CloudList MOBFromResult = new CloudList(MOBFromParameter))
             {
-                RetVal = MOBFromResult;
+                RetVal = (List<Cloud>)MOBFromResult;
             }
 
             return RetVal;
@@ -347,25 +200,10 @@ namespace MTInterfaceDotNet
             // Transfer ownership of some results to callee
             using (CloudList MOBFromResult = new CloudList(MOBFromParameter))
             {
-                RetVal = MOBFromResult;
+                RetVal = (List<Cloud>)MOBFromResult;
             }
 
             return RetVal;
-        }
-
-        /// <summary>
-        /// Sets the template match tolerance mm.
-        /// </summary>
-        /// <value>The template match tolerance mm.</value>
-        /// <usage>Clouds3D.TemplateMatchToleranceMMSet</usage>
-        public double TemplateMatchToleranceMM
-        {
-            set
-            {
-                if (Module1.Clouds_TemplateMatchToleranceMMSet(value) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
         }
 
         /// <summary>
@@ -408,39 +246,6 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
-        /// Sets the jitter filter history length.
-        /// </summary>
-        /// <value>The jitter filter history length.</value>
-        /// <usage>_Clouds3D.JitterFilterHistoryLength</usage>
-        public int JitterFilterHistoryLength
-        {
-            set
-            {
-                if (Module1.Clouds_JitterFilterHistoryLengthSet(value) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
-        /// Sets a value indicating whether [automatic adjust cam2 cam registration].
-        /// </summary>
-        /// <value>
-        /// 	<c>true</c> if [automatic adjust cam2 cam registration]; otherwise, <c>false</c>.
-        /// </value>
-        /// <usage>_Clouds3D.AutoAdjustCam2CamRegistration</usage>
-        public bool AutoAdjustCam2CamRegistration
-        {
-            [param: MarshalAs(UnmanagedType.U1)]
-            set
-            {
-                if (Module1.Clouds_AutoAdjustCam2CamRegistrationSet(value) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
         /// Processes the frame. Should be called after a Grab operation has been executed.
         /// <seealso cref="MTInterfaceDotNet.Cameras.GrabFrame(Camera)"/>
         /// </summary>
@@ -467,7 +272,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         /// <param name="DirPath">directory containing the XML descriptor and XYZ files</param>
         /// <usage>_Clouds3D.LoadTemplates</usage>
-        public void LoadTemplates(string DirPath)
+        public unsafe void LoadTemplates(string DirPath)
         {
             AnsiString StringParameter_1;
             bool MOBConvertResult;

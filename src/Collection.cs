@@ -121,6 +121,10 @@ namespace MTInterfaceDotNet
                     }
                 }
             }
+            protected override Item GetAtIndex(int index)
+            {
+                return this.coll[index];
+            }
         }
         internal Collection(int handle, [MarshalAs(UnmanagedType.U1)] bool ownsHandle)
             : base(ownsHandle)

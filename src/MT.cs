@@ -80,7 +80,7 @@ namespace MTInterfaceDotNet
             get 
             {
                 int error = 0;
-                error = Module1.MTLastError();
+                error = (int)Module1.MTLastError();
                 return error; 
             } 
         }

@@ -118,4 +118,26 @@ namespace MTInterfaceDotNet
 		InvalidVectors,
 		MismatchedVectors
 		 };
+	/// <summary>
+	/// A ray through a pixel: a point on it and its unit direction, in camera coordinates (mm).
+	/// </summary>
+	public struct calRay
+	 {
+		public double OriginX, OriginY, OriginZ;
+		public double DirectionX, DirectionY, DirectionZ;
+		 }
+	/// <summary>
+	/// An XPoint's position on one sensor, in pixels.
+	/// </summary>
+	public struct XPointType
+	 {
+		public double X, Y;
+		 }
+	/// <summary>
+	/// The boundary layer of a camera's field of view, in pixels from each edge.
+	/// </summary>
+	public struct Boundary
+	 {
+		public int Left, Top, Right, Bottom;
+		 }
 }

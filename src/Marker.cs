@@ -192,7 +192,7 @@ namespace MTInterfaceDotNet
             // had its fields released.
             using (var identifiedFacetsCoord = new FacetList(identifiedFacets, copy))
             {
-                return identifiedFacetsCoord;
+                return (List<Facet>)identifiedFacetsCoord;
             }
         }
 
@@ -267,7 +267,7 @@ namespace MTInterfaceDotNet
             // disposed before it is returned.
             using (var identifiedXPointCoords = new XPointList(detectedSliderControlledXpoint))
             {
-                return identifiedXPointCoords;
+                return (List<XPoint>)identifiedXPointCoords;
             }
         }
 
@@ -363,7 +363,7 @@ namespace MTInterfaceDotNet
             // returned.
             using (var temp = new FacetList(identifiedFacetList))
             {
-                IList<Facet> facetCoords = temp;
+                IList<Facet> facetCoords = (List<Facet>)temp;
                 return facetCoords;
             }
         }
@@ -438,6 +438,17 @@ namespace MTInterfaceDotNet
             this.ownsHandle = ownsHandle;
         }
 
+                /// <summary>
+        /// Wrappers for the items of the native collection; they own their handles when this
+        /// list was built with ownsHandle.
+        /// </summary>
+        public static implicit operator List<Facet>(FacetList items) {
+            List<Facet> result = new List<Facet>(items.count);
+            for (int i = 0; i < items.count; i++)
+                result.Add(new Facet((int)items.collection[i].Int, items.ownsHandle));
+            return result;
+        }
+
         unsafe void ReleaseAll() {
             FreeAllocation();
             this.list = null;
@@ -478,6 +489,17 @@ namespace MTInterfaceDotNet
             this.collection = collection;
             this.count = collection.Count;
             this.ownsHandle = false;
+        }
+
+                /// <summary>
+        /// Wrappers for the items of the native collection; they own their handles when this
+        /// list was built with ownsHandle.
+        /// </summary>
+        public static implicit operator List<Marker>(MarkerList items) {
+            List<Marker> result = new List<Marker>(items.count);
+            for (int i = 0; i < items.count; i++)
+                result.Add(new Marker((int)items.collection[i].Int, items.ownsHandle));
+            return result;
         }
 
         unsafe void ReleaseAll() {

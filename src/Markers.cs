@@ -56,6 +56,20 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
+        /// Returns the template Marker at the given index; the wrapper does not own the handle.
+        /// </summary>
+        public virtual unsafe Marker this[int index]
+        {
+            get
+            {
+                long handle;
+                if (Module1.Markers_TemplateItemGet(index, &handle) != 0)
+                    throw MTException.CreateException();
+                return new Marker((int)handle, false);
+            }
+        }
+
+        /// <summary>
         /// Gets a value indicating whether this instance is read only.
         /// </summary>
         /// <value>
@@ -77,23 +91,6 @@ namespace MTInterfaceDotNet
         #endregion
 
         #region IList<IMarker> Members
-        /// <summary>
-        /// Sets the specified index.
-        /// </summary>
-        /// <value></value>
-        /// <param name="index">The index.</param>
-        Marker IList<Marker>.this[int index]
-        {
-            get
-            {
-                return this[index];
-            }
-            set
-            {
-                throw new NotSupportedException("Setting a template marker is not supported.");
-            }
-        }
-
         /// <summary>
         /// Inserts the specified item; not supported.
         /// </summary>
@@ -132,29 +129,6 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
-        /// Clears the template markers
-        /// </summary>
-        /// <usage>_Markers3D.ClearTemplates</usage>
-        public virtual void Clear()
-        {
-            Module1.Markers_ClearTemplates();
-        }
-
-        /// <summary>
-        /// Determines whether this instance contains the specified item.
-        /// </summary>
-        /// <param name="item">The item.</param>
-        /// <returns>
-        /// 	<c>true</c> if [contains] [the specified item]; otherwise, <c>false</c>.
-        /// </returns>
-        [return: MarshalAs(UnmanagedType.U1)]
-        bool ICollection<Marker>.Contains(Marker item)
-        {
-            bool retVal = IndexOf(item) >= 0 ? true : false;
-            return retVal;
-        }
-
-        /// <summary>
         /// Removes the specified item; not supported.
         /// </summary>
         /// <param name="item">The item.</param>
@@ -167,34 +141,6 @@ namespace MTInterfaceDotNet
         #endregion
 
         #region IList<IMarker> Members
-        /// <summary>
-        /// Determines the index of a specific item in the collection.
-        /// </summary>
-        /// <param name="item">The item to locate.</param>
-        /// <returns>
-        /// The index of <paramref name="item"/> if found, or -1 if not.
-        /// </returns>
-        public virtual int IndexOf(Marker item)
-        {
-
-            int I;
-            int J;
-            int retVal = -1;
-            // The count is read once, so templates changed during the search are missed; the match
-            // uses the == operator.
-            for (I = 0, J = Count; I < J; I++)
-            {
-                // Reference equality unless Marker overloads ==, so a copy of a template marker is
-                // not found.
-                if (this[I] == item)
-                {
-                    retVal = I;
-                    break;
-                }
-            }
-
-            return retVal;
-        }
         #endregion
 
         #region ICollection<IMarker> Members
@@ -240,8 +186,10 @@ namespace MTInterfaceDotNet
             return retVal;
         }
 
-        private class Enumerator : MTEnumerator<Marker>
+        private partial class Enumerator : MTEnumerator<Marker>
         {
+            private Markers coll;
+
             public Enumerator(Markers markers, int count)
                 : base(count)
             {
@@ -260,11 +208,6 @@ namespace MTInterfaceDotNet
                 }
             }
 
-            protected override Marker GetAtIndex(int index)
-            {
-                Marker RetVal = coll[index];
-                return RetVal;
-            }
         }
         #endregion
 
@@ -320,7 +263,7 @@ namespace MTInterfaceDotNet
             // Transfer ownership of some results to callee
             using (MarkerList MOBFromResult = new MarkerList(MOBFromParameter))
             {
-                RetVal = MOBFromResult;
+                RetVal = (List<Marker>)MOBFromResult;
             }
 
             return RetVal;
@@ -348,7 +291,7 @@ namespace MTInterfaceDotNet
             // Transfer ownership of some results to callee
             using (MarkerList MOBFromResult = new MarkerList(MOBFromParameter))
             {
-                RetVal = MOBFromResult;
+                RetVal = (List<Marker>)MOBFromResult;
             }
 
             return RetVal;
@@ -386,7 +329,7 @@ namespace MTInterfaceDotNet
             // Transfer ownership of some results to callee
             using (VectorList MOBFromResult = new VectorList(MOBFromParameter))
             {
-                RetVal = MOBFromResult;
+                RetVal = (List<Vector>)MOBFromResult;
             }
 
             return RetVal;
@@ -424,21 +367,6 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
-        /// Sets the angular dot product tolerance deg.
-        /// </summary>
-        /// <value>The angular dot product tolerance deg.</value>
-        /// <usage>_Markers3D.AngularDotProductToleranceDegSet</usage>
-        public double AngularDotProductToleranceDeg
-        {
-            set
-            {
-                if (Module1.Markers_AngularDotProductToleranceDegSet(value) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
         /// Sets the extrapolated frames.
         /// </summary>
         /// <value>The extrapolated frames.</value>
@@ -448,48 +376,6 @@ namespace MTInterfaceDotNet
             set
             {
                 if (Module1.Markers_ExtrapolatedFramesSet(value) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
-        /// Sets a value indicating whether [smaller XP footprint].
-        /// </summary>
-        /// <value>
-        /// 	<c>true</c> if [smaller XP footprint]; otherwise, <c>false</c>.
-        /// </value>
-        /// <usage>_Markers3D.SmallerXPFootprintSet</usage>
-        public bool SmallerXPFootprint
-        {
-            [return: MarshalAs(UnmanagedType.U1)]
-            get
-            {
-                // The getter and setter for this flag return no status, so native failures are
-                // silent here, unlike the other setters.
-                bool RetVal = Module1.Markers_SmallerXPFootprint();
-                return RetVal;
-            }
-            [param: MarshalAs(UnmanagedType.U1)]
-            set
-            {
-                Module1.Markers_SmallerXPFootprintSet(value);
-            }
-        }
-
-        /// <summary>
-        /// Sets a value indicating whether [template based warmup correction].
-        /// </summary>
-        /// <value>
-        /// 	<c>true</c> if [template based warmup correction]; otherwise, <c>false</c>.
-        /// </value>
-        /// <usage>_Markers3D.TemplateBasedWarmupCorrectionSet</usage>
-        public bool TemplateBasedWarmupCorrection
-        {
-            [param: MarshalAs(UnmanagedType.U1)]
-            set
-            {
-                if (Module1.Markers_TemplateBasedWarmupCorrectionSet(value) != 0)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -520,76 +406,6 @@ namespace MTInterfaceDotNet
             set
             {
                 if (Module1.Markers_OverExposureControlInterleaveSet(value) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
-        /// Sets a value indicating whether [automatic adjust camera exposure].
-        /// </summary>
-        /// <value>
-        /// 	<c>true</c> if [automatic adjust camera exposure]; otherwise, <c>false</c>.
-        /// </value>
-        /// <usage>_Markers3D.AutoAdjustCameraExposureSet</usage>
-        public bool AutoAdjustCameraExposure
-        {
-            [param: MarshalAs(UnmanagedType.U1)]
-            set
-            {
-                if (Module1.Markers_AutoAdjustCameraExposureSet(value) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
-        /// Sets a value indicating whether [automatic adjust HD rmin lux].
-        /// </summary>
-        /// <value>
-        /// 	<c>true</c> if [automatic adjust HD rmin lux]; otherwise, <c>false</c>.
-        /// </value>
-        /// <usage>_Markers3D.AutoAdjustHDRminLuxSet</usage>
-        public bool AutoAdjustHDRminLux
-        {
-            [param: MarshalAs(UnmanagedType.U1)]
-            set
-            {
-                if (Module1.Markers_AutoAdjustHDRminLuxSet(value) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
-        /// Sets a value indicating whether [back ground process].
-        /// </summary>
-        /// <value><c>true</c> if [back ground process]; otherwise, <c>false</c>.</value>
-        /// <usage>_Markers3D.BackGroundProcessSet</usage>
-        public bool BackGroundProcess
-        {
-            [param: MarshalAs(UnmanagedType.U1)]
-            set
-            {
-                if (Module1.Markers_BackGroundProcessSet(value) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
-        /// Sets a value indicating whether [background processing mutex].
-        /// </summary>
-        /// <value>
-        /// 	<c>true</c> if [background processing mutex]; otherwise, <c>false</c>.
-        /// </value>
-        /// <usage>_Markers3D.BackgroundProcessingMutexSet</usage>
-        public bool BackgroundProcessingMutex
-        {
-            [param: MarshalAs(UnmanagedType.U1)]
-            set
-            {
-                if (Module1.Markers_BackgroundProcessingMutexSet(value) != 0)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -646,22 +462,6 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
-        /// Sets the jitter filter coefficient.
-        /// </summary>
-        /// <value>The jitter filter coefficient.</value>
-        /// <usage>_Markers3D.JitterFilterCoefficient</usage>
-        public double JitterFilterCoefficient
-        {
-
-            set
-            {
-                if (Module1.Markers_JitterFilterCoefficientSet(value) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
         /// Sets the angular jitter filter coefficient.
         /// </summary>
         /// <value>The angular jitter filter coefficient.</value>
@@ -693,24 +493,6 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
-        /// Sets a value indicating whether [automatic adjust cam2 cam registration].
-        /// </summary>
-        /// <value>
-        /// 	<c>true</c> if [automatic adjust cam2 cam registration]; otherwise, <c>false</c>.
-        /// </value>
-        /// <usage>_Markers3D.AutoAdjustCam2CamRegistration</usage>
-        public bool AutoAdjustCam2CamRegistration
-        {
-            [param: MarshalAs(UnmanagedType.U1)]
-            set
-            {
-                if (Module1.Markers_AutoAdjustCam2CamRegistrationSet(value) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
         /// Process a new image frame.
         /// </summary>
         /// <param name="camera">A MTInterface Camera.</param>
@@ -730,50 +512,6 @@ namespace MTInterfaceDotNet
             else if (Module1.Markers_ProcessFrame(camera.Handle) != 0)
                 // OLE error //
                 throw MTException.CreateException();
-        }
-
-        /// <summary>
-        /// Sets the background thread processing atomic flag.
-        /// </summary>
-        /// <param name="camera">The camera.</param>
-        /// <usage>_Markers3D.GetIdentifiedMarkersFromBackgroundThread</usage>
-        public void GetIdentifiedMarkersFromBackgroundThread(Camera camera)
-        {
-
-            // Despite its name this returns nothing; it only passes the camera, or a null handle
-            // for none, to the native call and throws on a nonzero status.
-            if (camera == null)
-            {
-                if (Module1.Markers_GetIdentifiedMarkersFromBackgroundThread(new IntPtr()) != 0)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
-
-            else if (Module1.Markers_GetIdentifiedMarkersFromBackgroundThread(camera.Handle) != 0)
-                // OLE error //
-                throw MTException.CreateException();
-        }
-
-        /// <summary>
-        /// Loads the marker templates from the given directory.
-        /// </summary>
-        /// <param name="DirPath">directory containing the XML descriptor and XYZ files</param>
-        /// <usage>_Markers3D.LoadTemplates</usage>
-        public void LoadTemplates(string DirPath)
-        {
-            AnsiString StringParameter_1;
-            bool MOBConvertResult;
-
-            // The path is passed as ANSI and the temporary copy is released by the using block
-            // even when loading fails.
-            using (StringParameter_1 = new AnsiString(DirPath))
-            {
-                MOBConvertResult = Module1.Markers_LoadTemplates(StringParameter_1) != 0 ? true : false;
-
-                if (MOBConvertResult)
-                    // OLE error //
-                    throw MTException.CreateException();
-            }
         }
 
         #endregion Markers Methods (29)

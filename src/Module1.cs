@@ -1,4 +1,5 @@
 using System;
+using MTInterfaceDotNet;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Security;

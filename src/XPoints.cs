@@ -6,7 +6,7 @@ namespace MTInterfaceDotNet
     /// <summary>
     /// Defines a list of XPoints. This list is a magnet that depending on the methods used to access the list, it will either get the detected and valid xpoints in the scene with CameraCaptureSetting.OperationMode set to MTCAMERXPOINTS_XPOINT_DETECTION, the identified xpoints from an endless background process with CameraCaptureSetting.OperationMode set to MTCAMERXPOINTS_XPOINTIDENTIFICATION and AutoUpdateIdentifiedXPoints turned on, or a single run of getting and composing the identified  xpoints with CameraCaptureSetting.OperationMode set to MTCAMERXPOINTS_XPOINTIDENTIFICATION, AutoUpdateIdentifiedXPoints turned off and XPoints.BackGroundProcess off.
     /// </summary>
-    public class XPoints : IList<XPoint>, IDisposable
+    public partial class XPoints : IList<XPoint>, IDisposable
     {
         private void DisposeManaged()
         {
@@ -63,18 +63,6 @@ namespace MTInterfaceDotNet
                 // Every element read goes through this getter, so IndexOf, Contains, CopyTo and
                 // enumeration all throw whenever the list is non-empty.
                 throw new NotSupportedException("Getting a template xpoint is not supported.");
-            }
-        }
-
-        XPoint IList<XPoint>.this[int index]
-        {
-            get
-            {
-                return this[index];
-            }
-            set
-            {
-                throw new NotSupportedException("Setting a template xpoint is not supported.");
             }
         }
 
@@ -182,8 +170,10 @@ namespace MTInterfaceDotNet
         /// Enumerates by index through the list's indexer, so MoveNext-driven reads throw
         /// NotSupportedException once an element is fetched.
         /// </summary>
-        private class Enumerator : MTEnumerator<XPoint>
+        private partial class Enumerator : MTEnumerator<XPoint>
         {
+            private XPoints coll;
+
             /// <summary>
             /// The count is fixed when the enumerator is created; later changes in the native count
             /// are not seen during iteration.
@@ -204,10 +194,6 @@ namespace MTInterfaceDotNet
                 }
             }
 
-            protected override XPoint GetAtIndex(int index)
-            {
-                return coll[index];
-            }
         }
 
         /// <summary>
@@ -218,11 +204,6 @@ namespace MTInterfaceDotNet
         {
             // Count is read once here, from the handle 0 query, not from a given camera.
             return new Enumerator(this, this.Count);
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
 
         #endregion
@@ -269,40 +250,9 @@ namespace MTInterfaceDotNet
             // still returned, so callers receive an already-disposed XPointList.
             using (XPointList list = new XPointList(collection))
             {
-                xptList = list;
+                xptList = (List<XPoint>)list;
             }
             return xptList;
-        }
-
-        /// <summary>
-        /// Sets a temporal time filter that smears out jittery motion of the identified list of xpoints.
-        /// </summary>
-        public Boolean JitterFilterEnabled
-        {
-            get
-            {
-                Boolean nativeReturn = Module1.XPoints_JitterFilterEnabled();
-
-                return nativeReturn;
-            }
-            set
-            {
-                Module1.XPoints_JitterFilterEnabledSet(value);
-            }
-        }
-
-        /// <summary>
-        /// Sets the amount of frames to pass without controlling the over exposure of xpoints.
-        /// </summary>
-        public int OverExposureControlInterleave
-        {
-            // These setters are write-only; values are handed to the native side unchecked here
-            // and any non-OK status becomes an MTException.
-            set
-            {
-                if (Module1.XPoints_OverExposureControlInterleaveSet(value) != MTStatus.OK)
-                    throw MTException.CreateException();
-            }
         }
 
         /// <summary>
@@ -388,45 +338,6 @@ namespace MTInterfaceDotNet
             // native call, and the boundary pointer is passed as given.
             if (Module1.XPoints_XPointsBoundariesGet(camera.Handle, boundary) != MTStatus.OK)
                 throw MTException.CreateException();
-        }
-
-        /// <summary>
-        /// Forces new values of xpoint detection and identification by getting a new frame. This is a blocking call.
-        /// </summary>
-        public void ProcessFrame(Camera camera)
-        {
-            // Like the other camera-taking calls, null maps to handle 0 and a non-OK status is
-            // raised as an MTException.
-            if (camera == null)
-            {
-                if (Module1.XPoints_ProcessFrame((long)0) != MTStatus.OK)
-                    throw MTException.CreateException();
-            }
-
-            else
-            {
-                if (Module1.XPoints_ProcessFrame(camera.Handle) != MTStatus.OK)
-                    throw MTException.CreateException();
-            }
-        }
-
-        /// <summary>
-        /// Forces the identified xpoints list to be updated. This is a blocking call.
-        /// </summary>
-        public void GetIdentifiedXPointsFromBackgroundThread(Camera camera)
-        {
-            // Null maps to handle 0; the call blocks until the native side reports a status.
-            if (camera == null)
-            {
-                if (Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread((long)0) != MTStatus.OK)
-                    throw MTException.CreateException();
-            }
-
-            else
-            {
-                if (Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread(camera.Handle) != MTStatus.OK)
-                    throw MTException.CreateException();
-            }
         }
 
         /// <summary>

@@ -126,6 +126,20 @@ namespace MTInterfaceDotNet
             return result;
         }
 
+        /// <summary>
+        /// Turns the location by the rotation of this transform, or by its inverse.
+        /// </summary>
+        public unsafe double[] RotateLocation(double[] source, [MarshalAs(UnmanagedType.U1)] bool inverse)
+        {
+            double[] result = new double[3];
+            fixed(double* src = source, dst = result) {
+                if(Module1.Xform3D_RotateLocation(this.Handle, src, dst, inverse) != 0) {
+                    throw MTException.CreateException();
+                }
+            }
+            return result;
+        }
+
         public Xform3D Concatenate(Xform3D subsequent)
         {
             // The result is allocated before the native call and filled in by it; on failure it is
