@@ -63,7 +63,8 @@ class Program
             IList<Facet> found = marker.Identify(camera, measured);
             Console.WriteLine("Identified facets: " + found.Count);
             double[] point = found[0].GetFacet2CameraXf(camera).RotateLocation(new double[] { 1, 0, 0 });
-            Console.WriteLine($"Facet-to-camera transform turns (1, 0, 0) to ({point[0]:0.##}, {point[1]:0.##}, {point[2]:0.##})");
+            Console.WriteLine("Facet-to-camera transform turns (1, 0, 0) to (" +
+                string.Join(", ", Array.ConvertAll(point, v => Math.Round(v, 2) + 0.0)) + ")");
 
             new Camera("stub", 4242);
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using MTInterfaceDotNet;
@@ -128,6 +129,12 @@ namespace MTInterfaceDotNet.Tests
             l = r = m = null;
             cam.Get24BitHalfSizeImages3(ref l, ref r, ref m);
             Assert.Equal(Color.FromArgb(20, 20, 20), r.GetPixel(3, 4));
+            var half = new[] { new Bitmap(32, 24, PixelFormat.Format24bppRgb),
+                new Bitmap(32, 24, PixelFormat.Format24bppRgb), new Bitmap(32, 24, PixelFormat.Format24bppRgb) };
+            var data = half.Select(b => b.LockBits(new Rectangle(0, 0, 32, 24), ImageLockMode.WriteOnly, b.PixelFormat)).ToArray();
+            Assert.True(cam.Get24BitHalfSizeImages3(data[0], data[1], data[2]));
+            for (int i = 0; i < 3; i++) half[i].UnlockBits(data[i]);
+            Assert.Equal(Color.FromArgb(30, 30, 30), half[2].GetPixel(5, 6));
 
             Assert.Equal(30, cam.GetPixels(2, 8, 10, 4, 4).GetPixel(2, 2).R);
             Bitmap grey = cam.Get24BitPixels(2, 8, 10, 4, 4);

@@ -28,6 +28,8 @@ namespace MTInterfaceDotNet.Tests
             MT.ResetTime();
             double t = MT.TimeSecs;
             Assert.InRange(t, 0.0, 0.02);
+            Assert.Equal(0.16, MT.GetLightCoolnessValue(LightType.SoftWhiteCFL_2700K));
+            MT.MicronTrackerLogFile = true;
         }
 
         [Fact]
