@@ -38,12 +38,6 @@ __attribute__((constructor)) static void init_clock(void) { clock_start = now_se
 
 static bool log_file;
 EXPORT int MicronTrackerLogFileSet(bool on) { log_file = on; return OK; }
-EXPORT int MicronTrackerLogFileGet(bool *on)
-{
-    if (!on) return fail(NullPointer, "null result pointer");
-    *on = log_file;
-    return OK;
-}
 
 EXPORT const char *MTHazardCodeString(int code)
 {

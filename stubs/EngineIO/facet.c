@@ -237,12 +237,13 @@ static facet_seen *seen(facet *f, handle_t cam)
     return s;
 }
 
-EXPORT int Facet_IdentifiedVectorsGet(handle_t h, handle_t cam, handle_t lh, handle_t sh)
+/* The vectors of the facet's identification by any camera. */
+EXPORT int Facet_IdentifiedVectorsGet(handle_t h, handle_t lh, handle_t sh)
 {
     FACET(f, h);
     VECTOR(l, lh);
     VECTOR(s, sh);
-    facet_seen *m = seen(f, cam);
+    facet_seen *m = seen(f, 0);
     if (!m) return DataNotAvailable;
     *l = m->v[0];
     *s = m->v[1];

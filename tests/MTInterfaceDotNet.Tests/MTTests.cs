@@ -49,12 +49,12 @@ namespace MTInterfaceDotNet.Tests
             Assert.True(coll.Remove(new Item(8, 2.5)));
             Assert.Equal(new Item(9, 3.5), coll[1]);
             Assert.Equal(1, coll.IndexOf(new Item(9, 3.5)));
-            Assert.False(coll.Contains(new Item(8, 2.5)));
+            Assert.DoesNotContain(new Item(8, 2.5), coll);
             var copy = new Item[3];
             coll.CopyTo(copy, 1);
             Assert.Equal(new Item(7, 1.5), copy[1]);
             coll.Clear();
-            Assert.Equal(0, coll.Count);
+            Assert.Empty(coll);
         }
     }
 }

@@ -110,6 +110,9 @@ namespace MTInterfaceDotNet.Tests
                 Assert.Equal(new[] { 0.0, 1, 0 }, pose.RotateLocation(new[] { 1.0, 0, 0 }).Select(d => Math.Round(d, 9)));
                 pose.Store(pers, "Pose");
                 for (int i = 0; i < 12; i++) Assert.Equal(known[i], Read("Pose", keys[i]), 9);
+                found.GetIdentifiedVectors(out Vector seenLong, out Vector seenShort);
+                seenLong.Store(pers, "SeenLong");
+                Assert.Equal(62.0, Read("SeenLong", "EndY"), 9); // (42, 1, 0) turned and shifted
                 marker.ResetIdentifiedFacets(camera);
                 Assert.Empty(marker.GetIdentifiedFacets(camera));
                 MT.Markers.TemplateMatchToleranceMM = 2;
