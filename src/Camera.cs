@@ -456,33 +456,27 @@ namespace MTInterfaceDotNet
         /// <summary>
         /// Width of the camera's sensor images in pixels.
         /// </summary>
-        public unsafe int Xres
+        public int Xres
         {
-            get
-            {
-                int x, y;
-                if (Module1.Camera_ResolutionGet(Handle, &x, &y) != mtCompletionCode.OK)
-                {
-                    throw MTException.CreateException();
-                }
-                return x;
-            }
+            get { return Resolution(true); }
         }
 
         /// <summary>
         /// Height of the camera's sensor images in pixels.
         /// </summary>
-        public unsafe int Yres
+        public int Yres
         {
-            get
+            get { return Resolution(false); }
+        }
+
+        private unsafe int Resolution([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool width)
+        {
+            int x, y;
+            if (Module1.Camera_ResolutionGet(Handle, &x, &y) != mtCompletionCode.OK)
             {
-                int x, y;
-                if (Module1.Camera_ResolutionGet(Handle, &x, &y) != mtCompletionCode.OK)
-                {
-                    throw MTException.CreateException();
-                }
-                return y;
+                throw MTException.CreateException();
             }
+            return width ? x : y;
         }
 
         /// <summary>
