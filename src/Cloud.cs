@@ -169,9 +169,8 @@ namespace MTInterfaceDotNet
             else if (Module1.Cloud_IdentifiedXPointsGet(this.Handle, camera.Handle, copy, xpointCollection.Handle) != RetCode.OK)
                 throw MTException.CreateException();
 
-            // The copy flag is passed on as the list's ownsHandle; the list is disposed before the
-            // caller uses it, so the caller receives an instance whose fields have already been
-            // cleared.
+            // The copy flag is passed on as the list's ownsHandle; the items are copied into a
+            // List<XPoint> before the wrapper list is disposed.
             using (var temp = new XPointList(xpointCollection, copy))
             {
                 IList<XPoint> identifiedXPointCoords = (List<XPoint>)temp;

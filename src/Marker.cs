@@ -188,8 +188,8 @@ namespace MTInterfaceDotNet
             else if (Module1.Marker_IdentifiedFacetsGet(this.Handle, camera.Handle, copy, identifiedFacets.Handle) != RetCode.OK)
                 throw MTException.CreateException();
 
-            // The list is disposed as the using block exits, so the object handed back has already
-            // had its fields released.
+            // The items are copied into a List<Facet> before the list is disposed as the using block
+            // exits.
             using (var identifiedFacetsCoord = new FacetList(identifiedFacets, copy))
             {
                 return (List<Facet>)identifiedFacetsCoord;
@@ -263,8 +263,8 @@ namespace MTInterfaceDotNet
             // fills.
             if (Module1.Marker_DetectedSliderControlledXpointsGet(this.Handle, detectedSliderControlledXpoint.Handle) != RetCode.OK)
                 throw MTException.CreateException();
-            // Built without an ownsHandle argument, so the list does not own the points, and it is
-            // disposed before it is returned.
+            // Built without an ownsHandle argument, so the list does not own the points; they are
+            // copied into a List<XPoint> before it is disposed.
             using (var identifiedXPointCoords = new XPointList(detectedSliderControlledXpoint))
             {
                 return (List<XPoint>)identifiedXPointCoords;
@@ -359,8 +359,8 @@ namespace MTInterfaceDotNet
                 if (Module1.Marker_Identify(this.Handle, camera.Handle, (long*) vectorList, vectors.Count, identifiedFacetList.Handle) != RetCode.OK)
                     throw MTException.CreateException();
             }
-            // The result list does not own the identified facets and is disposed before it is
-            // returned.
+            // The result list does not own the identified facets; they are copied into a
+            // List<Facet> before it is disposed.
             using (var temp = new FacetList(identifiedFacetList))
             {
                 IList<Facet> facetCoords = (List<Facet>)temp;

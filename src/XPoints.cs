@@ -246,8 +246,8 @@ namespace MTInterfaceDotNet
             }
 
             IList<XPoint> xptList;
-            // The wrapper list is disposed when the using block ends, while the same reference is
-            // still returned, so callers receive an already-disposed XPointList.
+            // The points are copied into a List<XPoint> before the wrapper list is disposed when the
+            // using block ends.
             using (XPointList list = new XPointList(collection))
             {
                 xptList = (List<XPoint>)list;
