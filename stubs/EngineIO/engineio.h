@@ -59,6 +59,8 @@ void xf_apply(const xform3d *x, const double p[3], double out[3]);
 void xf_concat(const xform3d *first, const xform3d *then, xform3d *out);   /* first, then then */
 void xf_inverse(const xform3d *x, xform3d *out);
 handle_t xf_new_handle(const xform3d *x);       /* a new Xform3D handle holding a copy of x */
+int xf_store(const xform3d *x, handle_t p, const char *section);   /* under the keys R11..R33, */
+int xf_restore(xform3d *x, handle_t p, const char *section);       /* ShiftX/Y/Z, UnitScale */
 #define XFORM(var, h) xform3d *var = h_get(h, K_XFORM); \
     if (!var) return fail(InvalidHandle, "not an Xform3D handle: %lld", (long long)(h))
 

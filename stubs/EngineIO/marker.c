@@ -150,25 +150,6 @@ int tl_load(tlist *t, const char *dir, const char *section, handle_t (*make)(voi
     return rc;
 }
 
-int xf_store(const xform3d *x, handle_t p, const char *section)
-{
-    handle_t h = xf_new_handle(x);
-    int rc = h ? Xform3D_Store(h, p, section) : OutOfMemory;
-    if (h) Xform3D_Free(h);
-    return rc;
-}
-
-int xf_restore(xform3d *x, handle_t p, const char *section)
-{
-    xform3d id;
-    xf_identity(&id);
-    handle_t h = xf_new_handle(&id);
-    int rc = h ? Xform3D_Restore(h, p, section) : OutOfMemory;
-    if (!rc) *x = *(xform3d *)h_get(h, K_XFORM);
-    if (h) Xform3D_Free(h);
-    return rc;
-}
-
 /* ---- Marker ---- */
 
 static void marker_destroy(void *p)

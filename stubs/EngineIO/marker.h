@@ -53,13 +53,8 @@ int tl_load(tlist *t, const char *dir, const char *section, handle_t (*make)(voi
             int (*restore)(handle_t, handle_t, const char *));
 
 /* Exports of the other parts used here. */
-EXPORT int Xform3D_Store(handle_t h, handle_t p, const char *section);
-EXPORT int Xform3D_Restore(handle_t h, handle_t p, const char *section);
-EXPORT int Xform3D_Free(handle_t h);
 EXPORT const char *MTLastErrorString(void);
 EXPORT handle_t Persistence_New(void);
 EXPORT int Persistence_PathSet(handle_t h, const char *path);
 EXPORT int Persistence_Free(handle_t h);
-int xf_store(const xform3d *x, handle_t p, const char *section);
-int xf_restore(xform3d *x, handle_t p, const char *section);
 #endif

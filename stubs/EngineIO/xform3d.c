@@ -219,9 +219,8 @@ EXPORT int Xform3D_RotateLocation(handle_t h, const double *in, double *out, boo
     return OK;
 }
 
-EXPORT int Xform3D_Store(handle_t h, handle_t p, const char *section)
+int xf_store(const xform3d *x, handle_t p, const char *section)
 {
-    XFORM(x, h);
     double v[13];
     memcpy(v, x->rot, 9 * sizeof *v);
     memcpy(v + 9, x->shift, 3 * sizeof *v);
@@ -234,9 +233,8 @@ EXPORT int Xform3D_Store(handle_t h, handle_t p, const char *section)
 }
 
 /* Fails with DataNotAvailable when the section or one of its names is not in the file. */
-EXPORT int Xform3D_Restore(handle_t h, handle_t p, const char *section)
+int xf_restore(xform3d *x, handle_t p, const char *section)
 {
-    XFORM(x, h);
     double v[13];
     for (int k = 0; k < 13; k++) {
         int rc = pers_load_double(p, section, keys[k], &v[k]);
@@ -247,4 +245,16 @@ EXPORT int Xform3D_Restore(handle_t h, handle_t p, const char *section)
     memcpy(x->shift, v + 9, 3 * sizeof *v);
     x->unit_scale = v[12];
     return OK;
+}
+
+EXPORT int Xform3D_Store(handle_t h, handle_t p, const char *section)
+{
+    XFORM(x, h);
+    return xf_store(x, p, section);
+}
+
+EXPORT int Xform3D_Restore(handle_t h, handle_t p, const char *section)
+{
+    XFORM(x, h);
+    return xf_restore(x, p, section);
 }
