@@ -480,10 +480,20 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
-        /// Gives an 8-bit indexed bitmap a grey palette, so each byte shows as its grey level.
+        /// Moves the rows that the native call wrote packed (width bytes each) out to the bitmap's
+        /// stride, from the last row back so that no row is overwritten before it is read, and
+        /// gives the 8-bit indexed bitmap a grey palette, so each byte shows as its grey level.
         /// </summary>
-        private static void CorrectBitmap(Bitmap bitmap)
+        private static unsafe void CorrectBitmap(Bitmap bitmap)
         {
+            int width = bitmap.Width;
+            BitmapData data = bitmap.LockBits(new Rectangle(0, 0, width, bitmap.Height), ImageLockMode.ReadWrite, bitmap.PixelFormat);
+            byte* bytes = (byte*)data.Scan0.ToPointer();
+            for (int row = bitmap.Height - 1; row > 0 && data.Stride != width; row--)
+            {
+                Buffer.MemoryCopy(bytes + row * width, bytes + row * data.Stride, width, width);
+            }
+            bitmap.UnlockBits(data);
             ColorPalette palette = bitmap.Palette;
             for (int i = 0; i < palette.Entries.Length; i++)
             {

@@ -313,10 +313,6 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
-        /// Releases the native block and then clears every reference, so a second Dispose finds
-        /// allocPtr null and frees nothing.
-        /// </summary>
-                /// <summary>
         /// Wrappers for the items of the native collection; they own their handles when this
         /// list was built with ownsHandle.
         /// </summary>
@@ -327,6 +323,10 @@ namespace MTInterfaceDotNet
             return result;
         }
 
+        /// <summary>
+        /// Releases the native block and then clears every reference, so a second Dispose finds
+        /// allocPtr null and frees nothing.
+        /// </summary>
         unsafe void ReleaseAll() {
             FreeAllocation();
             this.list = null;
@@ -379,7 +379,7 @@ namespace MTInterfaceDotNet
             this.ownsHandle = false;
         }
 
-                /// <summary>
+        /// <summary>
         /// Wrappers for the items of the native collection; they own their handles when this
         /// list was built with ownsHandle.
         /// </summary>
@@ -436,12 +436,11 @@ namespace MTInterfaceDotNet
             this.ownsHandle = false;
         }
 
-                /// <summary>
-        /// The vectors of the list, or wrappers that do not own the handles of the collection's.
+        /// <summary>
+        /// Wrappers for the items of the native collection; they own their handles when this
+        /// list was built with ownsHandle.
         /// </summary>
         public static implicit operator List<Vector>(VectorList items) {
-            if (items.list != null)
-                return new List<Vector>(items.list);
             List<Vector> result = new List<Vector>(items.count);
             for (int i = 0; i < items.count; i++)
                 result.Add(new Vector((int)items.collection[i].Int, items.ownsHandle));
@@ -520,7 +519,7 @@ namespace MTInterfaceDotNet
             this.ownsHandle = false;
         }
 
-                /// <summary>
+        /// <summary>
         /// A new native collection that holds the handles of the list's items.
         /// </summary>
         public static implicit operator Collection(Xform3DList items) {

@@ -438,7 +438,7 @@ namespace MTInterfaceDotNet
             this.ownsHandle = ownsHandle;
         }
 
-                /// <summary>
+        /// <summary>
         /// Wrappers for the items of the native collection; they own their handles when this
         /// list was built with ownsHandle.
         /// </summary>
@@ -491,7 +491,7 @@ namespace MTInterfaceDotNet
             this.ownsHandle = false;
         }
 
-                /// <summary>
+        /// <summary>
         /// Wrappers for the items of the native collection; they own their handles when this
         /// list was built with ownsHandle.
         /// </summary>

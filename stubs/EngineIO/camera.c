@@ -6,9 +6,10 @@
    CameraAlreadyInitialized, an unlisted serial with CameraNotFound. Cameras_Detach empties the
    selection; Camera_Free of an attached camera does nothing (its memory goes at the Detach).
    Each camera has three sensors (side 0 = left, 1 = right, 2 = middle) of CAM_W x CAM_H 8-bit
-   pixels that start black; Camera_PixelSet writes them, a grab keeps them and counts a frame, the
-   image calls copy them out tightly packed (24-bit = the grey value in B, G and R; half size =
-   every second pixel of every second row) and give DataNotAvailable before the first grab.
+   pixels that start black; Camera_PixelSet writes them and a grab only counts a frame. The image
+   calls give DataNotAvailable before the first grab, then copy the sensors out as they are at the
+   call, tightly packed (24-bit = the grey value in B, G and R; half size = every second pixel of
+   every second row).
    Settings are stored and checked against the ranges below (ParameterOutOfRange); image gamma and
    histogram settings are stored only.
    Calibration file (text, one name=value a line, '#' lines and unknown names ignored):

@@ -12,6 +12,11 @@
 static __thread int last_code;
 static __thread char last_text[512];
 
+static bool log_file;
+EXPORT int MicronTrackerLogFileSet(bool on) { log_file = on; return OK; }
+
+/* Keeps a failure's code and text for MTLastError/MTLastErrorString and, while the log file is
+   switched on, appends them as one line to EngineIO.log in the working folder. */
 int fail(int code, const char *fmt, ...)
 {
     va_list ap;
@@ -19,6 +24,11 @@ int fail(int code, const char *fmt, ...)
     vsnprintf(last_text, sizeof last_text, fmt, ap);
     va_end(ap);
     last_code = code;
+    FILE *log = log_file ? fopen("EngineIO.log", "a") : NULL;
+    if (log) {
+        fprintf(log, "%d %s\n", code, last_text);
+        fclose(log);
+    }
     return code;
 }
 
@@ -35,9 +45,6 @@ static double now_secs(void)
 EXPORT double MTTimeSecs(void) { return now_secs() - clock_start; }
 EXPORT void ResetMTTime(void) { clock_start = now_secs(); }
 __attribute__((constructor)) static void init_clock(void) { clock_start = now_secs(); }
-
-static bool log_file;
-EXPORT int MicronTrackerLogFileSet(bool on) { log_file = on; return OK; }
 
 EXPORT const char *MTHazardCodeString(int code)
 {

@@ -136,7 +136,7 @@ namespace MTInterfaceDotNet.Tests
             for (int i = 0; i < 3; i++) half[i].UnlockBits(data[i]);
             Assert.Equal(Color.FromArgb(30, 30, 30), half[2].GetPixel(5, 6));
 
-            Assert.Equal(30, cam.GetPixels(2, 8, 10, 4, 4).GetPixel(2, 2).R);
+            Assert.Equal(30, cam.GetPixels(2, 8, 10, 5, 3).GetPixel(2, 2).R);
             Bitmap grey = cam.Get24BitPixels(2, 8, 10, 4, 4);
             Assert.Equal(Color.FromArgb(30, 30, 30), grey.GetPixel(2, 2));
             Refused(CompletionCodes.InvalidSideI, () => cam.GetPixels(3, 0, 0, 4, 4));

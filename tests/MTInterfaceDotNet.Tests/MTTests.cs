@@ -29,7 +29,14 @@ namespace MTInterfaceDotNet.Tests
             double t = MT.TimeSecs;
             Assert.InRange(t, 0.0, 0.02);
             Assert.Equal(0.16, MT.GetLightCoolnessValue(LightType.SoftWhiteCFL_2700K));
+
+            System.IO.File.Delete("EngineIO.log");
             MT.MicronTrackerLogFile = true;
+            Assert.Throws<MTException>(() => new Collection().RemoveAt(3));
+            MT.MicronTrackerLogFile = false;
+            Assert.Throws<MTException>(() => new Collection().RemoveAt(4));
+            var line = Assert.Single(System.IO.File.ReadAllLines("EngineIO.log"));
+            Assert.StartsWith((int)CompletionCodes.InvalidIndex + " index", line);
         }
 
         [Fact]
