@@ -57,14 +57,10 @@ EXPORT handle_t Cloud_NewAs(handle_t h)
     return cloud_new_as(c);
 }
 
-
 EXPORT int Cloud_NameSet(handle_t h, const char *name)
 {
     CLOUD(c, h);
-    if (!name) return fail(NullPointer, "null name");
-    if (strlen(name) >= sizeof c->name) return fail(StringParamTooLong, "the name is longer than %d", (int)sizeof c->name - 1);
-    strcpy(c->name, name);
-    return OK;
+    return set_name(c->name, sizeof c->name, name);
 }
 
 EXPORT int Cloud_Tooltip2CloudXfSet(handle_t h, handle_t xh)

@@ -194,13 +194,18 @@ EXPORT handle_t Marker_NewAs(handle_t h)
 
 EXPORT int Marker_Free(handle_t h) { return tl_free(&templates, h); }
 
+int set_name(char *dst, size_t size, const char *name)
+{
+    if (!name) return fail(NullPointer, "null name");
+    if (strlen(name) >= size) return fail(StringParamTooLong, "the name is longer than %d", (int)size - 1);
+    strcpy(dst, name);
+    return OK;
+}
+
 EXPORT int Marker_NameSet(handle_t h, const char *name)
 {
     MARKER(m, h);
-    if (!name) return fail(NullPointer, "null name");
-    if (strlen(name) >= sizeof m->name) return fail(StringParamTooLong, "the name is longer than %d", (int)sizeof m->name - 1);
-    strcpy(m->name, name);
-    return OK;
+    return set_name(m->name, sizeof m->name, name);
 }
 
 EXPORT int Marker_Tooltip2MarkerXfSet(handle_t h, handle_t xh)

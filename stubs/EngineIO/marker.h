@@ -51,6 +51,8 @@ void tl_clear(tlist *t);
 int tl_free(tlist *t, handle_t h);
 int tl_load(tlist *t, const char *dir, const char *section, handle_t (*make)(void),
             int (*restore)(handle_t, handle_t, const char *));
+/* Copies a Marker's or Cloud's name into dst of size bytes (NullPointer, StringParamTooLong). */
+int set_name(char *dst, size_t size, const char *name);
 
 /* Exports of the other parts used here. */
 EXPORT const char *MTLastErrorString(void);
