@@ -503,17 +503,15 @@ namespace MTInterfaceDotNet
         }
 
         /// <summary>
-        /// Spreads the packed 8-bit values that the native call wrote at the start of a 24-bit
-        /// bitmap into grey B, G, R pixels; it works from the last pixel back so that no value is
-        /// overwritten before it is read.
+        /// Spreads the packed 8-bit values that the native call wrote at the start of a still
+        /// locked 24-bit bitmap into grey B, G, R pixels; it works from the last pixel back so that
+        /// no value is overwritten before it is read.
         /// </summary>
-        private static unsafe void CorrectBitmap24Bit(Bitmap bitmap)
+        private static unsafe void CorrectBitmap24Bit(BitmapData data)
         {
-            int width = bitmap.Width;
-            Rectangle rect = new Rectangle(0, 0, width, bitmap.Height);
-            BitmapData data = bitmap.LockBits(rect, ImageLockMode.ReadWrite, bitmap.PixelFormat);
+            int width = data.Width;
             byte* bytes = (byte*)data.Scan0.ToPointer();
-            for (int k = width * bitmap.Height - 1; k >= 0; k--)
+            for (int k = width * data.Height - 1; k >= 0; k--)
             {
                 byte value = bytes[k];
                 byte* pixel = bytes + (k / width) * data.Stride + (k % width) * 3;
@@ -521,7 +519,6 @@ namespace MTInterfaceDotNet
                 pixel[1] = value;
                 pixel[2] = value;
             }
-            bitmap.UnlockBits(data);
         }
 
         /// <summary>
@@ -930,12 +927,15 @@ namespace MTInterfaceDotNet
             bitmapdata = returnValue.LockBits(rect, ImageLockMode.WriteOnly, returnValue.PixelFormat);
             hc = (byte*)bitmapdata.Scan0.ToPointer();
             code = Module1.Camera_PixelsGet(Handle, SideI, leftX, topY, width, height, hc);
+            if (code == mtCompletionCode.OK)
+            {
+                CorrectBitmap24Bit(bitmapdata);
+            }
             returnValue.UnlockBits(bitmapdata);
             if (code != mtCompletionCode.OK)
             {
                 throw MTException.CreateException();
             }
-            CorrectBitmap24Bit(returnValue);
             result = returnValue;
             return result;
         }

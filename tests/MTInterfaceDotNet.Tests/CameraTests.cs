@@ -137,8 +137,8 @@ namespace MTInterfaceDotNet.Tests
             Assert.Equal(Color.FromArgb(30, 30, 30), half[2].GetPixel(5, 6));
 
             Assert.Equal(30, cam.GetPixels(2, 8, 10, 5, 3).GetPixel(2, 2).R);
-            Bitmap grey = cam.Get24BitPixels(2, 8, 10, 4, 4);
-            Assert.Equal(Color.FromArgb(30, 30, 30), grey.GetPixel(2, 2));
+            Bitmap grey = cam.Get24BitPixels(2, 9, 9, 3, 5);
+            Assert.Equal(Color.FromArgb(30, 30, 30), grey.GetPixel(1, 3));
             Refused(CompletionCodes.InvalidSideI, () => cam.GetPixels(3, 0, 0, 4, 4));
         }
 
