@@ -194,7 +194,10 @@ namespace MTInterfaceDotNet
 
         public void HDRAdjustLightCoolnessFromColorVector(Vector v1, int ColorProfile, int LightIndex)
         {
-                Module1.Camera_HDRLightCoolnessAdjustFromColorVector(Handle, v1.Handle, ColorProfile, LightIndex);
+            if (Module1.Camera_HDRLightCoolnessAdjustFromColorVector(Handle, v1.Handle, ColorProfile, LightIndex) != mtCompletionCode.OK)
+            {
+                throw MTException.CreateException();
+            }
         }
 
         public bool HdrEnabled
@@ -330,7 +333,7 @@ namespace MTInterfaceDotNet
             mtCompletionCode code;
             using (AnsiString date = new AnsiString(NewDate))
             {
-                code = Module1.Camera_UpdateCalibrationFile3(Handle, LX, LY, RX, RY, MX, MY_2, STD, Gap, (sbyte*)date, Reset);
+                code = Module1.Camera_UpdateCalibrationFile3(Handle, LX, LY, RX, RY, MX, MY, STD, Gap, (sbyte*)date, Reset);
             }
             return code == mtCompletionCode.OK;
         }

@@ -282,10 +282,12 @@ namespace MTInterfaceDotNet
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool Remove(Item item)
         {
-            // When the item is missing, IndexOf returns -1 and native index 0 is requested; this
-            // method still returns true.
-            this.RemoveAt(this.IndexOf(item));
-            bool result = true;
+            // A missing item is not removed and gives false.
+            int index = this.IndexOf(item);
+            bool result = index >= 0;
+            if(result) {
+                this.RemoveAt(index);
+            }
             return result;
         }
         #endregion

@@ -194,6 +194,8 @@ namespace MTInterfaceDotNet.Tests
 
             Assert.True(cams[0].UpdateCalibrationFile(0, 0, 10, 0, 0.1, 0.2, "2025-02-03", false));
             Assert.Contains("date=2025-02-03", File.ReadAllLines(file));
+            Assert.True(cams[0].UpdateCalibrationFile3(0, 0, 10, 0, 0, 7, 99, 0.1, 0.2, "2025-02-03", false));
+            Assert.Contains("my=7", File.ReadAllLines(file));
             cams[0].LoadCalibrationFile(file, false);
             cams[0].InterpolatedRayGet(42, 24, 1, &ray);
             Assert.Equal(1.0, ray.DirectionZ, 12);

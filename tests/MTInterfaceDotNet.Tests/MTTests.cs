@@ -57,6 +57,7 @@ namespace MTInterfaceDotNet.Tests
             Assert.Equal(new Item(9, 3.5), coll[1]);
             Assert.Equal(1, coll.IndexOf(new Item(9, 3.5)));
             Assert.DoesNotContain(new Item(8, 2.5), coll);
+            Assert.False(coll.Remove(new Item(8, 2.5)));
             var copy = new Item[3];
             coll.CopyTo(copy, 1);
             Assert.Equal(new Item(7, 1.5), copy[1]);
