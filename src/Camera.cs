@@ -68,7 +68,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_GainFSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_GainFSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -78,7 +78,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_ShutterMsecsSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_ShutterMsecsSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -88,7 +88,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_ExposureSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_ExposureSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -98,7 +98,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_ShutterMsecsLimiterSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_ShutterMsecsLimiterSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -108,7 +108,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_ThermalWarningSensitivitySet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_ThermalWarningSensitivitySet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -118,7 +118,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_GainFLimiterSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_GainFLimiterSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -137,7 +137,7 @@ namespace MTInterfaceDotNet
                 {
                     flag = 1;
                 }
-                if (Module1.Camera_AutoExposureSet(Handle, flag) != mtCompletionCode.OK)
+                if (Module1.Camera_AutoExposureSet(Handle, flag) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -148,7 +148,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_LightCoolnessSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_LightCoolnessSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -162,7 +162,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_HDRLightCoolnessSet(Handle, value, 0) != mtCompletionCode.OK)
+                if (Module1.Camera_HDRLightCoolnessSet(Handle, value, 0) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -177,7 +177,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_HDRLightCoolnessSet(Handle, value, 1) != mtCompletionCode.OK)
+                if (Module1.Camera_HDRLightCoolnessSet(Handle, value, 1) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -185,7 +185,7 @@ namespace MTInterfaceDotNet
         }
         public void AdjustLightCoolnessFromColorVector(Vector v1, int ColorProfile)
         {
-            if (Module1.Camera_LightCoolnessAdjustFromColorVector(Handle, v1.Handle, ColorProfile) != mtCompletionCode.OK)
+            if (Module1.Camera_LightCoolnessAdjustFromColorVector(Handle, v1.Handle, ColorProfile) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -194,7 +194,7 @@ namespace MTInterfaceDotNet
 
         public void HDRAdjustLightCoolnessFromColorVector(Vector v1, int ColorProfile, int LightIndex)
         {
-            if (Module1.Camera_HDRLightCoolnessAdjustFromColorVector(Handle, v1.Handle, ColorProfile, LightIndex) != mtCompletionCode.OK)
+            if (Module1.Camera_HDRLightCoolnessAdjustFromColorVector(Handle, v1.Handle, ColorProfile, LightIndex) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -205,7 +205,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_HdrEnabledSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_HdrEnabledSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -216,7 +216,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_HdrShortCycleSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_HdrShortCycleSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -226,7 +226,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_HdrCycleLengthSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_HdrCycleLengthSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -236,7 +236,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_HdrMinLuxSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_HdrMinLuxSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -248,7 +248,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void HdrCycledShutterSet(double values, int HdrIndex)
         {
-            if (Module1.Camera_HdrCycledShutterSet(Handle, values, HdrIndex) != mtCompletionCode.OK)
+            if (Module1.Camera_HdrCycledShutterSet(Handle, values, HdrIndex) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -256,7 +256,7 @@ namespace MTInterfaceDotNet
         
         public void HdrCycledGainSet(double values, int HdrIndex)
         {
-            if (Module1.Camera_HdrCycledGainSet(Handle, values, HdrIndex) != mtCompletionCode.OK)
+            if (Module1.Camera_HdrCycledGainSet(Handle, values, HdrIndex) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -265,7 +265,7 @@ namespace MTInterfaceDotNet
 
         public void HdrCycledExposureSet(double values, int HdrIndex)
         {
-            if (Module1.Camera_HdrCycledExposureSet(Handle, values, HdrIndex) != mtCompletionCode.OK)
+            if (Module1.Camera_HdrCycledExposureSet(Handle, values, HdrIndex) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -277,7 +277,7 @@ namespace MTInterfaceDotNet
             // ANSI path buffer is released before throwing.
             using (AnsiString path = new AnsiString(DirPath))
             {
-                failed = Module1.Camera_LoadCalibration(Handle, (sbyte*)path) != mtCompletionCode.OK;
+                failed = Module1.Camera_LoadCalibration(Handle, (sbyte*)path) != CompletionCodes.OK;
             }
             if (failed)
             {
@@ -291,7 +291,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public unsafe void InterpolatedRayGet(double X, double Y, short SideI, calRay* pOutRay)
         {
-            if (Module1.Camera_InterpolatedRayGet(Handle, X, Y, SideI, pOutRay) != mtCompletionCode.OK)
+            if (Module1.Camera_InterpolatedRayGet(Handle, X, Y, SideI, pOutRay) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -305,7 +305,7 @@ namespace MTInterfaceDotNet
             bool failed;
             using (AnsiString path = new AnsiString(filePath))
             {
-                failed = Module1.Camera_LoadCalibrationFile(Handle, (sbyte*)path, IgnoreSerialNumMismatch) != mtCompletionCode.OK;
+                failed = Module1.Camera_LoadCalibrationFile(Handle, (sbyte*)path, IgnoreSerialNumMismatch) != CompletionCodes.OK;
             }
             if (failed)
             {
@@ -318,28 +318,28 @@ namespace MTInterfaceDotNet
         [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public unsafe bool UpdateCalibrationFile(double LX, double LY, double RX, double RY, double STD, double Gap, string NewDate, [MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool Reset)
         {
-            mtCompletionCode code;
+            CompletionCodes code;
             // NewDate is handed to the native side as an ANSI string that is freed once the call
             // returns.
             using (AnsiString date = new AnsiString(NewDate))
             {
                 code = Module1.Camera_UpdateCalibrationFile(Handle, LX, LY, RX, RY, STD, Gap, (sbyte*)date, Reset);
             }
-            return code == mtCompletionCode.OK;
+            return code == CompletionCodes.OK;
         }
         [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public unsafe bool UpdateCalibrationFile3(double LX, double LY, double RX, double RY, double MX, double MY, double MY_2, double STD, double Gap, string NewDate, [MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool Reset)
         {
-            mtCompletionCode code;
+            CompletionCodes code;
             using (AnsiString date = new AnsiString(NewDate))
             {
                 code = Module1.Camera_UpdateCalibrationFile3(Handle, LX, LY, RX, RY, MX, MY, STD, Gap, (sbyte*)date, Reset);
             }
-            return code == mtCompletionCode.OK;
+            return code == CompletionCodes.OK;
         }
         public void GrabFrame()
         {
-            if (Module1.Camera_GrabFrame(Handle) != mtCompletionCode.OK)
+            if (Module1.Camera_GrabFrame(Handle) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -350,14 +350,14 @@ namespace MTInterfaceDotNet
         /// </summary>
         public unsafe void GetRegister(uint RegNum, uint* RegVal)
         {
-            if (Module1.Camera_CameraRegisterGet(Handle, RegNum, RegVal) != mtCompletionCode.OK)
+            if (Module1.Camera_CameraRegisterGet(Handle, RegNum, RegVal) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
         }
         public void SetRegister(uint RegNum, uint RegVal)
         {
-            if (Module1.Camera_CameraRegisterSet(Handle, RegNum, RegVal) != mtCompletionCode.OK)
+            if (Module1.Camera_CameraRegisterSet(Handle, RegNum, RegVal) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -366,7 +366,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_HdrFrameIndexInCycleSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_HdrFrameIndexInCycleSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -379,7 +379,7 @@ namespace MTInterfaceDotNet
         [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public bool TransmitSignal([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool OnOff, double Delay, double Duration)
         {
-            if (Module1.Camera_TransmitSignal(Handle, OnOff, Delay, Duration) != mtCompletionCode.OK)
+            if (Module1.Camera_TransmitSignal(Handle, OnOff, Delay, Duration) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -391,7 +391,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_TriggerModeSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_TriggerModeSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -428,7 +428,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_HistogramEqualizeImagesSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_HistogramEqualizeImagesSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -439,7 +439,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_IsImageGammaCorrectionEnabledSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_IsImageGammaCorrectionEnabledSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -449,7 +449,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_ImageGammaValueSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_ImageGammaValueSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -475,7 +475,7 @@ namespace MTInterfaceDotNet
         private unsafe int Resolution([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool width)
         {
             int x, y;
-            if (Module1.Camera_ResolutionGet(Handle, &x, &y) != mtCompletionCode.OK)
+            if (Module1.Camera_ResolutionGet(Handle, &x, &y) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -550,7 +550,7 @@ namespace MTInterfaceDotNet
             // into the memory at Scan0.
             data2 = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
             data = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
-            mtCompletionCode code;
+            CompletionCodes code;
             byte* hc = (byte*)data2.Scan0.ToPointer();
             byte* numPtr2 = (byte*)data.Scan0.ToPointer();
             code = Module1.Camera_ImagesGet(Handle, hc, numPtr2);
@@ -558,7 +558,7 @@ namespace MTInterfaceDotNet
             // when the call fails.
             leftImg.UnlockBits(data2);
             rightImg.UnlockBits(data);
-            if (code != mtCompletionCode.OK)
+            if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -593,7 +593,7 @@ namespace MTInterfaceDotNet
             data3 = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
             data2 = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
             data = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
-            mtCompletionCode code;
+            CompletionCodes code;
             byte* hc = (byte*)data3.Scan0.ToPointer();
             byte* numPtr2 = (byte*)data2.Scan0.ToPointer();
             byte* numPtr3 = (byte*)data.Scan0.ToPointer();
@@ -601,7 +601,7 @@ namespace MTInterfaceDotNet
             leftImg.UnlockBits(data3);
             rightImg.UnlockBits(data2);
             middleImg.UnlockBits(data);
-            if (code != mtCompletionCode.OK)
+            if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -631,13 +631,13 @@ namespace MTInterfaceDotNet
             Rectangle rect = new Rectangle(0, 0, width, height);
             data2 = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
             data = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
-            mtCompletionCode code;
+            CompletionCodes code;
             byte* hc = (byte*)data2.Scan0.ToPointer();
             byte* numPtr2 = (byte*)data.Scan0.ToPointer();
             code = Module1.Camera_24BitImagesGet(Handle, hc, numPtr2);
             leftImg.UnlockBits(data2);
             rightImg.UnlockBits(data);
-            if (code != mtCompletionCode.OK)
+            if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -669,7 +669,7 @@ namespace MTInterfaceDotNet
             data3 = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
             data2 = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
             data = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
-            mtCompletionCode code;
+            CompletionCodes code;
             byte* hc = (byte*)data3.Scan0.ToPointer();
             byte* numPtr2 = (byte*)data2.Scan0.ToPointer();
             byte* numPtr3 = (byte*)data.Scan0.ToPointer();
@@ -677,7 +677,7 @@ namespace MTInterfaceDotNet
             leftImg.UnlockBits(data3);
             rightImg.UnlockBits(data2);
             middleImg.UnlockBits(data);
-            if (code != mtCompletionCode.OK)
+            if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -708,13 +708,13 @@ namespace MTInterfaceDotNet
             Rectangle rect = new Rectangle(0, 0, width, height);
             data2 = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
             data = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
-            mtCompletionCode code;
+            CompletionCodes code;
             byte* hc = (byte*)data2.Scan0.ToPointer();
             byte* numPtr2 = (byte*)data.Scan0.ToPointer();
             code = Module1.Camera_HalfSizeImagesGet(Handle, hc, numPtr2);
             leftImg.UnlockBits(data2);
             rightImg.UnlockBits(data);
-            if (code != mtCompletionCode.OK)
+            if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -750,7 +750,7 @@ namespace MTInterfaceDotNet
             data3 = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
             data2 = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
             data = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
-            mtCompletionCode code;
+            CompletionCodes code;
             byte* hc = (byte*)data3.Scan0.ToPointer();
             byte* numPtr2 = (byte*)data2.Scan0.ToPointer();
             byte* numPtr3 = (byte*)data.Scan0.ToPointer();
@@ -758,7 +758,7 @@ namespace MTInterfaceDotNet
             leftImg.UnlockBits(data3);
             rightImg.UnlockBits(data2);
             middleImg.UnlockBits(data);
-            if (code != mtCompletionCode.OK)
+            if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -789,13 +789,13 @@ namespace MTInterfaceDotNet
             Rectangle rect = new Rectangle(0, 0, width, height);
             data2 = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
             data = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
-            mtCompletionCode code;
+            CompletionCodes code;
             byte* hc = (byte*)data2.Scan0.ToPointer();
             byte* numPtr2 = (byte*)data.Scan0.ToPointer();
             code = Module1.Camera_24BitHalfSizeImagesGet(Handle, hc, numPtr2);
             leftImg.UnlockBits(data2);
             rightImg.UnlockBits(data);
-            if (code != mtCompletionCode.OK)
+            if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -833,7 +833,7 @@ namespace MTInterfaceDotNet
                 numPtr2 = (byte*)scan2.ToPointer();
                 IntPtr scan3 = middleImgData.Scan0;
                 numPtr3 = (byte*)scan3.ToPointer();
-                if (Module1.Camera_24BitHalfSizeImagesGet3(Handle, numPtr, numPtr2, numPtr3) != mtCompletionCode.OK)
+                if (Module1.Camera_24BitHalfSizeImagesGet3(Handle, numPtr, numPtr2, numPtr3) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -871,7 +871,7 @@ namespace MTInterfaceDotNet
             data3 = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
             data2 = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
             data = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
-            mtCompletionCode code;
+            CompletionCodes code;
             byte* hc = (byte*)data3.Scan0.ToPointer();
             byte* numPtr2 = (byte*)data2.Scan0.ToPointer();
             byte* numPtr3 = (byte*)data.Scan0.ToPointer();
@@ -879,7 +879,7 @@ namespace MTInterfaceDotNet
             leftImg.UnlockBits(data3);
             rightImg.UnlockBits(data2);
             middleImg.UnlockBits(data);
-            if (code != mtCompletionCode.OK)
+            if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -894,7 +894,7 @@ namespace MTInterfaceDotNet
             BitmapData bitmapdata = null;
             returnValue = new Bitmap(width, height, PixelFormat.Format8bppIndexed);
             Bitmap result;
-            mtCompletionCode code;
+            CompletionCodes code;
             byte* hc;
             // The lock rectangle starts at 0,0 because it covers the whole new bitmap; leftX and
             // topY select the region only on the camera side.
@@ -905,7 +905,7 @@ namespace MTInterfaceDotNet
             // Unlocked before the result check so the bitmap is left in a normal state; on failure
             // it is not returned to the caller.
             returnValue.UnlockBits(bitmapdata);
-            if (code != mtCompletionCode.OK)
+            if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -924,18 +924,18 @@ namespace MTInterfaceDotNet
             BitmapData bitmapdata = null;
             returnValue = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             Bitmap result;
-            mtCompletionCode code;
+            CompletionCodes code;
             byte* hc;
             Rectangle rect = new Rectangle(0, 0, width, height);
             bitmapdata = returnValue.LockBits(rect, ImageLockMode.WriteOnly, returnValue.PixelFormat);
             hc = (byte*)bitmapdata.Scan0.ToPointer();
             code = Module1.Camera_PixelsGet(Handle, SideI, leftX, topY, width, height, hc);
-            if (code == mtCompletionCode.OK)
+            if (code == CompletionCodes.OK)
             {
                 CorrectBitmap24Bit(bitmapdata);
             }
             returnValue.UnlockBits(bitmapdata);
-            if (code != mtCompletionCode.OK)
+            if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -949,7 +949,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void SetPixel(int SideI, int x, int y, short NewValue)
         {
-            if (Module1.Camera_PixelSet(Handle, SideI, x, y, NewValue) != mtCompletionCode.OK)
+            if (Module1.Camera_PixelSet(Handle, SideI, x, y, NewValue) != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
@@ -961,7 +961,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_LastFrameTemperatureSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_LastFrameTemperatureSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -971,7 +971,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Camera_LastFrameTemperatureRateSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_LastFrameTemperatureRateSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -982,7 +982,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                if (Module1.Camera_FeatureDataCaptureEnabledSet(Handle, value) != mtCompletionCode.OK)
+                if (Module1.Camera_FeatureDataCaptureEnabledSet(Handle, value) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }

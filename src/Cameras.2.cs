@@ -23,10 +23,10 @@ namespace MTInterfaceDotNet
 			// block keeps that buffer alive until the call returns, then releases it.
 			using (AnsiString filePath = new AnsiString(FilePath))
 			{
-				// Any completion code other than MTE_Success becomes an MTException.
+				// Any completion code other than OK becomes an MTException.
 				// CreateException is given no arguments, so it builds the exception without this
 				// method's code.
-				if (Module1.Cameras_RestoreLightCoolnessCoefficients((sbyte*)filePath) != mtCompletionCode.OK)
+				if (Module1.Cameras_RestoreLightCoolnessCoefficients((sbyte*)filePath) != CompletionCodes.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -56,7 +56,7 @@ namespace MTInterfaceDotNet
 		{
 			// The camera is not null-checked here, so passing null fails on the Handle access
 			// before any native call is made.
-			if (Module1.Cameras_GrabFrame(camera.Handle) != mtCompletionCode.OK) throw MTException.CreateException();
+			if (Module1.Cameras_GrabFrame(camera.Handle) != CompletionCodes.OK) throw MTException.CreateException();
 		}
 		//int Cameras_GrabFrame
 
@@ -83,7 +83,7 @@ namespace MTInterfaceDotNet
 		{
 			// A handle of 0 asks the native side to grab from every camera. This is the
 			// all-cameras overload of GrabFrame.
-			if (Module1.Cameras_GrabFrame(0) != mtCompletionCode.OK) throw MTException.CreateException();
+			if (Module1.Cameras_GrabFrame(0) != CompletionCodes.OK) throw MTException.CreateException();
 		}
 		//int Cameras_GrabFrame
 
@@ -199,7 +199,7 @@ namespace MTInterfaceDotNet
 			{
 				// If the call fails, the exception is thrown before any serial number is read, so
 				// a partly filled collection is never returned.
-				if (Module1.Cameras_SerialNumbersGet((sbyte*)driverName, SerialNumbers.Handle) != mtCompletionCode.OK)
+				if (Module1.Cameras_SerialNumbersGet((sbyte*)driverName, SerialNumbers.Handle) != CompletionCodes.OK)
 					throw MTException.CreateException();
 			}
 
@@ -265,7 +265,7 @@ namespace MTInterfaceDotNet
 
 			// When the call does not succeed, the new transform is thrown away along with the
 			// exception and never reaches the caller.
-			if (Module1.Cameras_Camera2Camera0XfGet(camera.Handle, Camera2Camera0Xf.Handle) != mtCompletionCode.OK)
+			if (Module1.Cameras_Camera2Camera0XfGet(camera.Handle, Camera2Camera0Xf.Handle) != CompletionCodes.OK)
 				throw MTException.CreateException();
 
 			// The object returned is the one the native call filled through its handle.
@@ -299,7 +299,7 @@ namespace MTInterfaceDotNet
 		{
 			// Neither argument is null-checked. A null camera or transform fails on its Handle
 			// before the native side is reached.
-			if (Module1.Cameras_Camera2Camera0XfSet(camera.Handle, xform3D.Handle) != mtCompletionCode.OK)
+			if (Module1.Cameras_Camera2Camera0XfSet(camera.Handle, xform3D.Handle) != CompletionCodes.OK)
 				throw MTException.CreateException();
 		}
 
@@ -341,10 +341,10 @@ namespace MTInterfaceDotNet
 
 			// The order is to-camera first, then from-camera, following the native parameters.
 			// Swapping the two arguments requests the opposite transform.
-			if (Module1.Cameras_Camera2CameraXfGet(ToCamera.Handle, FromCamera.Handle, Camera2CameraXf.Handle) != mtCompletionCode.OK)
+			if (Module1.Cameras_Camera2CameraXfGet(ToCamera.Handle, FromCamera.Handle, Camera2CameraXf.Handle) != CompletionCodes.OK)
 				throw MTException.CreateException();
 
-			// The result is only returned when the native call reported MTE_Success.
+			// The result is only returned when the native call reported OK.
 			return Camera2CameraXf;
 		}
 		/// <summary>
@@ -419,7 +419,7 @@ namespace MTInterfaceDotNet
 			{
 				// Only a setter exists for this limit; it cannot be read back through this class.
 				// ShutterMsecsLimiterDefault reports only the default value.
-				if (Module1.Cameras_ShutterMsecsLimiterSet(value) != mtCompletionCode.OK)
+				if (Module1.Cameras_ShutterMsecsLimiterSet(value) != CompletionCodes.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -449,7 +449,7 @@ namespace MTInterfaceDotNet
 			set
 			{
 				// The gain limiter can only be written, as no getter is provided.
-				if (Module1.Cameras_GainFLimiterSet(value) != mtCompletionCode.OK)
+				if (Module1.Cameras_GainFLimiterSet(value) != CompletionCodes.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -462,7 +462,7 @@ namespace MTInterfaceDotNet
 			{
 				// Values above 255 turn HDR off entirely, not just clamp it, according to the
 				// documentation comment.
-				if (Module1.Cameras_HdrMinLuxSet(value) != mtCompletionCode.OK)
+				if (Module1.Cameras_HdrMinLuxSet(value) != CompletionCodes.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -532,7 +532,7 @@ namespace MTInterfaceDotNet
 			set
 			{
 				// The value is applied to all cameras together and there is no per-camera setting.
-				if (Module1.Cameras_LightCoolnessSet(value) != mtCompletionCode.OK)
+				if (Module1.Cameras_LightCoolnessSet(value) != CompletionCodes.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -573,7 +573,7 @@ namespace MTInterfaceDotNet
 			{
 				// Keep this segment number the same as the getter's, or values written here will
 				// not come back on read.
-				if (Module1.Cameras_HDRLightCoolnessSet(value, 1) != mtCompletionCode.OK)
+				if (Module1.Cameras_HDRLightCoolnessSet(value, 1) != CompletionCodes.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -609,7 +609,7 @@ namespace MTInterfaceDotNet
 			set
 			{
 				// There is no getter, so this flag can only be set.
-				if (Module1.Cameras_HistogramEqualizeImagesSet(value) != mtCompletionCode.OK)
+				if (Module1.Cameras_HistogramEqualizeImagesSet(value) != CompletionCodes.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -623,7 +623,7 @@ namespace MTInterfaceDotNet
 			{
 				// A value of zero lets the native library use every available processor. A nonzero
 				// value sets an upper limit.
-				if (Module1.Cameras_NumberOfProcessorsSet(value) != mtCompletionCode.OK)
+				if (Module1.Cameras_NumberOfProcessorsSet(value) != CompletionCodes.OK)
 					throw MTException.CreateException();
 			}
 		}

@@ -56,7 +56,7 @@ namespace MTInterfaceDotNet
                 for (int i = 0; i < count; i++)
                 {
                     long handle;
-                    if (Module1.Cameras_ItemGet(i, &handle) != 0)
+                    if (Module1.Cameras_ItemGet(i, &handle) != CompletionCodes.OK)
                         throw MTException.CreateException();
                     list.Add(new Camera((int)handle, false));
                 }
@@ -106,7 +106,7 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                if (Module1.Cameras_IsImageGammaCorrectionEnabledSet(value) != 0)
+                if (Module1.Cameras_IsImageGammaCorrectionEnabledSet(value) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -121,7 +121,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Cameras_ImageGammaValueSet(value) != 0)
+                if (Module1.Cameras_ImageGammaValueSet(value) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }

@@ -104,33 +104,33 @@ namespace MTInterfaceDotNet
                 // returned transform does not alter the Cloud until it is assigned back.
                 Xform3D xform3D = null;
                 xform3D = new Xform3D();
-                if (Module1.Cloud_Tooltip2CloudXfGet(this.Handle, xform3D.Handle) != RetCode.OK)
+                if (Module1.Cloud_Tooltip2CloudXfGet(this.Handle, xform3D.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
                 return xform3D;
             }
             // Throws if the native library rejects the transform; value must not be null because
             // its Handle is read.
-            set { if (Module1.Cloud_Tooltip2CloudXfSet(this.Handle, value.Handle)  != RetCode.OK)
+            set { if (Module1.Cloud_Tooltip2CloudXfSet(this.Handle, value.Handle)  != CompletionCodes.OK)
                     throw MTException.CreateException(); }
         }
 
         /// <summary>
         /// Sets a temporary Cloud used as anchor for registration prediction.
         /// </summary>
-        public Cloud ReferenceCloud { set { if (Module1.Cloud_ReferenceCloudHandleSet(this.Handle, value.Handle) != RetCode.OK)
+        public Cloud ReferenceCloud { set { if (Module1.Cloud_ReferenceCloudHandleSet(this.Handle, value.Handle) != CompletionCodes.OK)
                                    throw MTException.CreateException(); } }
 
 
         /// <summary>
         /// Sets a temporary Camera used as anchor for registration prediction of the Cloud.
         /// </summary>
-        public Camera ReferenceCamera { set { if (Module1.Cloud_ReferenceCloudHandleSet(this.Handle, value.Handle) != RetCode.OK)
+        public Camera ReferenceCamera { set { if (Module1.Cloud_ReferenceCloudHandleSet(this.Handle, value.Handle) != CompletionCodes.OK)
                                    throw MTException.CreateException(); } }
 
         /// <summary>
         /// Sets whether or not the Cloud is currently registering.
         /// </summary>
-        public bool IsCloudRegistering { [param: MarshalAs(UnmanagedType.U1)] set { if (Module1.Cloud_IsCloudRegisteringSet(this.Handle, value) != RetCode.OK)
+        public bool IsCloudRegistering { [param: MarshalAs(UnmanagedType.U1)] set { if (Module1.Cloud_IsCloudRegisteringSet(this.Handle, value) != CompletionCodes.OK)
                                              throw MTException.CreateException(); } }
 
         /// <summary>
@@ -163,10 +163,10 @@ namespace MTInterfaceDotNet
             // tied to one Camera.
             if (camera == null)
             {
-                    if (Module1.Cloud_IdentifiedXPointsGet(this.Handle, 0, copy, xpointCollection.Handle) != RetCode.OK)
+                    if (Module1.Cloud_IdentifiedXPointsGet(this.Handle, 0, copy, xpointCollection.Handle) != CompletionCodes.OK)
                         throw MTException.CreateException();
             }
-            else if (Module1.Cloud_IdentifiedXPointsGet(this.Handle, camera.Handle, copy, xpointCollection.Handle) != RetCode.OK)
+            else if (Module1.Cloud_IdentifiedXPointsGet(this.Handle, camera.Handle, copy, xpointCollection.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
 
             // The copy flag is passed on as the list's ownsHandle; the items are copied into a
@@ -188,7 +188,7 @@ namespace MTInterfaceDotNet
                 // the native call.
                 using (var str = new AnsiString(value))
                 {
-                    if (Module1.Cloud_NameSet(this.Handle, (sbyte*) str) != RetCode.OK)
+                    if (Module1.Cloud_NameSet(this.Handle, (sbyte*) str) != CompletionCodes.OK)
                         throw MTException.CreateException();
                 }
             }
@@ -198,7 +198,7 @@ namespace MTInterfaceDotNet
         /// Sets a value that determines how strongly the Cloud filters its Tooltip2CloudXf to reduce jitter.
         /// </summary>
         public double JitterFilterCoefficient { set {
-                if( Module1.Cloud_JitterFilterCoefficientSet(this.Handle, value) != RetCode.OK)
+                if( Module1.Cloud_JitterFilterCoefficientSet(this.Handle, value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             } }
 
@@ -211,7 +211,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void AddTemplateXPoint(XPoint xpoint)
         {
-            if (Module1.Cloud_AddTemplateXPoint(this.Handle, xpoint.Handle) != RetCode.OK)
+            if (Module1.Cloud_AddTemplateXPoint(this.Handle, xpoint.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 
@@ -220,7 +220,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void RemoveTemplateXPoint(XPoint xpoint)
         {
-            if (Module1.Cloud_RemoveTemplateXPoint(this.Handle, xpoint.Handle) != RetCode.OK)
+            if (Module1.Cloud_RemoveTemplateXPoint(this.Handle, xpoint.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 
@@ -229,7 +229,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void ResetIdentifiedXPoints(Camera camera)
         {
-            if (Module1.Cloud_ResetIdentifiedXPoints(this.Handle, camera.Handle) != RetCode.OK)
+            if (Module1.Cloud_ResetIdentifiedXPoints(this.Handle, camera.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 
@@ -238,7 +238,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public CompletionCodes ValidateTemplate()
         {
-            // The native result is cast straight to CompletionCodes without checking RetCode, so a
+            // The native result is cast straight to CompletionCodes without checking CompletionCodes, so a
             // failed validation comes back as a code rather than an exception.
             var template = (CompletionCodes) Module1.Cloud_ValidateTemplate(this.Handle);
             return template;
@@ -253,7 +253,7 @@ namespace MTInterfaceDotNet
             // Persistence sections are found again.
             using (var str = new AnsiString(sectionPrefix))
             {
-                if (Module1.Cloud_StoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != RetCode.OK)
+                if (Module1.Cloud_StoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -266,7 +266,7 @@ namespace MTInterfaceDotNet
         {
             using (var str = new AnsiString(sectionPrefix))
             {
-                if (Module1.Cloud_RestoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != RetCode.OK)
+                if (Module1.Cloud_RestoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }

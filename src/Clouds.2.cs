@@ -49,7 +49,7 @@ namespace MTInterfaceDotNet
             get
             {
                 long handle;
-                if (Module1.Clouds_TemplateItemGet(index, &handle) != 0)
+                if (Module1.Clouds_TemplateItemGet(index, &handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
                 return new Cloud((int)handle, false);
             }
@@ -80,7 +80,7 @@ namespace MTInterfaceDotNet
         {
             // The item is not null-checked; a null cloud fails on Handle before the native side is
             // called.
-            if (Module1.Clouds_AddTemplate(item.Handle) != mtCompletionCode.OK)
+            if (Module1.Clouds_AddTemplate(item.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 
@@ -131,7 +131,7 @@ namespace MTInterfaceDotNet
             {
                 // Setting zero removes the spatial tolerance constraint altogether, according to
                 // the documentation comment.
-                if (Module1.Clouds_TemplateMatchToleranceMMSet(value) != mtCompletionCode.OK)
+                if (Module1.Clouds_TemplateMatchToleranceMMSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -144,7 +144,7 @@ namespace MTInterfaceDotNet
             set
             {
                 // This history length is N for the jitter filter, and it can only be written.
-                if (Module1.Clouds_JitterFilterHistoryLengthSet(value) != mtCompletionCode.OK)
+                if (Module1.Clouds_JitterFilterHistoryLengthSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -182,7 +182,7 @@ namespace MTInterfaceDotNet
             {
                 // When true, mtLib itself registers the cameras that are not the reference camera.
                 // When false, that registration is left to the caller.
-                if (Module1.Clouds_AutoAdjustCam2CamRegistrationSet(value) != mtCompletionCode.OK)
+                if (Module1.Clouds_AutoAdjustCam2CamRegistrationSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }

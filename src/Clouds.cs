@@ -162,12 +162,12 @@ namespace MTInterfaceDotNet
             // A null camera sends a null handle, which asks for clouds from all cameras.
             if (camera == null)
             {
-                if (Module1.Clouds_IdentifiedCloudsGet(new IntPtr(), MOBFromParameter.Handle) != 0)
+                if (Module1.Clouds_IdentifiedCloudsGet(new IntPtr(), MOBFromParameter.Handle) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
 
-            else if (Module1.Clouds_IdentifiedCloudsGet(camera.Handle, MOBFromParameter.Handle) != 0)
+            else if (Module1.Clouds_IdentifiedCloudsGet(camera.Handle, MOBFromParameter.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
 
@@ -193,7 +193,7 @@ namespace MTInterfaceDotNet
 
             MOBFromParameter = new Collection();
 
-            if (Module1.Clouds_TemplatesCloudsGet(MOBFromParameter.Handle) != 0)
+            if (Module1.Clouds_TemplatesCloudsGet(MOBFromParameter.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
 
@@ -239,7 +239,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Clouds_JitterFilterCoefficientSet(value) != 0)
+                if (Module1.Clouds_JitterFilterCoefficientSet(value) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -257,12 +257,12 @@ namespace MTInterfaceDotNet
             // frame should be grabbed first.
             if (camera == null)
             {
-                if (Module1.Clouds_ProcessFrame(new IntPtr()) != 0)
+                if (Module1.Clouds_ProcessFrame(new IntPtr()) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
 
-            else if (Module1.Clouds_ProcessFrame(camera.Handle) != 0)
+            else if (Module1.Clouds_ProcessFrame(camera.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
         }
@@ -281,7 +281,7 @@ namespace MTInterfaceDotNet
             // block even when the load fails.
             using (StringParameter_1 = new AnsiString(DirPath))
             {
-                MOBConvertResult = Module1.Clouds_LoadTemplates(StringParameter_1) != 0 ? true : false;
+                MOBConvertResult = Module1.Clouds_LoadTemplates(StringParameter_1) != CompletionCodes.OK ? true : false;
 
                 if (MOBConvertResult)
                     // OLE error //

@@ -184,7 +184,7 @@ namespace MTInterfaceDotNet
         public virtual void RemoveAt(int index)
         {
             // Native indexes are 1-based, so index 0 maps to native item 1.
-            if(Module1.Collection_Remove(this.Handle, index + 1) != 0) {
+            if(Module1.Collection_Remove(this.Handle, index + 1) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
@@ -223,14 +223,14 @@ namespace MTInterfaceDotNet
         #region Implementation of ICollection<Item>
         public virtual void Add(Item item)
         {
-            if(Module1.Collection_Add(this.Handle, item.Int, item.Double) != 0) {
+            if(Module1.Collection_Add(this.Handle, item.Int, item.Double) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
 
         public virtual void Clear()
         {
-            if(Module1.Collection_Clear(this.Handle) != 0) {
+            if(Module1.Collection_Clear(this.Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }

@@ -74,14 +74,14 @@ namespace MTInterfaceDotNet
         public void GetTemplateVectors(Vector longVec, Vector shortVec)
         {
             // The caller's vectors are filled in by the native call.
-            if(Module1.Facet_TemplateVectorsGet(this.Handle, longVec.Handle, shortVec.Handle) != 0) {
+            if(Module1.Facet_TemplateVectorsGet(this.Handle, longVec.Handle, shortVec.Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
 
         public void SetTemplateVectors(Vector longVec, Vector shortVec)
         {
-            if(Module1.Facet_TemplateVectorsSet(this.Handle, longVec.Handle, shortVec.Handle) != 0) {
+            if(Module1.Facet_TemplateVectorsSet(this.Handle, longVec.Handle, shortVec.Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
@@ -91,7 +91,7 @@ namespace MTInterfaceDotNet
             // fresh vectors.
             longVec = new Vector();
             shortVec = new Vector();
-            if(Module1.Facet_IdentifiedVectorsGet(this.Handle, longVec.Handle, shortVec.Handle) != 0) {
+            if(Module1.Facet_IdentifiedVectorsGet(this.Handle, longVec.Handle, shortVec.Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
@@ -100,7 +100,7 @@ namespace MTInterfaceDotNet
         {
             // The result is allocated first and filled in by the native call for the given camera.
             Xform3D result = new Xform3D();
-            if(Module1.Facet_Facet2CameraXfGet(this.Handle, camera.Handle, result.Handle) != 0) {
+            if(Module1.Facet_Facet2CameraXfGet(this.Handle, camera.Handle, result.Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
             return result;
@@ -121,7 +121,7 @@ namespace MTInterfaceDotNet
                 // used after the using block.
                 coll = (Collection)vectors;
             }
-            if(Module1.Facet_SetTemplateVectorsFromSamples(this.Handle, coll.Handle, maxSampleErrorAllowedMM) != 0) {
+            if(Module1.Facet_SetTemplateVectorsFromSamples(this.Handle, coll.Handle, maxSampleErrorAllowedMM) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
@@ -146,7 +146,7 @@ namespace MTInterfaceDotNet
                 coll4 = (Collection)xforms2;
             }
             // The four collections go to the native call in the same order as the parameters.
-            if(Module1.Facet_SetTemplateVectorsFromSamplesUT(this.Handle, coll.Handle, coll2.Handle, coll3.Handle, coll4.Handle, maxSampleErrorAllowedMM) != 0) {
+            if(Module1.Facet_SetTemplateVectorsFromSamplesUT(this.Handle, coll.Handle, coll2.Handle, coll3.Handle, coll4.Handle, maxSampleErrorAllowedMM) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
@@ -156,7 +156,7 @@ namespace MTInterfaceDotNet
             bool failed;
             // The section name buffer is freed before any exception is thrown.
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
-                failed = Module1.Facet_StoreTemplate(this.Handle, pers.Handle, (sbyte*)ansiSection) != 0;
+                failed = Module1.Facet_StoreTemplate(this.Handle, pers.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();
@@ -167,7 +167,7 @@ namespace MTInterfaceDotNet
         {
             bool failed;
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
-                failed = Module1.Facet_RestoreTemplate(this.Handle, pers.Handle, (sbyte*)ansiSection) != 0;
+                failed = Module1.Facet_RestoreTemplate(this.Handle, pers.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();

@@ -115,7 +115,7 @@ namespace MTInterfaceDotNet
         /// <summary>
         /// Sets whether or not the library's log file is written to.
         /// </summary>
-        public static bool MicronTrackerLogFile {  [param: MarshalAs(UnmanagedType.U1)] set { if (Module1.MicronTrackerLogFileSet(value) != RetCode.OK)
+        public static bool MicronTrackerLogFile {  [param: MarshalAs(UnmanagedType.U1)] set { if (Module1.MicronTrackerLogFileSet(value) != CompletionCodes.OK)
                                                                   throw MTException.CreateException(); } }
 
         static Cameras cameras;

@@ -1,8 +1,3 @@
-global using mtCompletionCode = MTInterfaceDotNet.CompletionCodes;
-global using RetCode = MTInterfaceDotNet.CompletionCodes;
-global using MTStatus = MTInterfaceDotNet.CompletionCodes;
-global using _STATUS = MTInterfaceDotNet.CompletionCodes;
-global using mtMeasurementHazardCode = MTInterfaceDotNet.HazardCodes;
 using System.CodeDom;
 using System.Diagnostics; // in System.dll
 using System.Security.Cryptography;

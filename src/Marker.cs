@@ -127,11 +127,11 @@ namespace MTInterfaceDotNet
                 // assigned back through the setter.
                 Xform3D xform3D = null;
                 xform3D = new Xform3D();
-                if (Module1.Marker_Tooltip2MarkerXfGet(this.Handle, xform3D.Handle) != RetCode.OK)
+                if (Module1.Marker_Tooltip2MarkerXfGet(this.Handle, xform3D.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
                 return xform3D;
             }
-            set { if (Module1.Marker_Tooltip2MarkerXfSet(this.Handle, value.Handle) != RetCode.OK)
+            set { if (Module1.Marker_Tooltip2MarkerXfSet(this.Handle, value.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
                 }
         }
@@ -139,14 +139,14 @@ namespace MTInterfaceDotNet
         /// <summary>
         /// Sets the number of frames for which the Marker is extrapolated when it is not identified.
         /// </summary>
-        public int ExtrapolatedFrames { set { if (Module1.Marker_ExtrapolatedFramesSet(this.Handle, value) != RetCode.OK)
+        public int ExtrapolatedFrames { set { if (Module1.Marker_ExtrapolatedFramesSet(this.Handle, value) != CompletionCodes.OK)
                                                       throw MTException.CreateException();
             } }
 
         /// <summary>
         /// Sets a temporary Marker used as anchor for registration prediction.
         /// </summary>
-        public Marker ReferenceMarker { set { if (Module1.Marker_ReferenceMarkerHandleSet(this.Handle, value.Handle) != RetCode.OK)
+        public Marker ReferenceMarker { set { if (Module1.Marker_ReferenceMarkerHandleSet(this.Handle, value.Handle) != CompletionCodes.OK)
                                                      throw MTException.CreateException();
             } }
 
@@ -154,7 +154,7 @@ namespace MTInterfaceDotNet
         /// <summary>
         /// Sets a temporary Camera used as anchor for registration prediction of the Marker.
         /// </summary>
-        public Camera ReferenceCamera { set { if (Module1.Marker_ReferenceMarkerHandleSet(this.Handle, value.Handle) != RetCode.OK)
+        public Camera ReferenceCamera { set { if (Module1.Marker_ReferenceMarkerHandleSet(this.Handle, value.Handle) != CompletionCodes.OK)
                                                      throw MTException.CreateException();
             } }
 
@@ -182,10 +182,10 @@ namespace MTInterfaceDotNet
             // to one Camera.
             if (camera == null)
             {
-                if (Module1.Marker_IdentifiedFacetsGet(this.Handle, 0, copy, identifiedFacets.Handle) != RetCode.OK)
+                if (Module1.Marker_IdentifiedFacetsGet(this.Handle, 0, copy, identifiedFacets.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
-            else if (Module1.Marker_IdentifiedFacetsGet(this.Handle, camera.Handle, copy, identifiedFacets.Handle) != RetCode.OK)
+            else if (Module1.Marker_IdentifiedFacetsGet(this.Handle, camera.Handle, copy, identifiedFacets.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
 
             // The items are copied into a List<Facet> before the list is disposed as the using block
@@ -206,7 +206,7 @@ namespace MTInterfaceDotNet
                 // native call.
                 using (var str = new AnsiString(value))
                 {
-                    if (Module1.Marker_NameSet(this.Handle, (sbyte*) str) != RetCode.OK)
+                    if (Module1.Marker_NameSet(this.Handle, (sbyte*) str) != CompletionCodes.OK)
                         throw MTException.CreateException();
                 }
             }
@@ -216,14 +216,14 @@ namespace MTInterfaceDotNet
         /// Sets a value that determines how strongly the Marker filters its transform to reduce jitter.
         /// </summary>
         public double JitterFilterCoefficient { set {
-                if ( Module1.Marker_JitterFilterCoefficientSet(this.Handle, value) != RetCode.OK)
+                if ( Module1.Marker_JitterFilterCoefficientSet(this.Handle, value) != CompletionCodes.OK)
                     throw MTException.CreateException(); } }
 
         /// <summary>
         /// Sets a value that determines how strongly the Marker filters the angular components of its transform 
         /// to reduce jitter.
         /// </summary>
-        public double AngularJitterFilterCoefficient { set { if (Module1.Marker_AngularJitterFilterCoefficientSet(this.Handle, value) != RetCode.OK)
+        public double AngularJitterFilterCoefficient { set { if (Module1.Marker_AngularJitterFilterCoefficientSet(this.Handle, value) != CompletionCodes.OK)
                     throw MTException.CreateException(); } }
 
         #endregion
@@ -237,7 +237,7 @@ namespace MTInterfaceDotNet
         {
             // xFormTo0th gives this facet's pose relative to the first template facet, so the
             // first facet added serves as the reference frame.
-            if (Module1.Marker_AddTemplateFacet(this.Handle, facet.Handle, xFormTo0th.Handle) != RetCode.OK)
+            if (Module1.Marker_AddTemplateFacet(this.Handle, facet.Handle, xFormTo0th.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 
@@ -248,7 +248,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void RemoveTemplateFacet(Facet facet)
         {
-            if (Module1.Marker_RemoveTemplateFacet(this.Handle, facet.Handle) != RetCode.OK)
+            if (Module1.Marker_RemoveTemplateFacet(this.Handle, facet.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 
@@ -261,7 +261,7 @@ namespace MTInterfaceDotNet
             detectedSliderControlledXpoint = new Collection();
             // The detected points are collected into a fresh Collection that the native call
             // fills.
-            if (Module1.Marker_DetectedSliderControlledXpointsGet(this.Handle, detectedSliderControlledXpoint.Handle) != RetCode.OK)
+            if (Module1.Marker_DetectedSliderControlledXpointsGet(this.Handle, detectedSliderControlledXpoint.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
             // Built without an ownsHandle argument, so the list does not own the points; they are
             // copied into a List<XPoint> before it is disposed.
@@ -274,7 +274,7 @@ namespace MTInterfaceDotNet
         /// <summary>
         /// Sets the number of slider controlled XPoints of the Marker.
         /// </summary>
-        public int SliderControlledXpointsCount { set { if (Module1.Marker_SliderControlledXpointsCountSet(this.Handle, value) != RetCode.OK)
+        public int SliderControlledXpointsCount { set { if (Module1.Marker_SliderControlledXpointsCountSet(this.Handle, value) != CompletionCodes.OK)
                         throw MTException.CreateException(); } }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace MTInterfaceDotNet
             xform3D = new Xform3D();
             // The id selects which slider transform is read; an unknown id is reported by the
             // native side and raised as an exception.
-            if (Module1.Marker_SliderControlledTooltip2MarkerXfGet(this.Handle, SliderXPointId, xform3D.Handle) != RetCode.OK)
+            if (Module1.Marker_SliderControlledTooltip2MarkerXfGet(this.Handle, SliderXPointId, xform3D.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
             return xform3D;
          }
@@ -296,7 +296,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void AddTemplateSliderControlledXpoint(int SliderXPointId, XPoint xpoint)
         {
-            if (Module1.Marker_AddTemplateSliderControlledXpoint(this.Handle, SliderXPointId, xpoint.Handle) != RetCode.OK)
+            if (Module1.Marker_AddTemplateSliderControlledXpoint(this.Handle, SliderXPointId, xpoint.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 
@@ -305,7 +305,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void RemoveTemplateSliderControlledXpoint(int SliderXPointId, XPoint xpoint)
         {
-            if (Module1.Marker_RemoveTemplateSliderControlledXpoint(this.Handle, SliderXPointId, xpoint.Handle) != RetCode.OK)
+            if (Module1.Marker_RemoveTemplateSliderControlledXpoint(this.Handle, SliderXPointId, xpoint.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 
@@ -315,14 +315,14 @@ namespace MTInterfaceDotNet
         public void AddTemplateSliderControlledTooltip2MarkerXf(int SliderXPointId, Xform3D xform)
         {
             // Native entry point names use lowercase "markerXf", unlike the public method name.
-            if (Module1.Marker_AddTemplateSliderControlledTooltip2markerXf(this.Handle, SliderXPointId, xform.Handle) != RetCode.OK)
+            if (Module1.Marker_AddTemplateSliderControlledTooltip2markerXf(this.Handle, SliderXPointId, xform.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 
         /// <summary>
         /// Sets whether or not the Marker is slider controlled.
         /// </summary>
-        public bool MarkerSliderControlled { [param: MarshalAs(UnmanagedType.U1)] set { if (Module1.Marker_MarkerSliderControlledSet(this.Handle, value) != RetCode.OK)
+        public bool MarkerSliderControlled { [param: MarshalAs(UnmanagedType.U1)] set { if (Module1.Marker_MarkerSliderControlledSet(this.Handle, value) != CompletionCodes.OK)
                                                      throw MTException.CreateException(); } }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void RemoveTemplateSliderControlledTooltip2MarkerXf(int SliderXPointId, Xform3D xform)
         {
-            if (Module1.Marker_RemoveTemplateSliderControlledTooltip2markerXf(this.Handle, SliderXPointId, xform.Handle) != RetCode.OK)
+            if (Module1.Marker_RemoveTemplateSliderControlledTooltip2markerXf(this.Handle, SliderXPointId, xform.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 
@@ -340,7 +340,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void ResetIdentifiedFacets(Camera camera)
         {
-            if (Module1.Marker_ResetIdentifiedFacets(this.Handle, camera.Handle) != RetCode.OK)
+            if (Module1.Marker_ResetIdentifiedFacets(this.Handle, camera.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 
@@ -356,7 +356,7 @@ namespace MTInterfaceDotNet
             {
                 // The count comes from the caller's list and is passed alongside the converted
                 // pointer, so the two must agree.
-                if (Module1.Marker_Identify(this.Handle, camera.Handle, (long*) vectorList, vectors.Count, identifiedFacetList.Handle) != RetCode.OK)
+                if (Module1.Marker_Identify(this.Handle, camera.Handle, (long*) vectorList, vectors.Count, identifiedFacetList.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
             // The result list does not own the identified facets; they are copied into a
@@ -373,7 +373,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public CompletionCodes ValidateTemplate()
         {
-            // The validation code is cast straight to CompletionCodes with no RetCode check, so
+            // The validation code is cast straight to CompletionCodes with no CompletionCodes check, so
             // failures come back as values rather than exceptions.
             var template = (CompletionCodes) Module1.Marker_ValidateTemplate(this.Handle);
             return template;
@@ -388,7 +388,7 @@ namespace MTInterfaceDotNet
             {
                 // The same prefix must be used with RestoreTemplate for the stored sections to be
                 // found.
-                if (Module1.Marker_StoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != RetCode.OK)
+                if (Module1.Marker_StoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -401,7 +401,7 @@ namespace MTInterfaceDotNet
         {
             using (var str = new AnsiString(sectionPrefix))
             {
-                if (Module1.Marker_RestoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != RetCode.OK)
+                if (Module1.Marker_RestoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }

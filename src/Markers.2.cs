@@ -80,7 +80,7 @@ namespace MTInterfaceDotNet
             {
                 // The value is given in degrees. Setting 0.0 removes the angular constraint, and
                 // the default is 15.0.
-                if (Module1.Markers_AngularDotProductToleranceDegSet(value) != mtCompletionCode.OK)
+                if (Module1.Markers_AngularDotProductToleranceDegSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -163,7 +163,7 @@ namespace MTInterfaceDotNet
             set
             {
                 // The default is false, and the value can only be written.
-                if (Module1.Markers_TemplateBasedWarmupCorrectionSet(value) != mtCompletionCode.OK)
+                if (Module1.Markers_TemplateBasedWarmupCorrectionSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -202,7 +202,7 @@ namespace MTInterfaceDotNet
             {
                 // When true, mtLib adjusts shutter and gain itself. When false, exposure is left
                 // to the caller.
-                if (Module1.Markers_AutoAdjustCameraExposureSet(value) != mtCompletionCode.OK)
+                if (Module1.Markers_AutoAdjustCameraExposureSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -241,7 +241,7 @@ namespace MTInterfaceDotNet
             {
                 // When true, mtLib adjusts the HDR light threshold itself. This relates to the
                 // HdrMinLux setter on Cameras.
-                if (Module1.Markers_AutoAdjustHDRminLuxSet(value) != mtCompletionCode.OK)
+                if (Module1.Markers_AutoAdjustHDRminLuxSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -280,7 +280,7 @@ namespace MTInterfaceDotNet
             {
                 // This chooses whether identification runs on a separate thread. It gives no
                 // benefit on a single processor.
-                if (Module1.Markers_BackGroundProcessSet(value) != mtCompletionCode.OK)
+                if (Module1.Markers_BackGroundProcessSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -316,7 +316,7 @@ namespace MTInterfaceDotNet
             {
                 // This setting decides whether background processing is mutexed or interleaved
                 // with the main thread.
-                if (Module1.Markers_BackgroundProcessingMutexSet(value) != mtCompletionCode.OK)
+                if (Module1.Markers_BackgroundProcessingMutexSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -330,7 +330,7 @@ namespace MTInterfaceDotNet
             {
                 // This coefficient applies to the positional filter, while the angular filter has
                 // its own coefficient in the next property.
-                if (Module1.Markers_JitterFilterCoefficientSet(value) != mtCompletionCode.OK)
+                if (Module1.Markers_JitterFilterCoefficientSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -370,7 +370,7 @@ namespace MTInterfaceDotNet
             {
                 // When true, mtLib registers the cameras that are not the reference camera. When
                 // false, that registration is left to the caller.
-                if (Module1.Markers_AutoAdjustCam2CamRegistrationSet(value) != mtCompletionCode.OK)
+                if (Module1.Markers_AutoAdjustCam2CamRegistrationSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -404,13 +404,13 @@ namespace MTInterfaceDotNet
             {
                 // The method returns nothing. The markers collection kept on the native side is
                 // what it works on.
-                if (Module1.Markers_GetIdentifiedMarkersFromBackgroundThread(0) != mtCompletionCode.OK)
+                if (Module1.Markers_GetIdentifiedMarkersFromBackgroundThread(0) != CompletionCodes.OK)
                     throw MTException.CreateException();
                 
             }
             else
             {
-                if (Module1.Markers_GetIdentifiedMarkersFromBackgroundThread(camera.Handle) != mtCompletionCode.OK)
+                if (Module1.Markers_GetIdentifiedMarkersFromBackgroundThread(camera.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
             } 
         }
@@ -439,7 +439,7 @@ namespace MTInterfaceDotNet
         {
             // The directory path is held as a narrow string only while the native load is running.
             using (AnsiString tmpDirPath = new AnsiString(DirPath))
-                if (Module1.Markers_LoadTemplates((sbyte*)tmpDirPath) != mtCompletionCode.OK)
+                if (Module1.Markers_LoadTemplates((sbyte*)tmpDirPath) != CompletionCodes.OK)
                     throw MTException.CreateException();
         }
         //int Markers_LoadTemplates

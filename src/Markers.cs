@@ -63,7 +63,7 @@ namespace MTInterfaceDotNet
             get
             {
                 long handle;
-                if (Module1.Markers_TemplateItemGet(index, &handle) != 0)
+                if (Module1.Markers_TemplateItemGet(index, &handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
                 return new Marker((int)handle, false);
             }
@@ -123,7 +123,7 @@ namespace MTInterfaceDotNet
         {
             // Throws NullReferenceException for a null item; a nonzero native status becomes an
             // exception.
-            if (Module1.Markers_AddTemplate(item.Handle) != 0)
+            if (Module1.Markers_AddTemplate(item.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
         }
@@ -251,12 +251,12 @@ namespace MTInterfaceDotNet
             // A null camera sends a null handle, which asks for markers from all cameras.
             if (camera == null)
             {
-                if (Module1.Markers_IdentifiedMarkersGet(new IntPtr(), MOBFromParameter.Handle) != 0)
+                if (Module1.Markers_IdentifiedMarkersGet(new IntPtr(), MOBFromParameter.Handle) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
 
-            else if (Module1.Markers_IdentifiedMarkersGet(camera.Handle, MOBFromParameter.Handle) != 0)
+            else if (Module1.Markers_IdentifiedMarkersGet(camera.Handle, MOBFromParameter.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
 
@@ -284,7 +284,7 @@ namespace MTInterfaceDotNet
 
             // The native call fills the empty collection with the current templates; it is read
             // only after a zero status.
-            if (Module1.Markers_TemplatesMarkersGet(MOBFromParameter.Handle) != 0)
+            if (Module1.Markers_TemplatesMarkersGet(MOBFromParameter.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
 
@@ -317,12 +317,12 @@ namespace MTInterfaceDotNet
             // without naming a camera.
             if (camera == null)
             {
-                if (Module1.Markers_UnidentifiedVectorsGet(new IntPtr(), MOBFromParameter.Handle) != 0)
+                if (Module1.Markers_UnidentifiedVectorsGet(new IntPtr(), MOBFromParameter.Handle) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
 
-            else if (Module1.Markers_UnidentifiedVectorsGet(camera.Handle, MOBFromParameter.Handle) != 0)
+            else if (Module1.Markers_UnidentifiedVectorsGet(camera.Handle, MOBFromParameter.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
 
@@ -345,7 +345,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Markers_TemplateMatchToleranceMMSet(value) != 0)
+                if (Module1.Markers_TemplateMatchToleranceMMSet(value) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -360,7 +360,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Markers_SliderControlledTemplateMatchToleranceMMSet(value) != 0)
+                if (Module1.Markers_SliderControlledTemplateMatchToleranceMMSet(value) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -375,7 +375,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Markers_ExtrapolatedFramesSet(value) != 0)
+                if (Module1.Markers_ExtrapolatedFramesSet(value) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -390,7 +390,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Markers_PredictiveFramesInterleaveSet(value) != 0)
+                if (Module1.Markers_PredictiveFramesInterleaveSet(value) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -405,7 +405,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Markers_OverExposureControlInterleaveSet(value) != 0)
+                if (Module1.Markers_OverExposureControlInterleaveSet(value) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -470,7 +470,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.Markers_AngularJitterFilterCoefficientSet(value) != 0)
+                if (Module1.Markers_AngularJitterFilterCoefficientSet(value) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -486,7 +486,7 @@ namespace MTInterfaceDotNet
 
             set
             {
-                if (Module1.Markers_JitterFilterHistoryLengthSet(value) != 0)
+                if (Module1.Markers_JitterFilterHistoryLengthSet(value) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -504,12 +504,12 @@ namespace MTInterfaceDotNet
             // frame should be grabbed first.
             if (camera == null)
             {
-                if (Module1.Markers_ProcessFrame(new IntPtr()) != 0)
+                if (Module1.Markers_ProcessFrame(new IntPtr()) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
 
-            else if (Module1.Markers_ProcessFrame(camera.Handle) != 0)
+            else if (Module1.Markers_ProcessFrame(camera.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
         }

@@ -65,7 +65,7 @@ namespace MTInterfaceDotNet
         }
         public void SetAs(Vector source)
         {
-            if(Module1.Vector_SetStateAs(this.Handle, source.Handle) != 0) {
+            if(Module1.Vector_SetStateAs(this.Handle, source.Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
@@ -81,7 +81,7 @@ namespace MTInterfaceDotNet
         public void Xform(Xform3D xform)
         {
             // Changes this vector in place rather than returning a new one.
-            if(Module1.Vector_Xform(this.Handle, xform.Handle) != 0) {
+            if(Module1.Vector_Xform(this.Handle, xform.Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
@@ -91,7 +91,7 @@ namespace MTInterfaceDotNet
             bool failed;
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
                 // The section name buffer is freed before any exception is thrown.
-                failed = Module1.Vector_Store(this.Handle, persistence.Handle, (sbyte*)ansiSection) != 0;
+                failed = Module1.Vector_Store(this.Handle, persistence.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();
@@ -102,7 +102,7 @@ namespace MTInterfaceDotNet
         {
             bool failed;
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
-                failed = Module1.Vector_Restore(this.Handle, persistence.Handle, (sbyte*)ansiSection) != 0;
+                failed = Module1.Vector_Restore(this.Handle, persistence.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();

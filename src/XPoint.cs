@@ -82,7 +82,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if(Module1.XPoint_IndexSet(this.Handle, value) != 0) {
+                if(Module1.XPoint_IndexSet(this.Handle, value) != CompletionCodes.OK) {
                     throw MTException.CreateException();
                 }
             }
@@ -94,7 +94,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public unsafe void XPStructGet(XPointType* LXP, XPointType* RXP, XPointType* MXP)
         {
-            if(Module1.XPoint_XPStructGet(this.Handle, LXP, RXP, MXP) != 0) {
+            if(Module1.XPoint_XPStructGet(this.Handle, LXP, RXP, MXP) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }

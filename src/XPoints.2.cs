@@ -53,7 +53,7 @@ namespace MTInterfaceDotNet
 		{
 			// A non-OK status from the native setter is raised as an MTException. The same rule
 			// holds for the other write-only setters below.
-			if(Module1.XPoints_OverExposureControlInterleaveSet(value) != _STATUS.OK)
+			if(Module1.XPoints_OverExposureControlInterleaveSet(value) != CompletionCodes.OK)
 				throw MTException.CreateException();
 		}
 		}
@@ -65,9 +65,9 @@ namespace MTInterfaceDotNet
 		{
 			// A null camera is forwarded as handle 0, as in GetdetectedXPoints.
 			if(camera != null) 
-			{if(Module1.XPoints_ProcessFrame(camera.Handle) != _STATUS.OK) 
+			{if(Module1.XPoints_ProcessFrame(camera.Handle) != CompletionCodes.OK) 
 			{throw MTException.CreateException();}}
-			else if(Module1.XPoints_ProcessFrame(0L) != _STATUS.OK) 
+			else if(Module1.XPoints_ProcessFrame(0L) != CompletionCodes.OK) 
 			{throw MTException.CreateException();}
 		}
 		
@@ -79,9 +79,9 @@ namespace MTInterfaceDotNet
 		{
 			// A null camera is forwarded as handle 0; a failed status raises MTException.
 			if(camera != null) 
-			{if(Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread(camera.Handle) != _STATUS.OK) 
+			{if(Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread(camera.Handle) != CompletionCodes.OK) 
 			    throw MTException.CreateException();}
-			else if(Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread(0L) != _STATUS.OK) 
+			else if(Module1.XPoints_GetIdentifiedXPointsFromBackgroundThread(0L) != CompletionCodes.OK) 
 			    throw MTException.CreateException();
 		}
 

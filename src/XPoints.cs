@@ -235,13 +235,13 @@ namespace MTInterfaceDotNet
             // status becomes an MTException.
             if (camera == null)
             {
-                if (Module1.XPoints_DetectedXPointsGet((long)0, collection.Handle) != MTStatus.OK)
+                if (Module1.XPoints_DetectedXPointsGet((long)0, collection.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
 
             else
             {
-                if (Module1.XPoints_DetectedXPointsGet(camera.Handle, collection.Handle) != MTStatus.OK)
+                if (Module1.XPoints_DetectedXPointsGet(camera.Handle, collection.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
 
@@ -262,7 +262,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_SensitivitySet(value) != MTStatus.OK)
+                if (Module1.XPoints_SensitivitySet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -274,7 +274,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_MisalignmentSensitivitySet(value) != MTStatus.OK)
+                if (Module1.XPoints_MisalignmentSensitivitySet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -286,7 +286,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_AutoAdjustCameraExposureSet(value) != MTStatus.OK)
+                if (Module1.XPoints_AutoAdjustCameraExposureSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -298,7 +298,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_InvalidateUnidentifiedFacetsXPointsSet(value) != MTStatus.OK)
+                if (Module1.XPoints_InvalidateUnidentifiedFacetsXPointsSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -310,7 +310,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_BackGroundProcessSet(value) != MTStatus.OK)
+                if (Module1.XPoints_BackGroundProcessSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -322,7 +322,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if (Module1.XPoints_BackgroundProcessingMutexSet(value) != MTStatus.OK)
+                if (Module1.XPoints_BackgroundProcessingMutexSet(value) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -336,7 +336,7 @@ namespace MTInterfaceDotNet
         {
             // The camera is required: a null camera throws NullReferenceException before the
             // native call, and the boundary pointer is passed as given.
-            if (Module1.XPoints_XPointsBoundariesGet(camera.Handle, boundary) != MTStatus.OK)
+            if (Module1.XPoints_XPointsBoundariesGet(camera.Handle, boundary) != CompletionCodes.OK)
                 throw MTException.CreateException();
         }
 

@@ -64,7 +64,7 @@ namespace MTInterfaceDotNet
         }
         public void SetAs(Xform3D source)
         {
-            if(Module1.Xform3D_SetStateAs(this.Handle, source.Handle) != 0) {
+            if(Module1.Xform3D_SetStateAs(this.Handle, source.Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
@@ -84,7 +84,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if(Module1.Xform3D_RotAnglesRadsSet(this.Handle, value[0], value[1], value[2]) != 0) {
+                if(Module1.Xform3D_RotAnglesRadsSet(this.Handle, value[0], value[1], value[2]) != CompletionCodes.OK) {
                     throw MTException.CreateException();
                 }
             }
@@ -92,7 +92,7 @@ namespace MTInterfaceDotNet
 
         public void SetRotAnglesDegs(double DegreesAroundX, double DegreesAroundY, double DegreesAroundZ)
         {
-            if(Module1.Xform3D_RotAnglesDegsSet(this.Handle, DegreesAroundX, DegreesAroundY, DegreesAroundZ) != 0) {
+            if(Module1.Xform3D_RotAnglesDegsSet(this.Handle, DegreesAroundX, DegreesAroundY, DegreesAroundZ) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
@@ -100,7 +100,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if(Module1.Xform3D_UnitScaleSet(this.Handle, value) != 0) {
+                if(Module1.Xform3D_UnitScaleSet(this.Handle, value) != CompletionCodes.OK) {
                     throw MTException.CreateException();
                 }
             }
@@ -109,7 +109,7 @@ namespace MTInterfaceDotNet
         {
             set
             {
-                if(Module1.Xform3D_MTTimeStampSecsSet(this.Handle, value) != 0) {
+                if(Module1.Xform3D_MTTimeStampSecsSet(this.Handle, value) != CompletionCodes.OK) {
                     throw MTException.CreateException();
                 }
             }
@@ -133,7 +133,7 @@ namespace MTInterfaceDotNet
         {
             double[] result = new double[3];
             fixed(double* src = source, dst = result) {
-                if(Module1.Xform3D_RotateLocation(this.Handle, src, dst, inverse) != 0) {
+                if(Module1.Xform3D_RotateLocation(this.Handle, src, dst, inverse) != CompletionCodes.OK) {
                     throw MTException.CreateException();
                 }
             }
@@ -145,7 +145,7 @@ namespace MTInterfaceDotNet
             // The result is allocated before the native call and filled in by it; on failure it is
             // not disposed here.
             Xform3D result = new Xform3D();
-            if(Module1.Xform3D_Concatenate(this.Handle, subsequent.Handle, result.Handle) != 0) {
+            if(Module1.Xform3D_Concatenate(this.Handle, subsequent.Handle, result.Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
             return result;
@@ -154,7 +154,7 @@ namespace MTInterfaceDotNet
         public Xform3D Inverse()
         {
             Xform3D result = new Xform3D();
-            if(Module1.Xform3D_Inverse(this.Handle, result.Handle) != 0) {
+            if(Module1.Xform3D_Inverse(this.Handle, result.Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
             return result;
@@ -165,7 +165,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public void NormalizeRotationMatrix(long Handle)
         {
-            if(Module1.Xform3D_NormalizeRotationMatrix(Handle) != 0) {
+            if(Module1.Xform3D_NormalizeRotationMatrix(Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
@@ -175,7 +175,7 @@ namespace MTInterfaceDotNet
             Xform3D result = new Xform3D();
             // The result is allocated first and filled in by the native call from this transform,
             // other and fraction.
-            if(Module1.Xform3D_InBetween(this.Handle, other.Handle, fraction, result.Handle) != 0) {
+            if(Module1.Xform3D_InBetween(this.Handle, other.Handle, fraction, result.Handle) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
             return result;
@@ -186,7 +186,7 @@ namespace MTInterfaceDotNet
             bool failed;
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
                 // The section name buffer lives only for the duration of the native call.
-                failed = Module1.Xform3D_Store(this.Handle, persistence.Handle, (sbyte*)ansiSection) != 0;
+                failed = Module1.Xform3D_Store(this.Handle, persistence.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();
@@ -197,7 +197,7 @@ namespace MTInterfaceDotNet
         {
             bool failed;
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
-                failed = Module1.Xform3D_Restore(this.Handle, persistence.Handle, (sbyte*)ansiSection) != 0;
+                failed = Module1.Xform3D_Restore(this.Handle, persistence.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();
