@@ -238,7 +238,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public CompletionCodes ValidateTemplate()
         {
-            // The native result is cast straight to CompletionCodes without checking CompletionCodes, so a
+            // The native result is cast straight to CompletionCodes without checking it against OK, so a
             // failed validation comes back as a code rather than an exception.
             var template = (CompletionCodes) Module1.Cloud_ValidateTemplate(this.Handle);
             return template;

@@ -373,7 +373,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public CompletionCodes ValidateTemplate()
         {
-            // The validation code is cast straight to CompletionCodes with no CompletionCodes check, so
+            // The validation code is cast straight to CompletionCodes with no check against OK, so
             // failures come back as values rather than exceptions.
             var template = (CompletionCodes) Module1.Marker_ValidateTemplate(this.Handle);
             return template;
