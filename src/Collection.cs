@@ -111,12 +111,12 @@ namespace MTInterfaceDotNet
             public Enumerator(Collection collection, int count)
                 :base(count)
             {
-                bool flag = false;
+                bool success = false;
                 try {
                     this.coll = collection;
-                    flag = true;
+                    success = true;
                 } finally {
-                    if(!flag) {
+                    if(!success) {
                         this.Dispose(true);
                     }
                 }
@@ -129,12 +129,12 @@ namespace MTInterfaceDotNet
         internal Collection(int handle, [MarshalAs(UnmanagedType.U1)] bool ownsHandle)
             : base(ownsHandle)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 this.Handle = handle;
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }
@@ -142,15 +142,15 @@ namespace MTInterfaceDotNet
         public Collection()
             : base(true)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 this.Handle = Module1.Collection_New();
                 if(this.Handle == 0L) {
                     throw MTException.CreateException();
                 }
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }

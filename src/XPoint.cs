@@ -13,7 +13,7 @@ namespace MTInterfaceDotNet
         private XPoint(XPoint source)
             : base(true)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 // A zero handle means the native copy failed; the finally block disposes the
                 // partly built wrapper.
@@ -21,9 +21,9 @@ namespace MTInterfaceDotNet
                 if(this.Handle == 0L) {
                     throw MTException.CreateException();
                 }
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }
@@ -35,12 +35,12 @@ namespace MTInterfaceDotNet
         internal XPoint(int handle, [MarshalAs(UnmanagedType.U1)] bool ownsHandle)
             : base(ownsHandle)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 this.Handle = handle;
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }
@@ -48,15 +48,15 @@ namespace MTInterfaceDotNet
         public XPoint()
             : base(true)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 this.Handle = Module1.XPoint_New();
                 if(this.Handle == 0L) {
                     throw MTException.CreateException();
                 }
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }
