@@ -15,7 +15,7 @@ namespace MTInterfaceDotNet
         private Facet(Facet source)
             : base(true)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 // A zero handle means the native copy failed; the finally block disposes the
                 // partly built wrapper.
@@ -23,9 +23,9 @@ namespace MTInterfaceDotNet
                 if(this.Handle == 0L) {
                     throw MTException.CreateException();
                 }
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }
@@ -37,12 +37,12 @@ namespace MTInterfaceDotNet
         internal Facet(int handle, [MarshalAs(UnmanagedType.U1)] bool ownsHandle)
             : base(ownsHandle)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 this.Handle = handle;
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }
@@ -50,15 +50,15 @@ namespace MTInterfaceDotNet
         public Facet()
             : base(true)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 this.Handle = Module1.Facet_New();
                 if(this.Handle == 0L) {
                     throw MTException.CreateException();
                 }
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }

@@ -195,15 +195,15 @@ namespace MTInterfaceDotNet
             {
                 // The flag is set only after the assignment succeeds, so the finally block
                 // disposes the enumerator only when construction failed.
-                bool browReleaseTemp0 = false;
+                bool success = false;
                 try
                 {
                     coll = markers;
-                    browReleaseTemp0 = true;
+                    success = true;
                 }
                 finally
                 {
-                    if (!browReleaseTemp0)
+                    if (!success)
                         this.Dispose(true);
                 }
             }

@@ -14,12 +14,12 @@ namespace MTInterfaceDotNet
         internal Persistence(int handle, [MarshalAs(UnmanagedType.U1)] bool ownsHandle)
             : base(ownsHandle)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 this.Handle = handle;
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }
@@ -27,7 +27,7 @@ namespace MTInterfaceDotNet
         public Persistence()
             : base(true)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 // A zero handle means native creation failed, and the finally block disposes the
                 // partly built wrapper.
@@ -35,9 +35,9 @@ namespace MTInterfaceDotNet
                 if(this.Handle == 0L) {
                     throw MTException.CreateException();
                 }
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }

@@ -14,7 +14,7 @@ namespace MTInterfaceDotNet
         private Xform3D(Xform3D source)
             : base(true)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 // A zero handle means the native copy failed; the finally block then disposes this
                 // wrapper.
@@ -22,9 +22,9 @@ namespace MTInterfaceDotNet
                 if(this.Handle == 0L) {
                     throw MTException.CreateException();
                 }
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }
@@ -36,12 +36,12 @@ namespace MTInterfaceDotNet
         internal Xform3D(int handle, [MarshalAs(UnmanagedType.U1)] bool ownsHandle)
             : base(ownsHandle)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 this.Handle = handle;
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }
@@ -49,15 +49,15 @@ namespace MTInterfaceDotNet
         public Xform3D()
             : base(true)
         {
-            bool flag = false;
+            bool success = false;
             try {
                 this.Handle = Module1.Xform3D_New();
                 if(this.Handle == 0L) {
                     throw MTException.CreateException();
                 }
-                flag = true;
+                success = true;
             } finally {
-                if(!flag) {
+                if(!success) {
                     this.Dispose(true);
                 }
             }
