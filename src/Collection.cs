@@ -25,8 +25,7 @@ namespace MTInterfaceDotNet
         {
             get
             {
-                long result = this.intVal;
-                return result;
+                return this.intVal;
             }
             set
             {
@@ -37,8 +36,7 @@ namespace MTInterfaceDotNet
         {
             get
             {
-                double result = this.doubVal;
-                return result;
+                return this.doubVal;
             }
             set
             {
@@ -49,13 +47,7 @@ namespace MTInterfaceDotNet
         [return: MarshalAs(UnmanagedType.U1)]
         public bool Equals(Item other)
         {
-            int result;
-            if(this.intVal == other.intVal && this.doubVal == other.doubVal) {
-                result = 1;
-            } else {
-                result = 0;
-            }
-            return result != 0;
+            return this.intVal == other.intVal && this.doubVal == other.doubVal;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -72,32 +64,20 @@ namespace MTInterfaceDotNet
 
         public override int GetHashCode()
         {
-            int result;
-            double num;
-            long num2 = this.intVal;
-            num = this.doubVal;
             // Equal items give equal hashes because both hashes come from the same fields that
             // Equals compares.
-            result = (num2.GetHashCode() ^ num.GetHashCode());
-            return result;
+            return this.intVal.GetHashCode() ^ this.doubVal.GetHashCode();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool operator ==(Item value1, Item value2)
         {
-            bool result = value1.Equals(value2);
-            return result;
+            return value1.Equals(value2);
         }
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool operator !=(Item value1, Item value2)
         {
-            int result;
-            if(!(value1 == value2)) {
-                result = 1;
-            } else {
-                result = 0;
-            }
-            return result != 0;
+            return !(value1 == value2);
         }
     }
     public partial class Collection : HandleWrapper, IList<Item>
@@ -162,18 +142,15 @@ namespace MTInterfaceDotNet
         /// </summary>
         public virtual int IndexOf(Item item)
         {
-            int result;
-            int num = this.Count;
+            int count = this.Count;
             int i = 0;
-            while(i < num) {
+            while(i < count) {
                 if(this[i] == item) {
-                    result = i;
-                    return result;
+                    return i;
                 }
                 i++;
             }
-            result = -1;
-            return result;
+            return -1;
         }
 
         public virtual void Insert(int index, Item item)
@@ -209,13 +186,11 @@ namespace MTInterfaceDotNet
         public int ItemInt(int index)
         {
             // Truncates the native 64-bit value to int.
-            int result = (int)Module1.Collection_Int(this.Handle, index + 1);
-            return result;
+            return (int)Module1.Collection_Int(this.Handle, index + 1);
         }
         public double ItemDouble(int index)
         {
-            double result = Module1.Collection_Double(this.Handle, index + 1);
-            return result;
+            return Module1.Collection_Double(this.Handle, index + 1);
         }
 
         #endregion
@@ -238,24 +213,17 @@ namespace MTInterfaceDotNet
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool Contains(Item item)
         {
-            int result;
-            if(this.IndexOf(item) >= 0) {
-                result = 1;
-            } else {
-                result = 0;
-            }
-            return result != 0;
+            return this.IndexOf(item) >= 0;
         }
 
         public virtual void CopyTo(Item[] array, int index)
         {
-            int num2 = this.Count;
+            int count = this.Count;
             int i = 0;
-            while(i < num2) {
-                Item a = this[i];
+            while(i < count) {
+                Item item = this[i];
                 // Throws if the array has fewer than index + Count slots.
-                ref Item ptr = ref array[i + index];
-                ptr = a;
+                array[i + index] = item;
                 i++;
             }
         }
@@ -264,8 +232,7 @@ namespace MTInterfaceDotNet
         {
             get
             {
-                int result = Module1.Collection_Count(this.Handle);
-                return result;
+                return Module1.Collection_Count(this.Handle);
             }
         }
 
@@ -274,8 +241,7 @@ namespace MTInterfaceDotNet
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool result = false;
-                return result;
+                return false;
             }
         }
 
@@ -297,8 +263,7 @@ namespace MTInterfaceDotNet
         {
             // The count is captured now, so later Add or Remove calls do not change how many items
             // are enumerated.
-            IEnumerator<Item> iter = new Collection.Enumerator(this, this.Count);
-            return iter;
+            return new Collection.Enumerator(this, this.Count);
         }
 
         #endregion
@@ -307,8 +272,7 @@ namespace MTInterfaceDotNet
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            IEnumerator iter =  this.GetEnumerator();
-            return iter;
+            return this.GetEnumerator();
         }
 
         #endregion
