@@ -171,9 +171,9 @@ namespace MTInterfaceDotNet
 
             // The copy flag is passed on as the list's ownsHandle; the items are copied into a
             // List<XPoint> before the wrapper list is disposed.
-            using (var temp = new XPointList(xpointCollection, copy))
+            using (var xpointList = new XPointList(xpointCollection, copy))
             {
-                IList<XPoint> identifiedXPointCoords = (List<XPoint>)temp;
+                IList<XPoint> identifiedXPointCoords = (List<XPoint>)xpointList;
                 return identifiedXPointCoords;
             }
         }
@@ -186,9 +186,9 @@ namespace MTInterfaceDotNet
             set {
                 // The string is converted to an ANSI buffer that lives only for the duration of
                 // the native call.
-                using (var str = new AnsiString(value))
+                using (var name = new AnsiString(value))
                 {
-                    if (Module1.Cloud_NameSet(this.Handle, (sbyte*) str) != CompletionCodes.OK)
+                    if (Module1.Cloud_NameSet(this.Handle, (sbyte*) name) != CompletionCodes.OK)
                         throw MTException.CreateException();
                 }
             }
@@ -251,9 +251,9 @@ namespace MTInterfaceDotNet
         {
             // The prefix must match the one later passed to RestoreTemplate so the same
             // Persistence sections are found again.
-            using (var str = new AnsiString(sectionPrefix))
+            using (var prefix = new AnsiString(sectionPrefix))
             {
-                if (Module1.Cloud_StoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != CompletionCodes.OK)
+                if (Module1.Cloud_StoreTemplate(this.Handle, pers.Handle, (sbyte*) prefix) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -264,9 +264,9 @@ namespace MTInterfaceDotNet
         /// </summary>
         public unsafe void RestoreTemplate(Persistence pers, string sectionPrefix)
         {
-            using (var str = new AnsiString(sectionPrefix))
+            using (var prefix = new AnsiString(sectionPrefix))
             {
-                if (Module1.Cloud_RestoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != CompletionCodes.OK)
+                if (Module1.Cloud_RestoreTemplate(this.Handle, pers.Handle, (sbyte*) prefix) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }

@@ -112,14 +112,14 @@ namespace MTInterfaceDotNet
         /// <param name="index">The zero-based index in <paramref name="array"/> at which copying begins.</param>
         public virtual void CopyTo(Cloud[] array, int index)
         {
-            int I;
-            int J;
+            int i;
+            int count;
 
             // No bounds check is made up front; if the array is too short an
             // IndexOutOfRangeException is thrown after some elements have already been written.
-            for (I = 0, J = Count; I < J; I++)
+            for (i = 0, count = Count; i < count; i++)
             {
-                array[I + index] = this[I];
+                array[i + index] = this[i];
             }
         }
         #endregion
@@ -153,31 +153,31 @@ namespace MTInterfaceDotNet
         public IList<Cloud> GetIdentifiedClouds(Camera camera)
         {
 
-            Collection MOBFromParameter = null;
+            Collection cloudCollection = null;
 
-            IList<Cloud> RetVal;
+            IList<Cloud> identifiedClouds;
 
-            MOBFromParameter = new Collection();
+            cloudCollection = new Collection();
 
             // A null camera sends a null handle, which asks for clouds from all cameras.
             if (camera == null)
             {
-                if (Module1.Clouds_IdentifiedCloudsGet(new IntPtr(), MOBFromParameter.Handle) != CompletionCodes.OK)
+                if (Module1.Clouds_IdentifiedCloudsGet(new IntPtr(), cloudCollection.Handle) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
 
-            else if (Module1.Clouds_IdentifiedCloudsGet(camera.Handle, MOBFromParameter.Handle) != CompletionCodes.OK)
+            else if (Module1.Clouds_IdentifiedCloudsGet(camera.Handle, cloudCollection.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
 
             // Transfer ownership of some results to callee
-            using (CloudList MOBFromResult = new CloudList(MOBFromParameter))
+            using (CloudList cloudList = new CloudList(cloudCollection))
             {
-                RetVal = (List<Cloud>)MOBFromResult;
+                identifiedClouds = (List<Cloud>)cloudList;
             }
 
-            return RetVal;
+            return identifiedClouds;
         }
 
         /// <summary>
@@ -187,23 +187,23 @@ namespace MTInterfaceDotNet
         public IList<Cloud> GetTemplateClouds()
         {
 
-            Collection MOBFromParameter = null;
+            Collection cloudCollection = null;
 
-            IList<Cloud> RetVal;
+            IList<Cloud> templateClouds;
 
-            MOBFromParameter = new Collection();
+            cloudCollection = new Collection();
 
-            if (Module1.Clouds_TemplatesCloudsGet(MOBFromParameter.Handle) != CompletionCodes.OK)
+            if (Module1.Clouds_TemplatesCloudsGet(cloudCollection.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
 
             // Transfer ownership of some results to callee
-            using (CloudList MOBFromResult = new CloudList(MOBFromParameter))
+            using (CloudList cloudList = new CloudList(cloudCollection))
             {
-                RetVal = (List<Cloud>)MOBFromResult;
+                templateClouds = (List<Cloud>)cloudList;
             }
 
-            return RetVal;
+            return templateClouds;
         }
 
         /// <summary>
@@ -274,16 +274,16 @@ namespace MTInterfaceDotNet
         /// <usage>_Clouds3D.LoadTemplates</usage>
         public unsafe void LoadTemplates(string DirPath)
         {
-            AnsiString StringParameter_1;
-            bool MOBConvertResult;
+            AnsiString path;
+            bool failed;
 
             // The directory path is passed as ANSI and the temporary string is freed by the using
             // block even when the load fails.
-            using (StringParameter_1 = new AnsiString(DirPath))
+            using (path = new AnsiString(DirPath))
             {
-                MOBConvertResult = Module1.Clouds_LoadTemplates(StringParameter_1) != CompletionCodes.OK ? true : false;
+                failed = Module1.Clouds_LoadTemplates(path) != CompletionCodes.OK ? true : false;
 
-                if (MOBConvertResult)
+                if (failed)
                     // OLE error //
                     throw MTException.CreateException();
             }

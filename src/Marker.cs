@@ -177,22 +177,22 @@ namespace MTInterfaceDotNet
         /// </summary>
         public IList<Facet> GetIdentifiedFacets(Camera camera, [MarshalAs(UnmanagedType.U1)] bool copy)
         {
-            Collection identifiedFacets = new Collection();
+            Collection facetCollection = new Collection();
             // A null camera is sent to the native side as handle 0, meaning the query is not tied
             // to one Camera.
             if (camera == null)
             {
-                if (Module1.Marker_IdentifiedFacetsGet(this.Handle, 0, copy, identifiedFacets.Handle) != CompletionCodes.OK)
+                if (Module1.Marker_IdentifiedFacetsGet(this.Handle, 0, copy, facetCollection.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
-            else if (Module1.Marker_IdentifiedFacetsGet(this.Handle, camera.Handle, copy, identifiedFacets.Handle) != CompletionCodes.OK)
+            else if (Module1.Marker_IdentifiedFacetsGet(this.Handle, camera.Handle, copy, facetCollection.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
 
             // The items are copied into a List<Facet> before the list is disposed as the using block
             // exits.
-            using (var identifiedFacetsCoord = new FacetList(identifiedFacets, copy))
+            using (var facetList = new FacetList(facetCollection, copy))
             {
-                return (List<Facet>)identifiedFacetsCoord;
+                return (List<Facet>)facetList;
             }
         }
 
@@ -204,9 +204,9 @@ namespace MTInterfaceDotNet
             set {
                 // The ANSI buffer stays valid only inside the using block, for the length of the
                 // native call.
-                using (var str = new AnsiString(value))
+                using (var name = new AnsiString(value))
                 {
-                    if (Module1.Marker_NameSet(this.Handle, (sbyte*) str) != CompletionCodes.OK)
+                    if (Module1.Marker_NameSet(this.Handle, (sbyte*) name) != CompletionCodes.OK)
                         throw MTException.CreateException();
                 }
             }
@@ -257,17 +257,17 @@ namespace MTInterfaceDotNet
         /// </summary>
         public IList<XPoint> DetectedSliderControlledXpointsGet()
         {
-            Collection detectedSliderControlledXpoint = null;
-            detectedSliderControlledXpoint = new Collection();
+            Collection xpointCollection = null;
+            xpointCollection = new Collection();
             // The detected points are collected into a fresh Collection that the native call
             // fills.
-            if (Module1.Marker_DetectedSliderControlledXpointsGet(this.Handle, detectedSliderControlledXpoint.Handle) != CompletionCodes.OK)
+            if (Module1.Marker_DetectedSliderControlledXpointsGet(this.Handle, xpointCollection.Handle) != CompletionCodes.OK)
                 throw MTException.CreateException();
             // Built without an ownsHandle argument, so the list does not own the points; they are
             // copied into a List<XPoint> before it is disposed.
-            using (var identifiedXPointCoords = new XPointList(detectedSliderControlledXpoint))
+            using (var xpointList = new XPointList(xpointCollection))
             {
-                return (List<XPoint>)identifiedXPointCoords;
+                return (List<XPoint>)xpointList;
             }
         }
 
@@ -351,19 +351,19 @@ namespace MTInterfaceDotNet
         {
             // Vectors are wrapped in a VectorList so the native call can read them; the wrapper is
             // disposed right after the call.
-            Collection identifiedFacetList = new Collection();
+            Collection facetCollection = new Collection();
             using (var vectorList = new VectorList(vectors))
             {
                 // The count comes from the caller's list and is passed alongside the converted
                 // pointer, so the two must agree.
-                if (Module1.Marker_Identify(this.Handle, camera.Handle, (long*) vectorList, vectors.Count, identifiedFacetList.Handle) != CompletionCodes.OK)
+                if (Module1.Marker_Identify(this.Handle, camera.Handle, (long*) vectorList, vectors.Count, facetCollection.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
             // The result list does not own the identified facets; they are copied into a
             // List<Facet> before it is disposed.
-            using (var temp = new FacetList(identifiedFacetList))
+            using (var facetList = new FacetList(facetCollection))
             {
-                IList<Facet> facetCoords = (List<Facet>)temp;
+                IList<Facet> facetCoords = (List<Facet>)facetList;
                 return facetCoords;
             }
         }
@@ -384,11 +384,11 @@ namespace MTInterfaceDotNet
         /// </summary>
         public unsafe void StoreTemplate(Persistence pers,  string sectionPrefix)
         {
-            using (var str = new AnsiString(sectionPrefix))
+            using (var prefix = new AnsiString(sectionPrefix))
             {
                 // The same prefix must be used with RestoreTemplate for the stored sections to be
                 // found.
-                if (Module1.Marker_StoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != CompletionCodes.OK)
+                if (Module1.Marker_StoreTemplate(this.Handle, pers.Handle, (sbyte*) prefix) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -399,9 +399,9 @@ namespace MTInterfaceDotNet
         /// </summary>
         public unsafe void RestoreTemplate(Persistence pers, string sectionPrefix)
         {
-            using (var str = new AnsiString(sectionPrefix))
+            using (var prefix = new AnsiString(sectionPrefix))
             {
-                if (Module1.Marker_RestoreTemplate(this.Handle, pers.Handle, (sbyte*) str) != CompletionCodes.OK)
+                if (Module1.Marker_RestoreTemplate(this.Handle, pers.Handle, (sbyte*) prefix) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
