@@ -63,8 +63,7 @@ namespace MTInterfaceDotNet
         }
         public XPoint Clone()
         {
-            XPoint copy = new XPoint(this);
-            return copy;
+            return new XPoint(this);
         }
         #endregion
 
@@ -74,8 +73,7 @@ namespace MTInterfaceDotNet
             get
             {
                 // Returns the raw handle as a double.
-                double result = (double)this.Handle;
-                return result;
+                return (double)this.Handle;
             }
         }
         public int Index
@@ -102,8 +100,7 @@ namespace MTInterfaceDotNet
 
         object ICloneable.Clone()
         {
-            object copy = this.Clone();
-            return copy;
+            return this.Clone();
         }
 
         #endregion
