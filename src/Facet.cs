@@ -115,38 +115,38 @@ namespace MTInterfaceDotNet
 
         public void SetTemplateVectorsFromSamples(IList<Vector> vecsInPairs, double maxSampleErrorAllowedMM)
         {
-            Collection coll;
-            using(VectorList vectors = new VectorList(vecsInPairs)) {
+            Collection vectorCollection;
+            using(VectorList vectorList = new VectorList(vecsInPairs)) {
                 // The Collection is taken out before the VectorList is disposed, and its handle is
                 // used after the using block.
-                coll = (Collection)vectors;
+                vectorCollection = (Collection)vectorList;
             }
-            if(Module1.Facet_SetTemplateVectorsFromSamples(this.Handle, coll.Handle, maxSampleErrorAllowedMM) != CompletionCodes.OK) {
+            if(Module1.Facet_SetTemplateVectorsFromSamples(this.Handle, vectorCollection.Handle, maxSampleErrorAllowedMM) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }
         public void SetTemplateVectorsFromSamplesUT(IList<Vector> SampledVectorSets1, IList<Vector> SampledVectorSets2, IList<Xform3D> SampledCalibratorXf1, IList<Xform3D> SampledCalibratorXf2, double maxSampleErrorAllowedMM)
         {
-            Collection coll;
+            Collection vectorCollection1;
             // Each list is converted to a Collection whose handle is passed on after its using
             // block ends.
-            using(VectorList vectors1 = new VectorList(SampledVectorSets1)) {
-                coll = (Collection)vectors1;
+            using(VectorList vectorList1 = new VectorList(SampledVectorSets1)) {
+                vectorCollection1 = (Collection)vectorList1;
             }
-            Collection coll2;
-            using(VectorList vectors2 = new VectorList(SampledVectorSets2)) {
-                coll2 = (Collection)vectors2;
+            Collection vectorCollection2;
+            using(VectorList vectorList2 = new VectorList(SampledVectorSets2)) {
+                vectorCollection2 = (Collection)vectorList2;
             }
-            Collection coll3;
-            using(Xform3DList xforms1 = new Xform3DList(SampledCalibratorXf1)) {
-                coll3 = (Collection)xforms1;
+            Collection xformCollection1;
+            using(Xform3DList xformList1 = new Xform3DList(SampledCalibratorXf1)) {
+                xformCollection1 = (Collection)xformList1;
             }
-            Collection coll4;
-            using(Xform3DList xforms2 = new Xform3DList(SampledCalibratorXf2)) {
-                coll4 = (Collection)xforms2;
+            Collection xformCollection2;
+            using(Xform3DList xformList2 = new Xform3DList(SampledCalibratorXf2)) {
+                xformCollection2 = (Collection)xformList2;
             }
             // The four collections go to the native call in the same order as the parameters.
-            if(Module1.Facet_SetTemplateVectorsFromSamplesUT(this.Handle, coll.Handle, coll2.Handle, coll3.Handle, coll4.Handle, maxSampleErrorAllowedMM) != CompletionCodes.OK) {
+            if(Module1.Facet_SetTemplateVectorsFromSamplesUT(this.Handle, vectorCollection1.Handle, vectorCollection2.Handle, xformCollection1.Handle, xformCollection2.Handle, maxSampleErrorAllowedMM) != CompletionCodes.OK) {
                 throw MTException.CreateException();
             }
         }

@@ -242,31 +242,29 @@ namespace MTInterfaceDotNet
         public IList<Marker> GetIdentifiedMarkers(Camera camera)
         {
 
-            Collection MOBFromParameter = null;
+            Collection markerCollection = new Collection();
 
-            IList<Marker> RetVal;
-
-            MOBFromParameter = new Collection();
+            IList<Marker> identifiedMarkers;
 
             // A null camera sends a null handle, which asks for markers from all cameras.
             if (camera == null)
             {
-                if (Module1.Markers_IdentifiedMarkersGet(new IntPtr(), MOBFromParameter.Handle) != CompletionCodes.OK)
+                if (Module1.Markers_IdentifiedMarkersGet(new IntPtr(), markerCollection.Handle) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
 
-            else if (Module1.Markers_IdentifiedMarkersGet(camera.Handle, MOBFromParameter.Handle) != CompletionCodes.OK)
+            else if (Module1.Markers_IdentifiedMarkersGet(camera.Handle, markerCollection.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
 
             // Transfer ownership of some results to callee
-            using (MarkerList MOBFromResult = new MarkerList(MOBFromParameter))
+            using (MarkerList markerList = new MarkerList(markerCollection))
             {
-                RetVal = (List<Marker>)MOBFromResult;
+                identifiedMarkers = (List<Marker>)markerList;
             }
 
-            return RetVal;
+            return identifiedMarkers;
         }
 
         /// <summary>
@@ -276,25 +274,23 @@ namespace MTInterfaceDotNet
         public IList<Marker> GetTemplateMarkers()
         {
 
-            Collection MOBFromParameter = null;
+            Collection markerCollection = new Collection();
 
-            IList<Marker> RetVal;
-
-            MOBFromParameter = new Collection();
+            IList<Marker> templateMarkers;
 
             // The native call fills the empty collection with the current templates; it is read
             // only after a zero status.
-            if (Module1.Markers_TemplatesMarkersGet(MOBFromParameter.Handle) != CompletionCodes.OK)
+            if (Module1.Markers_TemplatesMarkersGet(markerCollection.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
 
             // Transfer ownership of some results to callee
-            using (MarkerList MOBFromResult = new MarkerList(MOBFromParameter))
+            using (MarkerList markerList = new MarkerList(markerCollection))
             {
-                RetVal = (List<Marker>)MOBFromResult;
+                templateMarkers = (List<Marker>)markerList;
             }
 
-            return RetVal;
+            return templateMarkers;
         }
 
         /// <summary>
@@ -307,32 +303,30 @@ namespace MTInterfaceDotNet
         public IList<Vector> GetUnidentifiedVectors(Camera camera)
         {
 
-            Collection MOBFromParameter = null;
+            Collection vectorCollection = new Collection();
 
-            IList<Vector> RetVal;
-
-            MOBFromParameter = new Collection();
+            IList<Vector> unidentifiedVectors;
 
             // A null camera sends a null handle instead of throwing, so vectors are requested
             // without naming a camera.
             if (camera == null)
             {
-                if (Module1.Markers_UnidentifiedVectorsGet(new IntPtr(), MOBFromParameter.Handle) != CompletionCodes.OK)
+                if (Module1.Markers_UnidentifiedVectorsGet(new IntPtr(), vectorCollection.Handle) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
 
-            else if (Module1.Markers_UnidentifiedVectorsGet(camera.Handle, MOBFromParameter.Handle) != CompletionCodes.OK)
+            else if (Module1.Markers_UnidentifiedVectorsGet(camera.Handle, vectorCollection.Handle) != CompletionCodes.OK)
                 // OLE error //
                 throw MTException.CreateException();
 
             // Transfer ownership of some results to callee
-            using (VectorList MOBFromResult = new VectorList(MOBFromParameter))
+            using (VectorList vectorList = new VectorList(vectorCollection))
             {
-                RetVal = (List<Vector>)MOBFromResult;
+                unidentifiedVectors = (List<Vector>)vectorList;
             }
 
-            return RetVal;
+            return unidentifiedVectors;
         }
 
         /// <summary>
