@@ -29,9 +29,7 @@ namespace MTInterfaceDotNet
             {
                 // Passes handle 0 rather than a camera handle, so this counts for whatever the
                 // native side uses for 0, unlike CountXPoints which takes a camera.
-                int nativeReturn = Module1.XPoints_Counter((long)0);
-
-                return nativeReturn;
+                return Module1.XPoints_Counter(0);
             }
         }
 
@@ -46,9 +44,7 @@ namespace MTInterfaceDotNet
         {
             get
             {
-                Boolean nativeReturn = false;
-
-                return nativeReturn;
+                return false;
             }
         }
 
@@ -129,9 +125,7 @@ namespace MTInterfaceDotNet
         {
             // Any non-empty list makes IndexOf throw, so this only answers false when Count is
             // zero.
-            bool found = (this.IndexOf(item) >= 0);
-
-            return found;
+            return this.IndexOf(item) >= 0;
         }
 
         /// <summary>
@@ -217,9 +211,7 @@ namespace MTInterfaceDotNet
         {
             // The camera argument is dereferenced directly, so a null camera throws
             // NullReferenceException here rather than falling back to handle 0.
-            int nativeReturn = Module1.XPoints_Counter(camera.Handle);
-
-            return nativeReturn;
+            return Module1.XPoints_Counter(camera.Handle);
         }
 
         /// <summary>
@@ -229,28 +221,27 @@ namespace MTInterfaceDotNet
         /// <returns></returns>
         public IList<XPoint> GetdetectedXPoints(Camera camera)
         {
-            Collection collection = null;
-            collection = new Collection();
+            Collection xpointCollection = new Collection();
             // A null camera is sent as handle 0, the same value Count uses; any failing native
             // status becomes an MTException.
             if (camera == null)
             {
-                if (Module1.XPoints_DetectedXPointsGet((long)0, collection.Handle) != CompletionCodes.OK)
+                if (Module1.XPoints_DetectedXPointsGet(0, xpointCollection.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
 
             else
             {
-                if (Module1.XPoints_DetectedXPointsGet(camera.Handle, collection.Handle) != CompletionCodes.OK)
+                if (Module1.XPoints_DetectedXPointsGet(camera.Handle, xpointCollection.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
 
             IList<XPoint> xptList;
             // The points are copied into a List<XPoint> before the wrapper list is disposed when the
             // using block ends.
-            using (XPointList list = new XPointList(collection))
+            using (XPointList xpointList = new XPointList(xpointCollection))
             {
-                xptList = (List<XPoint>)list;
+                xptList = (List<XPoint>)xpointList;
             }
             return xptList;
         }
