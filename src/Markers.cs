@@ -151,14 +151,14 @@ namespace MTInterfaceDotNet
         /// <param name="index">The zero-based index in <paramref name="array"/> at which copying begins.</param>
         public virtual void CopyTo(Marker[] array, int index)
         {
-            int I;
-            int J;
+            int i;
+            int count;
 
             // There is no up-front length check; a short array throws after some elements have
             // already been copied.
-            for (I = 0, J = Count; I < J; I++)
+            for (i = 0, count = Count; i < count; i++)
             {
-                array[I + index] = this[I];
+                array[i + index] = this[i];
             }
         }
         #endregion
