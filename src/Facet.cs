@@ -109,7 +109,7 @@ namespace MTInterfaceDotNet
         public CompletionCodes ValidateTemplateVectors()
         {
             // Returns the native code as it is rather than throwing.
-            CompletionCodes result = (CompletionCodes)Module1.Facet_ValidateTemplateVectors(this.Handle);
+            CompletionCodes result = Module1.Facet_ValidateTemplateVectors(this.Handle);
             return result;
         }
 
@@ -119,7 +119,7 @@ namespace MTInterfaceDotNet
             using(VectorList vectorList = new VectorList(vecsInPairs)) {
                 // The Collection is taken out before the VectorList is disposed, and its handle is
                 // used after the using block.
-                vectorCollection = (Collection)vectorList;
+                vectorCollection = vectorList;
             }
             if(Module1.Facet_SetTemplateVectorsFromSamples(this.Handle, vectorCollection.Handle, maxSampleErrorAllowedMM) != CompletionCodes.OK) {
                 throw MTException.CreateException();
@@ -131,19 +131,19 @@ namespace MTInterfaceDotNet
             // Each list is converted to a Collection whose handle is passed on after its using
             // block ends.
             using(VectorList vectorList1 = new VectorList(SampledVectorSets1)) {
-                vectorCollection1 = (Collection)vectorList1;
+                vectorCollection1 = vectorList1;
             }
             Collection vectorCollection2;
             using(VectorList vectorList2 = new VectorList(SampledVectorSets2)) {
-                vectorCollection2 = (Collection)vectorList2;
+                vectorCollection2 = vectorList2;
             }
             Collection xformCollection1;
             using(Xform3DList xformList1 = new Xform3DList(SampledCalibratorXf1)) {
-                xformCollection1 = (Collection)xformList1;
+                xformCollection1 = xformList1;
             }
             Collection xformCollection2;
             using(Xform3DList xformList2 = new Xform3DList(SampledCalibratorXf2)) {
-                xformCollection2 = (Collection)xformList2;
+                xformCollection2 = xformList2;
             }
             // The four collections go to the native call in the same order as the parameters.
             if(Module1.Facet_SetTemplateVectorsFromSamplesUT(this.Handle, vectorCollection1.Handle, vectorCollection2.Handle, xformCollection1.Handle, xformCollection2.Handle, maxSampleErrorAllowedMM) != CompletionCodes.OK) {
@@ -156,7 +156,7 @@ namespace MTInterfaceDotNet
             bool failed;
             // The section name buffer is freed before any exception is thrown.
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
-                failed = Module1.Facet_StoreTemplate(this.Handle, pers.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
+                failed = Module1.Facet_StoreTemplate(this.Handle, pers.Handle, ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();
@@ -167,7 +167,7 @@ namespace MTInterfaceDotNet
         {
             bool failed;
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
-                failed = Module1.Facet_RestoreTemplate(this.Handle, pers.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
+                failed = Module1.Facet_RestoreTemplate(this.Handle, pers.Handle, ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();

@@ -439,7 +439,7 @@ namespace MTInterfaceDotNet
         {
             // The directory path is held as a narrow string only while the native load is running.
             using (AnsiString tmpDirPath = new AnsiString(DirPath))
-                if (Module1.Markers_LoadTemplates((sbyte*)tmpDirPath) != CompletionCodes.OK)
+                if (Module1.Markers_LoadTemplates(tmpDirPath) != CompletionCodes.OK)
                     throw MTException.CreateException();
         }
         //int Markers_LoadTemplates

@@ -249,7 +249,7 @@ namespace MTInterfaceDotNet
             // A null camera sends a null handle, which asks for markers from all cameras.
             if (camera == null)
             {
-                if (Module1.Markers_IdentifiedMarkersGet(new IntPtr(), markerCollection.Handle) != CompletionCodes.OK)
+                if (Module1.Markers_IdentifiedMarkersGet(0, markerCollection.Handle) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -311,7 +311,7 @@ namespace MTInterfaceDotNet
             // without naming a camera.
             if (camera == null)
             {
-                if (Module1.Markers_UnidentifiedVectorsGet(new IntPtr(), vectorCollection.Handle) != CompletionCodes.OK)
+                if (Module1.Markers_UnidentifiedVectorsGet(0, vectorCollection.Handle) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -498,7 +498,7 @@ namespace MTInterfaceDotNet
             // frame should be grabbed first.
             if (camera == null)
             {
-                if (Module1.Markers_ProcessFrame(new IntPtr()) != CompletionCodes.OK)
+                if (Module1.Markers_ProcessFrame(0) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }

@@ -51,7 +51,7 @@ namespace MTInterfaceDotNet
                 using(AnsiString ansiPath = new AnsiString(value)) {
                     // The ANSI copy is freed at the end of the using block, so the native side
                     // must not keep the pointer.
-                    failed = Module1.Persistence_PathSet(this.Handle, (sbyte*)ansiPath) != CompletionCodes.OK;
+                    failed = Module1.Persistence_PathSet(this.Handle, ansiPath) != CompletionCodes.OK;
                 }
                 // The exception is thrown after the ANSI buffer is released so no unmanaged memory
                 // leaks.
@@ -66,7 +66,7 @@ namespace MTInterfaceDotNet
             {
                 bool failed;
                 using(AnsiString ansiSection = new AnsiString(value)) {
-                    failed = Module1.Persistence_SectionSet(this.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
+                    failed = Module1.Persistence_SectionSet(this.Handle, ansiSection) != CompletionCodes.OK;
                 }
                 if(failed) {
                     throw MTException.CreateException();
@@ -79,7 +79,7 @@ namespace MTInterfaceDotNet
             bool failed;
             using(AnsiString ansiValue = new AnsiString(value)) {
                 using(AnsiString ansiName = new AnsiString(name)) {
-                    failed = Module1.Persistence_SaveString(this.Handle, (sbyte*)ansiName, (sbyte*)ansiValue) != CompletionCodes.OK;
+                    failed = Module1.Persistence_SaveString(this.Handle, ansiName, ansiValue) != CompletionCodes.OK;
                 }
             }
             if(failed) {
@@ -93,7 +93,7 @@ namespace MTInterfaceDotNet
             // saver.
             using(AnsiString ansiValue = new AnsiString(value.ToString())) {
                 using(AnsiString ansiName = new AnsiString(name)) {
-                    failed = Module1.Persistence_SaveString(this.Handle, (sbyte*)ansiName, (sbyte*)ansiValue) != CompletionCodes.OK;
+                    failed = Module1.Persistence_SaveString(this.Handle, ansiName, ansiValue) != CompletionCodes.OK;
                 }
             }
             if(failed) {
@@ -104,7 +104,7 @@ namespace MTInterfaceDotNet
         {
             bool failed;
             using(AnsiString ansiName = new AnsiString(name)) {
-                failed = Module1.Persistence_SaveDouble(this.Handle, (sbyte*)ansiName, value) != CompletionCodes.OK;
+                failed = Module1.Persistence_SaveDouble(this.Handle, ansiName, value) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();
@@ -114,7 +114,7 @@ namespace MTInterfaceDotNet
         {
             bool failed;
             using(AnsiString ansiName = new AnsiString(name)) {
-                failed = Module1.Persistence_SaveInt(this.Handle, (sbyte*)ansiName, value) != CompletionCodes.OK;
+                failed = Module1.Persistence_SaveInt(this.Handle, ansiName, value) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();

@@ -91,7 +91,7 @@ namespace MTInterfaceDotNet
             bool failed;
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
                 // The section name buffer is freed before any exception is thrown.
-                failed = Module1.Vector_Store(this.Handle, persistence.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
+                failed = Module1.Vector_Store(this.Handle, persistence.Handle, ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();
@@ -102,7 +102,7 @@ namespace MTInterfaceDotNet
         {
             bool failed;
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
-                failed = Module1.Vector_Restore(this.Handle, persistence.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
+                failed = Module1.Vector_Restore(this.Handle, persistence.Handle, ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();

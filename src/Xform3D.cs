@@ -186,7 +186,7 @@ namespace MTInterfaceDotNet
             bool failed;
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
                 // The section name buffer lives only for the duration of the native call.
-                failed = Module1.Xform3D_Store(this.Handle, persistence.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
+                failed = Module1.Xform3D_Store(this.Handle, persistence.Handle, ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();
@@ -197,7 +197,7 @@ namespace MTInterfaceDotNet
         {
             bool failed;
             using(AnsiString ansiSection = new AnsiString(sectionName)) {
-                failed = Module1.Xform3D_Restore(this.Handle, persistence.Handle, (sbyte*)ansiSection) != CompletionCodes.OK;
+                failed = Module1.Xform3D_Restore(this.Handle, persistence.Handle, ansiSection) != CompletionCodes.OK;
             }
             if(failed) {
                 throw MTException.CreateException();
