@@ -66,8 +66,7 @@ namespace MTInterfaceDotNet
 
         public Facet Clone()
         {
-            Facet copy = new Facet(this);
-            return copy;
+            return new Facet(this);
         }
         #endregion
 
@@ -109,8 +108,7 @@ namespace MTInterfaceDotNet
         public CompletionCodes ValidateTemplateVectors()
         {
             // Returns the native code as it is rather than throwing.
-            CompletionCodes result = Module1.Facet_ValidateTemplateVectors(this.Handle);
-            return result;
+            return Module1.Facet_ValidateTemplateVectors(this.Handle);
         }
 
         public void SetTemplateVectorsFromSamples(IList<Vector> vecsInPairs, double maxSampleErrorAllowedMM)
@@ -178,8 +176,7 @@ namespace MTInterfaceDotNet
 
         object ICloneable.Clone()
         {
-            object copy = this.Clone();
-            return copy;
+            return this.Clone();
         }
 
         #endregion

@@ -49,8 +49,7 @@ namespace MTInterfaceDotNet
         {
             get
             {
-                int RetVal = Module1.Markers_TemplatesCount();
-                return RetVal;
+                return Module1.Markers_TemplatesCount();
             }
 
         }
@@ -84,8 +83,7 @@ namespace MTInterfaceDotNet
 
                 // Reported as writable because Add and Clear work, though Insert, Remove and the
                 // index setter always throw.
-                bool RetVal = false;
-                return RetVal;
+                return false;
             }
         }
         #endregion
@@ -176,14 +174,12 @@ namespace MTInterfaceDotNet
         {
             // The count is fixed when the enumerator is created; later template changes are not
             // reflected in it.
-            IEnumerator<Marker> retVal = new Enumerator(this, Count);
-            return retVal;
+            return new Enumerator(this, Count);
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            IEnumerator retVal = this.GetEnumerator();
-            return retVal;
+            return this.GetEnumerator();
         }
 
         private partial class Enumerator : MTEnumerator<Marker>
@@ -419,8 +415,7 @@ namespace MTInterfaceDotNet
             {
                 // Neither the jitter filter getter nor its setter checks a native status, so a
                 // failed write raises no exception.
-                bool RetVal = Module1.Markers_JitterFilterEnabled();
-                return RetVal;
+                return Module1.Markers_JitterFilterEnabled();
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -444,8 +439,7 @@ namespace MTInterfaceDotNet
             {
                 // As with the jitter filter, Kalman filter access returns no status and cannot
                 // raise a native error.
-                bool RetVal = Module1.Markers_KalmanFilterEnabled();
-                return RetVal;
+                return Module1.Markers_KalmanFilterEnabled();
             }
 
             [param: MarshalAs(UnmanagedType.U1)]

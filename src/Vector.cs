@@ -71,8 +71,7 @@ namespace MTInterfaceDotNet
         }
         public Vector Clone()
         {
-            Vector copy = new Vector(this);
-            return copy;
+            return new Vector(this);
         }
         #endregion
 
@@ -115,8 +114,7 @@ namespace MTInterfaceDotNet
 
         object ICloneable.Clone()
         {
-            object copy = this.Clone();
-            return copy;
+            return this.Clone();
         }
         #endregion
     }

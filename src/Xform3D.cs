@@ -70,8 +70,7 @@ namespace MTInterfaceDotNet
         }
         public Xform3D Clone()
         {
-            Xform3D copy = new Xform3D(this);
-            return copy;
+            return new Xform3D(this);
         }
         #endregion
 
@@ -119,11 +118,8 @@ namespace MTInterfaceDotNet
         #region Methods
         public double[] RotateLocation(double[] source)
         {
-            double[] result;
-            int num = 0;
             // Forwards to the overload with a false flag.
-            result = this.RotateLocation(source, num != 0);
-            return result;
+            return this.RotateLocation(source, false);
         }
 
         /// <summary>
@@ -210,8 +206,7 @@ namespace MTInterfaceDotNet
 
         object ICloneable.Clone()
         {
-            object copy = this.Clone();
-            return copy;
+            return this.Clone();
         }
 
         #endregion
