@@ -86,8 +86,7 @@ namespace MTInterfaceDotNet
         {
             // The clone gets its own native handle through Cloud_NewAs, so later changes to one
             // Cloud do not reach the other.
-            Cloud cloud = new Cloud(this);
-            return cloud;
+            return new Cloud(this);
         }
 
         #region Property Accessors
@@ -102,8 +101,7 @@ namespace MTInterfaceDotNet
             {
                 // Each get returns a new Xform3D filled by the native call, so changing the
                 // returned transform does not alter the Cloud until it is assigned back.
-                Xform3D xform3D = null;
-                xform3D = new Xform3D();
+                Xform3D xform3D = new Xform3D();
                 if (Module1.Cloud_Tooltip2CloudXfGet(this.Handle, xform3D.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
                 return xform3D;
@@ -142,10 +140,8 @@ namespace MTInterfaceDotNet
         public IList<XPoint> GetIdentifiedXPoints(Camera camera)
         {
             // Defaults to copy false, so the returned XPoints are not marked as owned by the list.
-            IList<XPoint> identifiedXPointCoords;
             bool copy = false;
-            identifiedXPointCoords = this.GetIdentifiedXPoints(camera, copy);
-            return identifiedXPointCoords;
+            return this.GetIdentifiedXPoints(camera, copy);
         }
 
         /// <summary>
@@ -157,8 +153,7 @@ namespace MTInterfaceDotNet
         /// <returns>The list of identified xpoints.</returns>
         public IList<XPoint> GetIdentifiedXPoints(Camera camera, [MarshalAs(UnmanagedType.U1)] bool copy)
         {
-            Collection xpointCollection = null;
-            xpointCollection = new Collection();
+            Collection xpointCollection = new Collection();
             // A null camera is passed to the native side as handle 0, meaning a query that is not
             // tied to one Camera.
             if (camera == null)
@@ -173,8 +168,7 @@ namespace MTInterfaceDotNet
             // List<XPoint> before the wrapper list is disposed.
             using (var xpointList = new XPointList(xpointCollection, copy))
             {
-                IList<XPoint> identifiedXPointCoords = (List<XPoint>)xpointList;
-                return identifiedXPointCoords;
+                return (List<XPoint>)xpointList;
             }
         }
 
@@ -188,7 +182,7 @@ namespace MTInterfaceDotNet
                 // the native call.
                 using (var name = new AnsiString(value))
                 {
-                    if (Module1.Cloud_NameSet(this.Handle, (sbyte*) name) != CompletionCodes.OK)
+                    if (Module1.Cloud_NameSet(this.Handle, name) != CompletionCodes.OK)
                         throw MTException.CreateException();
                 }
             }
@@ -238,10 +232,9 @@ namespace MTInterfaceDotNet
         /// </summary>
         public CompletionCodes ValidateTemplate()
         {
-            // The native result is cast straight to CompletionCodes without checking it against OK, so a
+            // The native result is returned as it is, without checking it against OK, so a
             // failed validation comes back as a code rather than an exception.
-            var template = (CompletionCodes) Module1.Cloud_ValidateTemplate(this.Handle);
-            return template;
+            return Module1.Cloud_ValidateTemplate(this.Handle);
         }
 
         /// <summary>
@@ -253,7 +246,7 @@ namespace MTInterfaceDotNet
             // Persistence sections are found again.
             using (var prefix = new AnsiString(sectionPrefix))
             {
-                if (Module1.Cloud_StoreTemplate(this.Handle, pers.Handle, (sbyte*) prefix) != CompletionCodes.OK)
+                if (Module1.Cloud_StoreTemplate(this.Handle, pers.Handle, prefix) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -266,7 +259,7 @@ namespace MTInterfaceDotNet
         {
             using (var prefix = new AnsiString(sectionPrefix))
             {
-                if (Module1.Cloud_RestoreTemplate(this.Handle, pers.Handle, (sbyte*) prefix) != CompletionCodes.OK)
+                if (Module1.Cloud_RestoreTemplate(this.Handle, pers.Handle, prefix) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -277,8 +270,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         object ICloneable.Clone()
         {
-            object t = Clone();
-            return t;
+            return Clone();
         }
         #endregion
     }

@@ -83,8 +83,7 @@ namespace MTInterfaceDotNet
         [return: MarshalAs(UnmanagedType.U1)]
         bool ICollection<Cloud>.Contains(Cloud item)
         {
-            bool retVal = IndexOf(item) >= 0 ? true : false;
-            return retVal;
+            return IndexOf(item) >= 0;
         }
 
         /// <summary>
@@ -128,8 +127,7 @@ namespace MTInterfaceDotNet
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            IEnumerator retVal = this.GetEnumerator();
-            return retVal;
+            return this.GetEnumerator();
         }
 
         private partial class Enumerator : MTEnumerator<Cloud>
@@ -153,16 +151,14 @@ namespace MTInterfaceDotNet
         public IList<Cloud> GetIdentifiedClouds(Camera camera)
         {
 
-            Collection cloudCollection = null;
+            Collection cloudCollection = new Collection();
 
             IList<Cloud> identifiedClouds;
-
-            cloudCollection = new Collection();
 
             // A null camera sends a null handle, which asks for clouds from all cameras.
             if (camera == null)
             {
-                if (Module1.Clouds_IdentifiedCloudsGet(new IntPtr(), cloudCollection.Handle) != CompletionCodes.OK)
+                if (Module1.Clouds_IdentifiedCloudsGet(0, cloudCollection.Handle) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -187,11 +183,9 @@ namespace MTInterfaceDotNet
         public IList<Cloud> GetTemplateClouds()
         {
 
-            Collection cloudCollection = null;
+            Collection cloudCollection = new Collection();
 
             IList<Cloud> templateClouds;
-
-            cloudCollection = new Collection();
 
             if (Module1.Clouds_TemplatesCloudsGet(cloudCollection.Handle) != CompletionCodes.OK)
                 // OLE error //
@@ -220,8 +214,7 @@ namespace MTInterfaceDotNet
             {
                 // Unlike most setters here, the jitter filter getter and setter return no status,
                 // so a native failure is not reported as an exception.
-                bool RetVal = Module1.Clouds_JitterFilterEnabled();
-                return RetVal;
+                return Module1.Clouds_JitterFilterEnabled();
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -257,7 +250,7 @@ namespace MTInterfaceDotNet
             // frame should be grabbed first.
             if (camera == null)
             {
-                if (Module1.Clouds_ProcessFrame(new IntPtr()) != CompletionCodes.OK)
+                if (Module1.Clouds_ProcessFrame(0) != CompletionCodes.OK)
                     // OLE error //
                     throw MTException.CreateException();
             }
@@ -281,7 +274,7 @@ namespace MTInterfaceDotNet
             // block even when the load fails.
             using (path = new AnsiString(DirPath))
             {
-                failed = Module1.Clouds_LoadTemplates(path) != CompletionCodes.OK ? true : false;
+                failed = Module1.Clouds_LoadTemplates(path) != CompletionCodes.OK;
 
                 if (failed)
                     // OLE error //

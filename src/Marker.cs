@@ -108,8 +108,7 @@ namespace MTInterfaceDotNet
         public Marker Clone()
         {
             // Produces an independent native copy through Marker_NewAs.
-            Marker marker = new Marker(this);
-            return marker;
+            return new Marker(this);
         }
 
 
@@ -125,8 +124,7 @@ namespace MTInterfaceDotNet
             {
                 // Returns a new Xform3D on each read; edits to it only take effect when it is
                 // assigned back through the setter.
-                Xform3D xform3D = null;
-                xform3D = new Xform3D();
+                Xform3D xform3D = new Xform3D();
                 if (Module1.Marker_Tooltip2MarkerXfGet(this.Handle, xform3D.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
                 return xform3D;
@@ -165,10 +163,8 @@ namespace MTInterfaceDotNet
         public IList<Facet> GetIdentifiedFacets(Camera camera)
         {
             // Defaults to copy false, meaning the returned facets are not owned by the list.
-            IList<Facet> identifiedFacets;
             bool copy = false;
-            identifiedFacets = this.GetIdentifiedFacets(camera, copy);
-            return identifiedFacets;
+            return this.GetIdentifiedFacets(camera, copy);
         }
 
         /// <summary>
@@ -206,7 +202,7 @@ namespace MTInterfaceDotNet
                 // native call.
                 using (var name = new AnsiString(value))
                 {
-                    if (Module1.Marker_NameSet(this.Handle, (sbyte*) name) != CompletionCodes.OK)
+                    if (Module1.Marker_NameSet(this.Handle, name) != CompletionCodes.OK)
                         throw MTException.CreateException();
                 }
             }
@@ -257,8 +253,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public IList<XPoint> DetectedSliderControlledXpointsGet()
         {
-            Collection xpointCollection = null;
-            xpointCollection = new Collection();
+            Collection xpointCollection = new Collection();
             // The detected points are collected into a fresh Collection that the native call
             // fills.
             if (Module1.Marker_DetectedSliderControlledXpointsGet(this.Handle, xpointCollection.Handle) != CompletionCodes.OK)
@@ -282,8 +277,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public Xform3D SliderControlledTooltip2MarkerXfGet (int SliderXPointId)
         {
-            Xform3D xform3D = null;
-            xform3D = new Xform3D();
+            Xform3D xform3D = new Xform3D();
             // The id selects which slider transform is read; an unknown id is reported by the
             // native side and raised as an exception.
             if (Module1.Marker_SliderControlledTooltip2MarkerXfGet(this.Handle, SliderXPointId, xform3D.Handle) != CompletionCodes.OK)
@@ -356,15 +350,14 @@ namespace MTInterfaceDotNet
             {
                 // The count comes from the caller's list and is passed alongside the converted
                 // pointer, so the two must agree.
-                if (Module1.Marker_Identify(this.Handle, camera.Handle, (long*) vectorList, vectors.Count, facetCollection.Handle) != CompletionCodes.OK)
+                if (Module1.Marker_Identify(this.Handle, camera.Handle, vectorList, vectors.Count, facetCollection.Handle) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
             // The result list does not own the identified facets; they are copied into a
             // List<Facet> before it is disposed.
             using (var facetList = new FacetList(facetCollection))
             {
-                IList<Facet> facetCoords = (List<Facet>)facetList;
-                return facetCoords;
+                return (List<Facet>)facetList;
             }
         }
 
@@ -373,10 +366,9 @@ namespace MTInterfaceDotNet
         /// </summary>
         public CompletionCodes ValidateTemplate()
         {
-            // The validation code is cast straight to CompletionCodes with no check against OK, so
+            // The validation code is returned as it is, with no check against OK, so
             // failures come back as values rather than exceptions.
-            var template = (CompletionCodes) Module1.Marker_ValidateTemplate(this.Handle);
-            return template;
+            return Module1.Marker_ValidateTemplate(this.Handle);
         }
 
         /// <summary>
@@ -388,7 +380,7 @@ namespace MTInterfaceDotNet
             {
                 // The same prefix must be used with RestoreTemplate for the stored sections to be
                 // found.
-                if (Module1.Marker_StoreTemplate(this.Handle, pers.Handle, (sbyte*) prefix) != CompletionCodes.OK)
+                if (Module1.Marker_StoreTemplate(this.Handle, pers.Handle, prefix) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -401,7 +393,7 @@ namespace MTInterfaceDotNet
         {
             using (var prefix = new AnsiString(sectionPrefix))
             {
-                if (Module1.Marker_RestoreTemplate(this.Handle, pers.Handle, (sbyte*) prefix) != CompletionCodes.OK)
+                if (Module1.Marker_RestoreTemplate(this.Handle, pers.Handle, prefix) != CompletionCodes.OK)
                     throw MTException.CreateException();
             }
         }
@@ -409,8 +401,7 @@ namespace MTInterfaceDotNet
 
         object ICloneable.Clone()
         {
-            object t = Clone();
-            return t;
+            return Clone();
         }
 
         #endregion
