@@ -26,7 +26,7 @@ namespace MTInterfaceDotNet
 				// Any completion code other than OK becomes an MTException.
 				// CreateException is given no arguments, so it builds the exception without this
 				// method's code.
-				if (Module1.Cameras_RestoreLightCoolnessCoefficients((sbyte*)filePath) != CompletionCodes.OK)
+				if (Module1.Cameras_RestoreLightCoolnessCoefficients(filePath) != CompletionCodes.OK)
 					throw MTException.CreateException();
 			}
 		}
@@ -199,22 +199,22 @@ namespace MTInterfaceDotNet
 			{
 				// If the call fails, the exception is thrown before any serial number is read, so
 				// a partly filled collection is never returned.
-				if (Module1.Cameras_SerialNumbersGet((sbyte*)driverName, SerialNumbers.Handle) != CompletionCodes.OK)
+				if (Module1.Cameras_SerialNumbersGet(driverName, SerialNumbers.Handle) != CompletionCodes.OK)
 					throw MTException.CreateException();
 			}
 
 			// The array length is fixed from the collection's count read at this point. An empty
 			// result therefore gives a zero-length array rather than null.
-			int[] temp = new int[SerialNumbers.Count];
+			int[] numbers = new int[SerialNumbers.Count];
 			for (int i = 0; i < SerialNumbers.Count; i++)
 			{
 				Item Item = SerialNumbers[i];
 				// The value read from each item is narrowed to int.
-				temp[i] = (int)Item.intVal;
+				numbers[i] = (int)Item.intVal;
 			}
 			// Callers receive a plain int array typed as IList<int>. Attempts to add or remove
 			// elements through that list throw NotSupportedException.
-			return temp;
+			return numbers;
 		}
 		/// <summary>
 		/// Returns the camera in the cameras collection that failed to acquire the last frame, or null if no camera failed.
@@ -223,11 +223,11 @@ namespace MTInterfaceDotNet
 		{
 			// The handle is cast to int before it is compared with zero, which the native side
 			// uses to mean that no camera failed.
-			int h = (int)Module1.Cameras_FailedCamera();
+			int handle = (int)Module1.Cameras_FailedCamera();
 			// A zero handle produces null. A nonzero handle produces a new Camera wrapper, built
 			// with false as its second argument.
-			if (h != 0)
-				return new Camera(h, false);
+			if (handle != 0)
+				return new Camera(handle, false);
 			else
 				return null;
 		}
