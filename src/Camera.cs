@@ -12,17 +12,17 @@ namespace MTInterfaceDotNet
         /// </summary>
         internal Camera(int handle, [MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ownsHandle) : base(ownsHandle)
         {
-            // The flag stays false if anything below throws, so the finally block can tear down
+            // success stays false if anything below throws, so the finally block can tear down
             // the partly built wrapper instead of leaving it for the finalizer.
-            bool flag = false;
+            bool success = false;
             try
             {
                 Handle = (IntPtr)handle;
-                flag = true;
+                success = true;
             }
             finally
             {
-                if (!flag)
+                if (!success)
                 {
                     // Reached only when the handle assignment failed; disposing here keeps a
                     // half-initialised object from surviving the constructor.
@@ -36,7 +36,7 @@ namespace MTInterfaceDotNet
         /// </summary>
         public unsafe Camera(string driverName, int serialNo) : base(true)
         {
-            bool flag = false;
+            bool success = false;
             try
             {
                 // The ANSI copy of the driver name lives only for the native call and is released
@@ -51,11 +51,11 @@ namespace MTInterfaceDotNet
                 {
                     throw MTException.CreateException();
                 }
-                flag = true;
+                success = true;
             }
             finally
             {
-                if (!flag)
+                if (!success)
                 {
                     // Runs when Camera_New failed or threw, so the base wrapper is disposed before
                     // the exception leaves the constructor.
@@ -132,12 +132,12 @@ namespace MTInterfaceDotNet
             [param: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                int flag = 0;
+                int enabled = 0;
                 if (value)
                 {
-                    flag = 1;
+                    enabled = 1;
                 }
-                if (Module1.Camera_AutoExposureSet(Handle, flag) != CompletionCodes.OK)
+                if (Module1.Camera_AutoExposureSet(Handle, enabled) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
@@ -413,14 +413,14 @@ namespace MTInterfaceDotNet
         {
             get
             {
-                string str2;
+                string hazardText;
                 // Queries the hazard code again rather than reusing ThermalHazardCode, then copies
                 // the native text into a managed string before the wrapper is released.
-                using (AnsiString str = new AnsiString(Module1.MTHazardCodeString(Module1.Camera_LastFrameThermalHazard(Handle))))
+                using (AnsiString text = new AnsiString(Module1.MTHazardCodeString(Module1.Camera_LastFrameThermalHazard(Handle))))
                 {
-                    str2 = (string)str;
+                    hazardText = (string)text;
                 }
-                return str2;
+                return hazardText;
             }
         }
         public bool HistogramEqualizeImages
@@ -533,9 +533,9 @@ namespace MTInterfaceDotNet
         {
             int height;
             int width;
-            BitmapData data;
-            BitmapData data2 = null;
-            data = null;
+            BitmapData rightData;
+            BitmapData leftData = null;
+            rightData = null;
             width = Xres;
             height = Yres;
             // Only size is compared, so a reused bitmap keeps whatever pixel format it was passed
@@ -548,16 +548,16 @@ namespace MTInterfaceDotNet
             Rectangle rect = new Rectangle(0, 0, width, height);
             // Both bitmaps must stay locked across the native call, because it writes straight
             // into the memory at Scan0.
-            data2 = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
-            data = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
+            leftData = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
+            rightData = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
             CompletionCodes code;
-            byte* hc = (byte*)data2.Scan0.ToPointer();
-            byte* numPtr2 = (byte*)data.Scan0.ToPointer();
-            code = Module1.Camera_ImagesGet(Handle, hc, numPtr2);
+            byte* leftPixels = (byte*)leftData.Scan0.ToPointer();
+            byte* rightPixels = (byte*)rightData.Scan0.ToPointer();
+            code = Module1.Camera_ImagesGet(Handle, leftPixels, rightPixels);
             // Unlocking happens before the result is checked, so the bitmaps are left usable even
             // when the call fails.
-            leftImg.UnlockBits(data2);
-            rightImg.UnlockBits(data);
+            leftImg.UnlockBits(leftData);
+            rightImg.UnlockBits(rightData);
             if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
@@ -576,11 +576,11 @@ namespace MTInterfaceDotNet
             int height;
             int width;
             Rectangle rectangle;
-            BitmapData data;
-            BitmapData data2;
-            BitmapData data3 = null;
-            data2 = null;
-            data = null;
+            BitmapData middleData;
+            BitmapData rightData;
+            BitmapData leftData = null;
+            rightData = null;
+            middleData = null;
             width = Xres;
             height = Yres;
             if (((((leftImg == null) || (rightImg == null)) || (middleImg == null)) || (leftImg.Height != height)) || (leftImg.Width != width) || (rightImg.Height != height) || (rightImg.Width != width) || (middleImg.Height != height) || (middleImg.Width != width))
@@ -590,17 +590,17 @@ namespace MTInterfaceDotNet
                 middleImg = new Bitmap(width, height, PixelFormat.Format8bppIndexed);
             }
             rectangle = new Rectangle(0, 0, width, height);
-            data3 = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
-            data2 = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
-            data = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
+            leftData = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
+            rightData = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
+            middleData = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
             CompletionCodes code;
-            byte* hc = (byte*)data3.Scan0.ToPointer();
-            byte* numPtr2 = (byte*)data2.Scan0.ToPointer();
-            byte* numPtr3 = (byte*)data.Scan0.ToPointer();
-            code = Module1.Camera_ImagesGet3(Handle, hc, numPtr2, numPtr3);
-            leftImg.UnlockBits(data3);
-            rightImg.UnlockBits(data2);
-            middleImg.UnlockBits(data);
+            byte* leftPixels = (byte*)leftData.Scan0.ToPointer();
+            byte* rightPixels = (byte*)rightData.Scan0.ToPointer();
+            byte* middlePixels = (byte*)middleData.Scan0.ToPointer();
+            code = Module1.Camera_ImagesGet3(Handle, leftPixels, rightPixels, middlePixels);
+            leftImg.UnlockBits(leftData);
+            rightImg.UnlockBits(rightData);
+            middleImg.UnlockBits(middleData);
             if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
@@ -618,9 +618,9 @@ namespace MTInterfaceDotNet
         {
             int height;
             int width;
-            BitmapData data;
-            BitmapData data2 = null;
-            data = null;
+            BitmapData rightData;
+            BitmapData leftData = null;
+            rightData = null;
             width = Xres;
             height = Yres;
             if ((((leftImg == null) || (rightImg == null)) || (leftImg.Height != height)) || (leftImg.Width != width) || (rightImg.Height != height) || (rightImg.Width != width))
@@ -629,14 +629,14 @@ namespace MTInterfaceDotNet
                 rightImg = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             }
             Rectangle rect = new Rectangle(0, 0, width, height);
-            data2 = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
-            data = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
+            leftData = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
+            rightData = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
             CompletionCodes code;
-            byte* hc = (byte*)data2.Scan0.ToPointer();
-            byte* numPtr2 = (byte*)data.Scan0.ToPointer();
-            code = Module1.Camera_24BitImagesGet(Handle, hc, numPtr2);
-            leftImg.UnlockBits(data2);
-            rightImg.UnlockBits(data);
+            byte* leftPixels = (byte*)leftData.Scan0.ToPointer();
+            byte* rightPixels = (byte*)rightData.Scan0.ToPointer();
+            code = Module1.Camera_24BitImagesGet(Handle, leftPixels, rightPixels);
+            leftImg.UnlockBits(leftData);
+            rightImg.UnlockBits(rightData);
             if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
@@ -652,11 +652,11 @@ namespace MTInterfaceDotNet
             int height;
             int width;
             Rectangle rectangle;
-            BitmapData data;
-            BitmapData data2;
-            BitmapData data3 = null;
-            data2 = null;
-            data = null;
+            BitmapData middleData;
+            BitmapData rightData;
+            BitmapData leftData = null;
+            rightData = null;
+            middleData = null;
             width = Xres;
             height = Yres;
             if (((((leftImg == null) || (rightImg == null)) || (middleImg == null)) || (leftImg.Height != height)) || (leftImg.Width != width) || (rightImg.Height != height) || (rightImg.Width != width) || (middleImg.Height != height) || (middleImg.Width != width))
@@ -666,17 +666,17 @@ namespace MTInterfaceDotNet
                 middleImg = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             }
             rectangle = new Rectangle(0, 0, width, height);
-            data3 = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
-            data2 = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
-            data = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
+            leftData = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
+            rightData = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
+            middleData = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
             CompletionCodes code;
-            byte* hc = (byte*)data3.Scan0.ToPointer();
-            byte* numPtr2 = (byte*)data2.Scan0.ToPointer();
-            byte* numPtr3 = (byte*)data.Scan0.ToPointer();
-            code = Module1.Camera_24BitImagesGet3(Handle, hc, numPtr2, numPtr3);
-            leftImg.UnlockBits(data3);
-            rightImg.UnlockBits(data2);
-            middleImg.UnlockBits(data);
+            byte* leftPixels = (byte*)leftData.Scan0.ToPointer();
+            byte* rightPixels = (byte*)rightData.Scan0.ToPointer();
+            byte* middlePixels = (byte*)middleData.Scan0.ToPointer();
+            code = Module1.Camera_24BitImagesGet3(Handle, leftPixels, rightPixels, middlePixels);
+            leftImg.UnlockBits(leftData);
+            rightImg.UnlockBits(rightData);
+            middleImg.UnlockBits(middleData);
             if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
@@ -691,9 +691,9 @@ namespace MTInterfaceDotNet
         {
             int height;
             int width;
-            BitmapData data;
-            BitmapData data2 = null;
-            data = null;
+            BitmapData rightData;
+            BitmapData leftData = null;
+            rightData = null;
             width = Xres;
             height = Yres;
             width /= 2;
@@ -706,14 +706,14 @@ namespace MTInterfaceDotNet
                 rightImg = new Bitmap(width, height, PixelFormat.Format8bppIndexed);
             }
             Rectangle rect = new Rectangle(0, 0, width, height);
-            data2 = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
-            data = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
+            leftData = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
+            rightData = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
             CompletionCodes code;
-            byte* hc = (byte*)data2.Scan0.ToPointer();
-            byte* numPtr2 = (byte*)data.Scan0.ToPointer();
-            code = Module1.Camera_HalfSizeImagesGet(Handle, hc, numPtr2);
-            leftImg.UnlockBits(data2);
-            rightImg.UnlockBits(data);
+            byte* leftPixels = (byte*)leftData.Scan0.ToPointer();
+            byte* rightPixels = (byte*)rightData.Scan0.ToPointer();
+            code = Module1.Camera_HalfSizeImagesGet(Handle, leftPixels, rightPixels);
+            leftImg.UnlockBits(leftData);
+            rightImg.UnlockBits(rightData);
             if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
@@ -731,11 +731,11 @@ namespace MTInterfaceDotNet
             int height;
             int width;
             Rectangle rectangle;
-            BitmapData data;
-            BitmapData data2;
-            BitmapData data3 = null;
-            data2 = null;
-            data = null;
+            BitmapData middleData;
+            BitmapData rightData;
+            BitmapData leftData = null;
+            rightData = null;
+            middleData = null;
             width = Xres;
             height = Yres;
             width /= 2;
@@ -747,17 +747,17 @@ namespace MTInterfaceDotNet
                 middleImg = new Bitmap(width, height, PixelFormat.Format8bppIndexed);
             }
             rectangle = new Rectangle(0, 0, width, height);
-            data3 = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
-            data2 = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
-            data = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
+            leftData = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
+            rightData = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
+            middleData = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
             CompletionCodes code;
-            byte* hc = (byte*)data3.Scan0.ToPointer();
-            byte* numPtr2 = (byte*)data2.Scan0.ToPointer();
-            byte* numPtr3 = (byte*)data.Scan0.ToPointer();
-            code = Module1.Camera_HalfSizeImagesGet3(Handle, hc, numPtr2, numPtr3);
-            leftImg.UnlockBits(data3);
-            rightImg.UnlockBits(data2);
-            middleImg.UnlockBits(data);
+            byte* leftPixels = (byte*)leftData.Scan0.ToPointer();
+            byte* rightPixels = (byte*)rightData.Scan0.ToPointer();
+            byte* middlePixels = (byte*)middleData.Scan0.ToPointer();
+            code = Module1.Camera_HalfSizeImagesGet3(Handle, leftPixels, rightPixels, middlePixels);
+            leftImg.UnlockBits(leftData);
+            rightImg.UnlockBits(rightData);
+            middleImg.UnlockBits(middleData);
             if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
@@ -774,9 +774,9 @@ namespace MTInterfaceDotNet
         {
             int height;
             int width;
-            BitmapData data;
-            BitmapData data2 = null;
-            data = null;
+            BitmapData rightData;
+            BitmapData leftData = null;
+            rightData = null;
             width = Xres;
             height = Yres;
             width /= 2;
@@ -787,14 +787,14 @@ namespace MTInterfaceDotNet
                 rightImg = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             }
             Rectangle rect = new Rectangle(0, 0, width, height);
-            data2 = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
-            data = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
+            leftData = leftImg.LockBits(rect, ImageLockMode.WriteOnly, leftImg.PixelFormat);
+            rightData = rightImg.LockBits(rect, ImageLockMode.WriteOnly, rightImg.PixelFormat);
             CompletionCodes code;
-            byte* hc = (byte*)data2.Scan0.ToPointer();
-            byte* numPtr2 = (byte*)data.Scan0.ToPointer();
-            code = Module1.Camera_24BitHalfSizeImagesGet(Handle, hc, numPtr2);
-            leftImg.UnlockBits(data2);
-            rightImg.UnlockBits(data);
+            byte* leftPixels = (byte*)leftData.Scan0.ToPointer();
+            byte* rightPixels = (byte*)rightData.Scan0.ToPointer();
+            code = Module1.Camera_24BitHalfSizeImagesGet(Handle, leftPixels, rightPixels);
+            leftImg.UnlockBits(leftData);
+            rightImg.UnlockBits(rightData);
             if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
@@ -814,32 +814,32 @@ namespace MTInterfaceDotNet
             height = Yres;
             width /= 2;
             height /= 2;
-            bool flag;
+            bool filled;
             // A null or wrongly sized BitmapData makes the method return false without touching
             // the camera; a native failure throws instead.
             if ((((leftImgData == null) || (rightImgData == null)) || (middleImgData == null)) || (leftImgData.Height != height) || (leftImgData.Width != width) || (rightImgData.Height != height) || (rightImgData.Width != width) || (middleImgData.Height != height) || (middleImgData.Width != width))
             {
-                flag = false;
+                filled = false;
             }
             else
             {
-                IntPtr scan;
-                byte* numPtr;
-                byte* numPtr2;
-                byte* numPtr3;
-                scan = leftImgData.Scan0;
-                numPtr = (byte*)scan.ToPointer();
-                IntPtr scan2 = rightImgData.Scan0;
-                numPtr2 = (byte*)scan2.ToPointer();
-                IntPtr scan3 = middleImgData.Scan0;
-                numPtr3 = (byte*)scan3.ToPointer();
-                if (Module1.Camera_24BitHalfSizeImagesGet3(Handle, numPtr, numPtr2, numPtr3) != CompletionCodes.OK)
+                IntPtr leftScan;
+                byte* leftPixels;
+                byte* rightPixels;
+                byte* middlePixels;
+                leftScan = leftImgData.Scan0;
+                leftPixels = (byte*)leftScan.ToPointer();
+                IntPtr rightScan = rightImgData.Scan0;
+                rightPixels = (byte*)rightScan.ToPointer();
+                IntPtr middleScan = middleImgData.Scan0;
+                middlePixels = (byte*)middleScan.ToPointer();
+                if (Module1.Camera_24BitHalfSizeImagesGet3(Handle, leftPixels, rightPixels, middlePixels) != CompletionCodes.OK)
                 {
                     throw MTException.CreateException();
                 }
-                flag = true;
+                filled = true;
             }
-            return flag;
+            return filled;
         }
 
 
@@ -852,11 +852,11 @@ namespace MTInterfaceDotNet
             int height;
             int width;
             Rectangle rectangle;
-            BitmapData data;
-            BitmapData data2;
-            BitmapData data3 = null;
-            data2 = null;
-            data = null;
+            BitmapData middleData;
+            BitmapData rightData;
+            BitmapData leftData = null;
+            rightData = null;
+            middleData = null;
             width = Xres;
             height = Yres;
             width /= 2;
@@ -868,17 +868,17 @@ namespace MTInterfaceDotNet
                 middleImg = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             }
             rectangle = new Rectangle(0, 0, width, height);
-            data3 = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
-            data2 = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
-            data = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
+            leftData = leftImg.LockBits(rectangle, ImageLockMode.WriteOnly, leftImg.PixelFormat);
+            rightData = rightImg.LockBits(rectangle, ImageLockMode.WriteOnly, rightImg.PixelFormat);
+            middleData = middleImg.LockBits(rectangle, ImageLockMode.WriteOnly, middleImg.PixelFormat);
             CompletionCodes code;
-            byte* hc = (byte*)data3.Scan0.ToPointer();
-            byte* numPtr2 = (byte*)data2.Scan0.ToPointer();
-            byte* numPtr3 = (byte*)data.Scan0.ToPointer();
-            code = Module1.Camera_24BitHalfSizeImagesGet3(Handle, hc, numPtr2, numPtr3);
-            leftImg.UnlockBits(data3);
-            rightImg.UnlockBits(data2);
-            middleImg.UnlockBits(data);
+            byte* leftPixels = (byte*)leftData.Scan0.ToPointer();
+            byte* rightPixels = (byte*)rightData.Scan0.ToPointer();
+            byte* middlePixels = (byte*)middleData.Scan0.ToPointer();
+            code = Module1.Camera_24BitHalfSizeImagesGet3(Handle, leftPixels, rightPixels, middlePixels);
+            leftImg.UnlockBits(leftData);
+            rightImg.UnlockBits(rightData);
+            middleImg.UnlockBits(middleData);
             if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
@@ -890,27 +890,27 @@ namespace MTInterfaceDotNet
         /// </summary>
         public unsafe Bitmap GetPixels(int SideI, int leftX, int topY, int width, int height)
         {
-            Bitmap returnValue = null;
-            BitmapData bitmapdata = null;
-            returnValue = new Bitmap(width, height, PixelFormat.Format8bppIndexed);
+            Bitmap bitmap = null;
+            BitmapData data = null;
+            bitmap = new Bitmap(width, height, PixelFormat.Format8bppIndexed);
             Bitmap result;
             CompletionCodes code;
-            byte* hc;
+            byte* pixels;
             // The lock rectangle starts at 0,0 because it covers the whole new bitmap; leftX and
             // topY select the region only on the camera side.
             Rectangle rect = new Rectangle(0, 0, width, height);
-            bitmapdata = returnValue.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format8bppIndexed);
-            hc = (byte*)bitmapdata.Scan0.ToPointer();
-            code = Module1.Camera_PixelsGet(Handle, SideI, leftX, topY, width, height, hc);
+            data = bitmap.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format8bppIndexed);
+            pixels = (byte*)data.Scan0.ToPointer();
+            code = Module1.Camera_PixelsGet(Handle, SideI, leftX, topY, width, height, pixels);
             // Unlocked before the result check so the bitmap is left in a normal state; on failure
             // it is not returned to the caller.
-            returnValue.UnlockBits(bitmapdata);
+            bitmap.UnlockBits(data);
             if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
-            CorrectBitmap(returnValue);
-            result = returnValue;
+            CorrectBitmap(bitmap);
+            result = bitmap;
             return result;
         }
 
@@ -920,26 +920,26 @@ namespace MTInterfaceDotNet
         /// </summary>
         public unsafe Bitmap Get24BitPixels(int SideI, int leftX, int topY, int width, int height)
         {
-            Bitmap returnValue = null;
-            BitmapData bitmapdata = null;
-            returnValue = new Bitmap(width, height, PixelFormat.Format24bppRgb);
+            Bitmap bitmap = null;
+            BitmapData data = null;
+            bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             Bitmap result;
             CompletionCodes code;
-            byte* hc;
+            byte* pixels;
             Rectangle rect = new Rectangle(0, 0, width, height);
-            bitmapdata = returnValue.LockBits(rect, ImageLockMode.WriteOnly, returnValue.PixelFormat);
-            hc = (byte*)bitmapdata.Scan0.ToPointer();
-            code = Module1.Camera_PixelsGet(Handle, SideI, leftX, topY, width, height, hc);
+            data = bitmap.LockBits(rect, ImageLockMode.WriteOnly, bitmap.PixelFormat);
+            pixels = (byte*)data.Scan0.ToPointer();
+            code = Module1.Camera_PixelsGet(Handle, SideI, leftX, topY, width, height, pixels);
             if (code == CompletionCodes.OK)
             {
-                CorrectBitmap24Bit(bitmapdata);
+                CorrectBitmap24Bit(data);
             }
-            returnValue.UnlockBits(bitmapdata);
+            bitmap.UnlockBits(data);
             if (code != CompletionCodes.OK)
             {
                 throw MTException.CreateException();
             }
-            result = returnValue;
+            result = bitmap;
             return result;
         }
 
