@@ -17,7 +17,7 @@ namespace MTInterfaceDotNet
             bool success = false;
             try
             {
-                Handle = (IntPtr)handle;
+                Handle = handle;
                 success = true;
             }
             finally
@@ -43,11 +43,11 @@ namespace MTInterfaceDotNet
                 // when the using block ends.
                 using (AnsiString name = new AnsiString(driverName))
                 {
-                    Handle = Module1.Camera_New((sbyte*)name, serialNo);
+                    Handle = Module1.Camera_New(name, serialNo);
                 }
                 // A zero handle is how the native constructor reports failure; the exception is
                 // built from the native error state.
-                if (Handle == IntPtr.Zero)
+                if (Handle == 0)
                 {
                     throw MTException.CreateException();
                 }
@@ -277,7 +277,7 @@ namespace MTInterfaceDotNet
             // ANSI path buffer is released before throwing.
             using (AnsiString path = new AnsiString(DirPath))
             {
-                failed = Module1.Camera_LoadCalibration(Handle, (sbyte*)path) != CompletionCodes.OK;
+                failed = Module1.Camera_LoadCalibration(Handle, path) != CompletionCodes.OK;
             }
             if (failed)
             {
@@ -305,7 +305,7 @@ namespace MTInterfaceDotNet
             bool failed;
             using (AnsiString path = new AnsiString(filePath))
             {
-                failed = Module1.Camera_LoadCalibrationFile(Handle, (sbyte*)path, IgnoreSerialNumMismatch) != CompletionCodes.OK;
+                failed = Module1.Camera_LoadCalibrationFile(Handle, path, IgnoreSerialNumMismatch) != CompletionCodes.OK;
             }
             if (failed)
             {
@@ -323,7 +323,7 @@ namespace MTInterfaceDotNet
             // returns.
             using (AnsiString date = new AnsiString(NewDate))
             {
-                code = Module1.Camera_UpdateCalibrationFile(Handle, LX, LY, RX, RY, STD, Gap, (sbyte*)date, Reset);
+                code = Module1.Camera_UpdateCalibrationFile(Handle, LX, LY, RX, RY, STD, Gap, date, Reset);
             }
             return code == CompletionCodes.OK;
         }
@@ -333,7 +333,7 @@ namespace MTInterfaceDotNet
             CompletionCodes code;
             using (AnsiString date = new AnsiString(NewDate))
             {
-                code = Module1.Camera_UpdateCalibrationFile3(Handle, LX, LY, RX, RY, MX, MY, STD, Gap, (sbyte*)date, Reset);
+                code = Module1.Camera_UpdateCalibrationFile3(Handle, LX, LY, RX, RY, MX, MY, STD, Gap, date, Reset);
             }
             return code == CompletionCodes.OK;
         }
@@ -383,8 +383,7 @@ namespace MTInterfaceDotNet
             {
                 throw MTException.CreateException();
             }
-            bool flag = true;
-            return flag;
+            return true;
         }
         public bool TriggerMode
         {
@@ -398,15 +397,13 @@ namespace MTInterfaceDotNet
             }
         }
         /// <summary>
-        /// Reports the hazard state of the last grabbed frame, cast directly from the native value.
+        /// Reports the hazard state of the last grabbed frame as the native call returns it.
         /// </summary>
         public HazardCodes ThermalHazardCode
         {
             get
             {
-                HazardCodes codes = (HazardCodes)Module1.Camera_LastFrameThermalHazard(Handle);
-                HazardCodes codes2 = codes;
-                return codes2;
+                return Module1.Camera_LastFrameThermalHazard(Handle);
             }
         }
         public unsafe string ThermalHazardText
@@ -418,7 +415,7 @@ namespace MTInterfaceDotNet
                 // the native text into a managed string before the wrapper is released.
                 using (AnsiString text = new AnsiString(Module1.MTHazardCodeString(Module1.Camera_LastFrameThermalHazard(Handle))))
                 {
-                    hazardText = (string)text;
+                    hazardText = text;
                 }
                 return hazardText;
             }
@@ -893,7 +890,6 @@ namespace MTInterfaceDotNet
             Bitmap bitmap = null;
             BitmapData data = null;
             bitmap = new Bitmap(width, height, PixelFormat.Format8bppIndexed);
-            Bitmap result;
             CompletionCodes code;
             byte* pixels;
             // The lock rectangle starts at 0,0 because it covers the whole new bitmap; leftX and
@@ -910,8 +906,7 @@ namespace MTInterfaceDotNet
                 throw MTException.CreateException();
             }
             CorrectBitmap(bitmap);
-            result = bitmap;
-            return result;
+            return bitmap;
         }
 
         /// <summary>
@@ -923,7 +918,6 @@ namespace MTInterfaceDotNet
             Bitmap bitmap = null;
             BitmapData data = null;
             bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);
-            Bitmap result;
             CompletionCodes code;
             byte* pixels;
             Rectangle rect = new Rectangle(0, 0, width, height);
@@ -939,8 +933,7 @@ namespace MTInterfaceDotNet
             {
                 throw MTException.CreateException();
             }
-            result = bitmap;
-            return result;
+            return bitmap;
         }
 
         /// <summary>
