@@ -14,7 +14,7 @@ sealed class AnsiString : IDisposable
 
         #region ctors
 
-        private AnsiString(AnsiString t)
+        private AnsiString(AnsiString other)
         { }
 
         /// <summary>
@@ -66,7 +66,7 @@ sealed class AnsiString : IDisposable
         {
             return (sbyte*)ansi.ip.ToPointer();
         }
-        private void op_Assign(AnsiString t)
+        private void op_Assign(AnsiString other)
         {
         }
         #endregion

@@ -15,9 +15,7 @@ namespace MTInterfaceDotNet
             // Time comes from the native clock, which ResetTime sets back.
             get
             {
-                double time;
-                time = Module1.MTTimeSecs();
-                return time;
+                return Module1.MTTimeSecs();
             }
         }
 
@@ -79,9 +77,7 @@ namespace MTInterfaceDotNet
         { 
             get 
             {
-                int error = 0;
-                error = (int)Module1.MTLastError();
-                return error; 
+                return (int)Module1.MTLastError(); 
             } 
         }
 
@@ -95,9 +91,9 @@ namespace MTInterfaceDotNet
                 string errmsg;
                 // Copies the native error text into a managed string before the wrapper is
                 // disposed.
-                using (var str = new AnsiString(Module1.MTLastErrorString()))
+                using (var text = new AnsiString(Module1.MTLastErrorString()))
                 {
-                    errmsg = (string) str;
+                    errmsg = text;
                 }
                 return errmsg;
             } 

@@ -21,8 +21,7 @@ namespace MTInterfaceDotNet
         {
             get
             {
-                T result = this.GetAtIndex(this.index);
-                return result;
+                return this.GetAtIndex(this.index);
             }
         }
 
@@ -43,13 +42,7 @@ namespace MTInterfaceDotNet
             if(this.index < this.Count) {
                 this.index++;
             }
-            int result;
-            if(this.index < this.Count) {
-                result = 1;
-            } else {
-                result = 0;
-            }
-            return result != 0;
+            return this.index < this.Count;
         }
 
         public virtual void Reset()
